@@ -1,0 +1,30 @@
+using System;
+
+namespace GalvaTix.DalveVel.Infrastructure.Communication.Quote
+{
+    /// <summary>
+    /// 询价请求返回
+    /// </summary>
+    [Serializable]
+    public class FMTS_SQTOU
+    {
+        /// <summary>
+        /// 请求ID
+        /// </summary>
+        public string REQID;
+        /// <summary>
+        /// 交易时间
+        /// </summary>
+        public string TS;
+        /// <summary>
+        /// 错误代码
+        /// </summary>
+        public string ERRCODE;
+        /// <summary>
+        /// 错误信息
+        /// </summary>
+        public string ERRMSG;
+
+
+    }
+}

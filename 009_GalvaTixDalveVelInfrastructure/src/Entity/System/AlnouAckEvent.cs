@@ -1,0 +1,10 @@
+using GalvaTix.Framework.Core.Events;
+using GalvaTix.DalveVel.Infrastructure.Communication.System;
+
+namespace GalvaTix.DalveVel.Infrastructure.Entity.System
+{
+    /// <summary>
+    /// Delivers an FMTS_ALNOU reply to every subscriber of this event.
+    /// </summary>
+    public class AlnouAckEvent : CompositePresentationEvent<FMTS_ALNOU> { }
+}

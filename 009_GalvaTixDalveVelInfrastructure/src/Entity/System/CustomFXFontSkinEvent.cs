@@ -1,0 +1,10 @@
+using GalvaTix.Framework.Core.Events;
+using System.Windows.Media;
+
+namespace GalvaTix.DalveVel.Infrastructure.Entity.System
+{
+    /// <summary>
+    /// Carries a WPF Color, a struct, so each subscriber receives its own copy.
+    /// </summary>
+    public class CustomFXFontSkinEvent : CompositePresentationEvent<Color> { }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using GalvaTix.DalveVel.DataManagers.Trade.Handler;
+
+namespace GalvaTix.DalveVel.PlugIns.Helper
+{
+    /// <summary>
+    /// WebBrowserWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class WebBrowserWindow : Window
+    {
+        private RequestHandler handler = null;
+        public WebBrowserWindow(string url, string userid, string password)
+        {
+            InitializeComponent();
+            this.Closed += WebBrowserWindow_Closed;
+            if (!url.Contains("http://"))
+                url = "http://" + url;
+            url = url + "logon.jsp?user=" + Uri.EscapeDataString(userid ?? string.Empty)
+                + "&password=" + Uri.EscapeDataString(password ?? string.Empty);
+
+            this.WebBrowser1.Navigate(new Uri(url, UriKind.Absolute));
+
+            handler = new RequestHandler();
+            handler.StartTimer();
+        }
+
+        private void WebBrowserWindow_Closed(object sender, EventArgs e)
+        {
+            handler.StopTimer();
+        }
+
+    }
+}
