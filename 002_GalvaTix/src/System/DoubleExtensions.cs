@@ -19,5 +19,13 @@ namespace System
             // the value to read back the same.
             return BytesConverter.ToBytes(value, endianMode);
         }
+
+        /// <summary>
+        /// 转换为int
+        /// </summary>
+        public static int ToInt32(this double value)
+        {
+            return Convert.ToInt32(value);
+        }
     }
 }

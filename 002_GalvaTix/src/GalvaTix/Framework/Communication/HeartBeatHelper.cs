@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Logging;
 
@@ -55,7 +56,7 @@ namespace GalvaTix.Framework.Communication
         {
             // Sends a heartbeat to every open session with operation type "00000"; a failure on
             // one session is logged and does not stop the others.
-            socketService.Sessions.Foreach(session =>
+            socketService.Sessions.ToList().Foreach(session =>
             {
                 try
                 {

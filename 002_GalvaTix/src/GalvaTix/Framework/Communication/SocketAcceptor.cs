@@ -198,7 +198,7 @@ namespace GalvaTix.Framework.Communication
             }
             catch (Exception ex)
             {
-                throw ex;
+                throw;
             }
         }
 
@@ -303,6 +303,7 @@ namespace GalvaTix.Framework.Communication
                             Address = new DnsEndPoint(ipendp.Address.ToString(), ipendp.Port)
                         };
 
+                        session.TempBuffer = new byte[ReceiveBufferSize];
                         session.Param = socket;
                         // The handlers capture this session and route open and close events
                         // through the head dispatcher; they are attached before Open so the opened

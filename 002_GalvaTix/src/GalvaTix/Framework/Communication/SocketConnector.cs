@@ -160,8 +160,7 @@ namespace GalvaTix.Framework.Communication
             }
             catch (Exception ex)
             {
-                // Rethrowing this way resets the exception's stack trace.
-                throw ex;
+                throw;
             }
         }
 
@@ -260,6 +259,10 @@ namespace GalvaTix.Framework.Communication
 
         private void BeginSchedule(IoSession session)
         {
+            if (Timeout.HasValue)
+            {
+                GetScheduler(session).Schedule(Timeout.Value.TotalMilliseconds, new Action<IoSession>(OnTimeout), session);
+            }
         }
 
         private void EndSchedule(IoSession session)

@@ -305,14 +305,6 @@ namespace GalvaTix.Framework.Communication
             public event EventHandler<GenericEventArgs<IoSession>> SessionOpened;
             public event EventHandler<GenericEventArgs<IoSession, Exception>> SocketDisconnected;
 
-            public System.Windows.Threading.Dispatcher Dispatcher
-            {
-                get
-                {
-                    return System.Windows.Threading.Dispatcher.CurrentDispatcher;
-                }
-            }
-
             public override void OnSessionOpened(LinkedListNode<IFilter> nextFilter, IoSession session)
             {
                 // The base call runs first so the rest of the chain sees the open before the proxy

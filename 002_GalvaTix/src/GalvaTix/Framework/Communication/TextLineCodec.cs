@@ -18,8 +18,6 @@ namespace GalvaTix.Framework.Communication
         public TextLineCodec(Encoding encoding)
             : base(encoding, NewLine)
         {
-            // This adds a second copy of the same separator; decoding results do not change.
-            Separator.Add(NewLine);
         }
 
         protected override string GetEncodeSeparator()

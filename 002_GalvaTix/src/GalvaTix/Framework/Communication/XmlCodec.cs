@@ -29,7 +29,7 @@ namespace GalvaTix.Framework.Communication
         /// <summary>
         /// 类型名与类型的映射缓存
         /// </summary>
-        private static Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
+        private Dictionary<string, Type> typeCache = new Dictionary<string, Type>();
 
         /// <summary>
         /// 默认构造函数
