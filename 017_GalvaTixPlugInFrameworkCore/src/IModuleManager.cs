@@ -1,5 +1,4 @@
 using System;
-using GalvaTix.Framework.Core.Extended;
 
 namespace GalvaTix.PlugInFramework.Core
 {

@@ -10,7 +10,7 @@ namespace GalvaTix.PlugInFramework.Core
         /// <summary>
         /// 保存用户自定义信息
         /// </summary>
-        public static bool SaveCustomUserData(this Core.IPlugIn plugIn, string key, string value)
+        public static bool SaveCustomUserData(this object plugIn, string key, string value)
         {
             // The user ID comes from the "LoginUserID" entry in DataCenter, so this only works
             // after login has stored it; if the entry is absent, ToString throws.
@@ -21,7 +21,7 @@ namespace GalvaTix.PlugInFramework.Core
         /// <summary>
         /// 加载用户自定义信息
         /// </summary>
-        public static string LoadCustomUserData(this Core.IPlugIn plugIn, string key)
+        public static string LoadCustomUserData(this object plugIn, string key)
         {
             // Reads the setting saved under the same signed-in user ID and key as
             // SaveCustomUserData.

@@ -33,6 +33,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Inquiry {
     /// Request whose message has a PUBLIC header and a PRIVATE body, and whose element names follow
     /// the public field names.
     /// </summary>
+    [Serializable]
     public class FMTS_21001 {
         public FMTS_COMMONIN PUBLIC;
         public CRFOIN_PRIVATE PRIVATE;
@@ -103,9 +104,9 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Inquiry {
         /// <summary>
         /// Without this attribute the element would be named after the property, PagedQueryPublic.
         /// </summary>
-        [System.Xml.Serialization.XmlElement("PUBLIC")]
+        [global::System.Xml.Serialization.XmlElement("PUBLIC")]
         public PagedQueryRequestPublic PagedQueryPublic { get => pagedQueryPublic; set => pagedQueryPublic = value; }
-        [System.Xml.Serialization.XmlElement("PRIVATE")]
+        [global::System.Xml.Serialization.XmlElement("PRIVATE")]
         public PagedQueryRequestPrivate PagedQueryPrivate { get => pagedQueryPrivate; set => pagedQueryPrivate = value; }
     }
 

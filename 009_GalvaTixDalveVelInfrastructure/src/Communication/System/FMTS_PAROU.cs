@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Xml;
 using System.Xml.Serialization;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;

@@ -4,6 +4,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.System
     /// <summary>
     /// 改变交易日报文请求
     /// </summary>
+    [global::System.Serializable]
     public class FMTS_SVRIN
     {
         private FMTS_SVRIN_PUBLIC _FMTS_SVRIN_PUBLIC;

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Xml.Serialization;
 
 namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade

@@ -4,7 +4,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
     /// XmlSerializer ignores this attribute; it only matters to the runtime serialization
     /// formatters.
     /// </summary>
-    [System.Serializable()]
+    [global::System.Serializable()]
     public class FMTS_CLIIN
     {
         /// <summary>

@@ -3,7 +3,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
     /// <summary>
     /// 询价流水查询包Body域
     /// </summary>
-    [System.Serializable()]
+    [global::System.Serializable()]
     public class FMTS_CLIOU
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
     /// <summary>
     /// 订单取消请求
     /// </summary>
-    [System.Serializable()]
+    [global::System.Serializable()]
     public class FMTS_COCIN
     {
         #region Member

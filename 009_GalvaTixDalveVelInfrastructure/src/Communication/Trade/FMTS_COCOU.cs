@@ -5,7 +5,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
     /// <summary>
     /// 订单取消响应
     /// </summary>
-    [System.Serializable()]
+    [global::System.Serializable()]
     public class FMTS_COCOU
     {
         #region Member

@@ -5,7 +5,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
     /// <summary>
     /// FX交易报单请求FMTS→交易系统FMTS请求
     /// </summary>
-    [System.Serializable()]
+    [global::System.Serializable()]
     public class FMTS_COQIN
     {
         #region Member

@@ -5,7 +5,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
     /// <summary>
     /// 订单状态响应消息交易系统FMTS→FMTS
     /// </summary>
-    [System.Serializable()]
+    [global::System.Serializable()]
     public class FMTS_COROU
     {
         #region Member

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
-using GalvaTix.DalveVel.Infrastructure.Helper;
 
 namespace GalvaTix.DalveVel.Infrastructure.Communication.Trade
 {

@@ -5,6 +5,7 @@ namespace GalvaTix.DalveVel.Infrastructure.Entity.System
 {
     /// <summary>
     /// Carries a WPF Color, a struct, so each subscriber receives its own copy.
+    /// Internal (nothing uses it), for the same reason as CustomeFXSkinEvent.
     /// </summary>
-    public class CustomFXFontSkinEvent : CompositePresentationEvent<Color> { }
+    internal class CustomFXFontSkinEvent : CompositePresentationEvent<Color> { }
 }

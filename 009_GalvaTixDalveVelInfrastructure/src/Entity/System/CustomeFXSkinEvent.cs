@@ -5,6 +5,8 @@ namespace GalvaTix.DalveVel.Infrastructure.Entity.System
 {
     /// <summary>
     /// A separate event from CustomFXFontSkinEvent, though both carry a Color.
+    /// Internal (nothing uses it): an exported type over a WPF Color would stop the message assembly
+    /// from being scanned by XmlCodec where WPF is absent.
     /// </summary>
-    public class CustomeFXSkinEvent : CompositePresentationEvent<Color> { }
+    internal class CustomeFXSkinEvent : CompositePresentationEvent<Color> { }
 }

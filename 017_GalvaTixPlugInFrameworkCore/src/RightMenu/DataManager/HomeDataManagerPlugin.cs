@@ -1,4 +1,3 @@
-using GalvaTix.Framework.Core.ChangedEntity;
 using GalvaTix.PlugInFramework.Core;
 using RightMenu.Entities.ChangedEntity;
 

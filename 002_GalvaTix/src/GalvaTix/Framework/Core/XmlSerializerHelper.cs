@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -11,6 +12,15 @@ namespace GalvaTix.Framework.Core
     /// </summary>
     public static class XmlSerializerHelper
     {
+        // A serializer built with extra types is not cached by the runtime and generates a new assembly each time.
+        private static readonly ConcurrentDictionary<string, XmlSerializer> serializers = new ConcurrentDictionary<string, XmlSerializer>();
+
+        private static XmlSerializer GetSerializer(Type type, Type[] extraTypes)
+        {
+            string key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(extraTypes, t => t.AssemblyQualifiedName));
+            return serializers.GetOrAdd(key, k => new XmlSerializer(type, extraTypes));
+        }
+
         /// <summary>
         /// 序列化为Xml字符串
         /// </summary>
@@ -24,7 +34,7 @@ namespace GalvaTix.Framework.Core
         /// </summary>
         public static string Serialize(object obj, Type[] extraTypes)
         {
-            XmlSerializer serializer = new XmlSerializer(obj.GetType(), extraTypes);
+            XmlSerializer serializer = GetSerializer(obj.GetType(), extraTypes);
             using (StringWriter writer = new StringWriter())
             {
                 serializer.Serialize(writer, obj);
@@ -52,7 +62,7 @@ namespace GalvaTix.Framework.Core
         /// </summary>
         public static object Deserialize(Type type, string xml, Type[] extraTypes)
         {
-            XmlSerializer serializer = new XmlSerializer(type, extraTypes);
+            XmlSerializer serializer = GetSerializer(type, extraTypes);
             using (StringReader reader = new StringReader(xml))
             {
                 return serializer.Deserialize(reader);
