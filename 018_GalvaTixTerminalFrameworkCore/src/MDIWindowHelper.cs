@@ -71,7 +71,7 @@ namespace GalvaTix.TerminalFramework.Core
             //RDW_INVALIDATE Invalidates the region identified by the hrgnUpdate parameter (or by the hrgnUpdate member of the RECT structure pointed to by the prect parameter), if any. The invalidated region is added to the update region of the window. The RedrawWindow function does not force a WM_PAINT message.
 
             //RDW_ALLCHILDREN Includes child windows, if any, in the repainting operation.
-            return RedrawWindow(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, 0x0085u);
+            return RedrawWindow(hWnd, IntPtr.Zero, IntPtr.Zero, 0x0085u);
         }
 
         public MDIWindowHelper()

@@ -1,3 +1,4 @@
+using System;
 using GalvaTix.Framework.Core;
 using GalvaTix.PlugInFramework.Core;
 using System.Linq;

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using GalvaTix.Common.Core;
 
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Win32SDK;
-using GalvaTix.Framework.Practices.Composition;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
 using System.Windows.Threading;
@@ -38,7 +36,7 @@ namespace GalvaTix.TerminalFramework.Core
         private const string Tail = "Tail";
 
         // 界面的Dispatcher，用于加载菜单
-        Dispatcher _dispatcher = Dispatcher.CurrentDispatcher;
+        Dispatcher _dispatcher { get { return _menu.Dispatcher; } } // 菜单视图模型构造时记下的Dispatcher
 
         #endregion
 
@@ -256,7 +254,7 @@ namespace GalvaTix.TerminalFramework.Core
         /// <summary>
         /// 添加菜单项
         /// </summary>
-        private void AddMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
+        internal void AddMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
         {
             // 预处理头部和尾部节点
             PreProcess(items, menuNode);
@@ -473,7 +471,7 @@ namespace GalvaTix.TerminalFramework.Core
         /// <summary>
         /// 移除菜单项
         /// </summary>
-        private bool RemoveMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
+        internal bool RemoveMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
         {
             bool menuItemAlreadyExisted = false;
 
@@ -549,8 +547,8 @@ namespace GalvaTix.TerminalFramework.Core
         /// </summary>
         public bool RemoveMenuItem(MenuNode menuNode)
         {
-            // Runs directly on the calling thread, not through the dispatcher.
-            return RemoveMenuItem(this._menu.Items, menuNode);
+            // Runs on the same dispatcher and priority as AddMenuItem, after the additions queued before it.
+            return _dispatcher.Invoke(() => RemoveMenuItem(this._menu.Items, menuNode), DispatcherPriority.Normal);
         }
 
         #endregion

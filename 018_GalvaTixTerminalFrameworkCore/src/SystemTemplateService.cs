@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -132,8 +133,11 @@ namespace GalvaTix.TerminalFramework.Core
         }
 
         /// <summary>
-        /// Saving does nothing; the order is not persisted through this call.
+        /// Saves the user's order as the XML list of template IDs that AdjustOrder reads.
         /// </summary>
-        public void SaveTemplateList(List<TemplateModel> templateList) { }
+        public void SaveTemplateList(List<TemplateModel> templateList)
+        {
+            this.SaveCustomUserData(TemplateOrderKey, XmlSerializerHelper.Serialize(templateList.Select(template => template.ID).ToList()));
+        }
     }
 }

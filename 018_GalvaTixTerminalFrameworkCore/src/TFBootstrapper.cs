@@ -1,9 +1,8 @@
+using System;
 using System.Linq;
 using System.Windows;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
-using GalvaTix.Framework.Core.Helpers;
-using GalvaTix.Framework.Practices.Composition;
 using GalvaTix.PlugInFramework.Core;
 
 namespace GalvaTix.TerminalFramework.Core
@@ -44,7 +43,7 @@ namespace GalvaTix.TerminalFramework.Core
             if (_useDefaultConfiguration)
             {
                 RegisterService(new MenuService());
-                RegisterService(new SuperUIPlugInHostService());
+                RegisterService(new UIPlugInHostService());
                 RegisterService(new SystemTemplateService());
                 RegisterService(new TemplateManagerService());
                 RegisterPlugInProcessor(new UIPlugInHostProcessor());

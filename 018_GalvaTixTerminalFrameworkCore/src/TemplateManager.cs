@@ -272,7 +272,7 @@ namespace GalvaTix.TerminalFramework.Core
             _templateList.Add(temp);
 
             RegisterTemplateToMenu(temp);
-            LoadTemplateAndPlugIns(template);
+            LoadTemplateAndPlugIns(temp);
             Save();
         }
 

@@ -71,10 +71,10 @@ namespace GalvaTix.TerminalFramework.Core
                 // Without a live host service the host is skipped and gets no ID or template.
                 if (data.NotNull() && data.IsAlive)
                 {
-                    //主机ID
-                    ((IPlugIn)host).ID = GetSuperHostID();
                     if (host is ISuperUIPlugInHost)
                     {
+                        //主机ID：超主机的ID按用户保存，其他主机保留框架分配的ID
+                        ((IPlugIn)host).ID = GetSuperHostID();
                         host.IsSuperHost = true;
                         data.RealData.SetSuperHost(host as ISuperUIPlugInHost);
                     }
