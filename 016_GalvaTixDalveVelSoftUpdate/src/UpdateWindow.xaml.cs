@@ -448,7 +448,7 @@ namespace GalvaTix.DalveVel.SoftUpdate
         /// </summary>
         private void KillMainProcess()
         {
-            Process[] processs = Process.GetProcessesByName(MainProcess);
+            System.Diagnostics.Process[] processs = System.Diagnostics.Process.GetProcessesByName(MainProcess);
 
             foreach (var item in processs)
             {
@@ -505,14 +505,14 @@ namespace GalvaTix.DalveVel.SoftUpdate
         /// </summary>
         private void GetMainExeStart()
         {
-            Process[] processs = Process.GetProcessesByName(this.MainProcess);
+            System.Diagnostics.Process[] processs = System.Diagnostics.Process.GetProcessesByName(this.MainProcess);
 
             if (processs.Count() == 0)
             {
                 // 启动交易主程序
                 appDir = Path.Combine(Environment.CurrentDirectory, MainProcess + ".exe");
 
-                Process.Start(new ProcessStartInfo(appDir)
+                System.Diagnostics.Process.Start(new ProcessStartInfo(appDir)
                 {
                     UseShellExecute = false
                 });
@@ -530,7 +530,7 @@ namespace GalvaTix.DalveVel.SoftUpdate
             {
                 try
                 {
-                    Process process = new Process();
+                    System.Diagnostics.Process process = new System.Diagnostics.Process();
                     process.StartInfo.FileName = "notepad.exe";
                     process.StartInfo.Arguments = fileName;
                     process.Start();
