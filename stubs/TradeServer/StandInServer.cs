@@ -1,0 +1,946 @@
+// Stand-in for the trading server (not part of the product): listens on 127.0.0.1 with the
+// project's own SocketAcceptor and XmlCodec, and answers each request from the request and its own
+// tables. Pushes run on timers that stop after a fixed count, on cancel or when the link closes.
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
+using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
+using GalvaTix.DalveVel.Infrastructure.Communication.System;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
+using GalvaTix.DalveVel.Infrastructure.Entity.System;
+using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
+using GalvaTix.Framework.Communication;
+
+namespace TradeServer
+{
+    public class StandInServer : IHandler
+    {
+        /// <summary>
+        /// Interval between pushes of a feed, in milliseconds.
+        /// </summary>
+        public const int PushInterval = 200;
+
+        /// <summary>
+        /// A quote feed stops by itself after this many pushes.
+        /// </summary>
+        public const int MaxPushes = 300;
+
+        /// <summary>
+        /// Seconds an RFQ price stays valid before the RFQ times out.
+        /// </summary>
+        public const int PriceTimeout = 10;
+
+        private const string UserKey = "USERID";
+        private const string FeedsKey = "FEEDS";
+
+        private readonly Tables tables = new Tables();
+        private SocketAcceptor acceptor;
+        private HttpEndpoints http;
+
+        /// <param name="port">TCP port; HTTP listens on port + 1</param>
+        public StandInServer(int port)
+        {
+            Port = port;
+            HttpPort = port + 1;
+        }
+
+        public int Port { get; private set; }
+
+        public int HttpPort { get; private set; }
+
+        public void Start()
+        {
+            acceptor = new SocketAcceptor(new XmlCodec(typeof(FMTS_ALNIN).Assembly), this);
+            acceptor.HeartBeatInterval = TimeSpan.FromSeconds(5);
+            acceptor.Bind(IPAddress.Loopback, Port);
+            http = new HttpEndpoints(tables, HttpPort, Port);
+            http.Start();
+            Log("listening on 127.0.0.1:{0} (HTTP {1})", Port, HttpPort);
+        }
+
+        public void Stop()
+        {
+            if (http != null)
+            {
+                http.Stop();
+            }
+            if (acceptor != null)
+            {
+                acceptor.Close();
+            }
+        }
+
+        /// <summary>
+        /// Closes every client link, as a failing network would.
+        /// </summary>
+        public void DropSessions()
+        {
+            foreach (IoSession session in acceptor.Sessions.ToList())
+            {
+                session.Close();
+            }
+        }
+
+        #region IHandler
+        public void OnSessionOpened(IoSession session)
+        {
+            session.Attributes[FeedsKey] = new ConcurrentDictionary<string, PushFeed>();
+            Log("session opened {0}", session.Address);
+        }
+
+        public void OnSessionClosed(IoSession session)
+        {
+            StopFeeds(session, key => true);
+            Log("session closed {0}", session.Address);
+        }
+
+        public void OnMessageSent(IoSession session, object message)
+        {
+        }
+
+        public void OnExceptionCaught(IoSession session, Exception exception)
+        {
+            Log("session {0}: {1}", session.Address, exception.Message);
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public void OnMessageReceived(IoSession session, object message)
+        {
+            if (message is KernelHeartBeat)
+            {
+                return;
+            }
+            Log("received {0}", message.GetType().Name);
+            if (message is FMTS_10000)
+            {
+                Write(session, new FMTS_00001 { REQID = ((FMTS_10000)message).REQID });
+                return;
+            }
+            if (message is FMTS_ALNIN)
+            {
+                Login(session, (FMTS_ALNIN)message);
+                return;
+            }
+            string userId = session.Attributes[UserKey] as string;
+            if (userId == null)
+            {
+                Write(session, new FMTS_99999 { EXPID = Guid.NewGuid().ToString(), EXCEPTIONTYPE = "1", EXCEPTIONCODE = "SYS-001", EXCEPTIONDES = "请先登录：" + message.GetType().Name, RECTIME = DateTime.Now });
+                return;
+            }
+            switch (message)
+            {
+                case FMTS_10003 logout:
+                    StopFeeds(session, key => true);
+                    session.Attributes[UserKey] = null;
+                    break;
+                case FMTS_PARIN parin:
+                    Parameters(session, parin);
+                    break;
+                case FMTS_SUBIN subin:
+                    Subscribe(session, subin);
+                    break;
+                case FMTS_CANFI canfi:
+                    StopFeeds(session, key => key == canfi.PRIVATE.SUBSCRIBEID || key == canfi.PRIVATE.QUOTEID);
+                    break;
+                case FMTS_SQTIN sqtin:
+                    SubscribeBoard(session, sqtin);
+                    break;
+                case FMTS_CQTIN cqtin:
+                    StopFeeds(session, key => cqtin.CURRPAIRLIST.Any(c => key == "QTRFS:" + c.SHORTNAME));
+                    Write(session, Wire.Reply<FMTS_CQTOU>(cqtin));
+                    break;
+                case FMTS_CLIIN cliin:
+                    FMTS_CLIOU cliou = Wire.Reply<FMTS_CLIOU>(cliin);
+                    cliou.SUBSCRIBEID = cliin.PRIVATE.SUBSCRIBEID;
+                    cliou.RISKID = cliin.PRIVATE.RISKID;
+                    cliou.STATUS = cliin.PRIVATE.STATUS;
+                    Write(session, cliou);
+                    break;
+                case FMTS_VALIN valin:
+                    Write(session, ValueDates(valin));
+                    break;
+                case FMTS_10010 check:
+                    FMTS_10011 valid = Wire.Reply<FMTS_10011>(check);
+                    valid.CURRPAIR = check.PRIVATE.CURRPAIR;
+                    valid.RATEDECIMAL = Tables.ProductOf(check.PRIVATE.CURRPAIR).Decimals.ToString();
+                    valid.AUTODEALFLAG = "0";
+                    valid.AUTODEALWAITTIME = "0";
+                    Write(session, valid);
+                    break;
+                case FMTS_TRDIN trdin:
+                    RequestForQuote(session, userId, trdin);
+                    break;
+                case FMTS_AGRIN agrin:
+                    Agreement(session, userId, agrin);
+                    break;
+                case FMTS_CAGIN cagin:
+                    QuoteOrder(session, userId, cagin);
+                    break;
+                case FMTS_AUTIN autin:
+                    FMTS_AUTOU autou = Wire.Reply<FMTS_AUTOU>(autin);
+                    autou.PUBLIC.PRODID = autin.PUBLIC.PRODID;
+                    Write(session, tables.CheckUser(autin.PUBLIC.AUTHUSER, autin.PUBLIC.AUTHPASSWORD) == null ? Wire.Fail(autou, "AUTH-001", "授权用户或密码错误") : autou);
+                    break;
+                case FMTS_90010 auth:
+                    FMTS_90011 authReply = Wire.Reply<FMTS_90011>(auth);
+                    authReply.TRADEID = auth.PRIVATE.TRADEID;
+                    authReply.PROD = auth.PRIVATE.PROD;
+                    authReply.FLAG = auth.PRIVATE.FLAG;
+                    Write(session, tables.CheckUser(auth.PRIVATE.AUTHUSER, auth.PRIVATE.AUTHPASSWORD) == null ? Wire.Fail(authReply, "AUTH-001", "授权用户或密码错误") : authReply);
+                    break;
+                case FMTS_10020 order:
+                    InquiryOrder(session, userId, order);
+                    break;
+                case FMTS_10030 cancel:
+                    CancelInquiryOrder(session, cancel);
+                    break;
+                case FMTS_10060 statusQuery:
+                    InquiryOrderStatus(session, statusQuery);
+                    break;
+                case PagedQueryRequest query:
+                    PagedQuery(session, userId, query);
+                    break;
+                case FMTS_OQRIN oqrin:
+                    FMTS_OQROU oqrou = Wire.Reply<FMTS_OQROU>(oqrin);
+                    int rfqs;
+                    oqrou.PRIVATE = new FMTS_OQROU_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.Rfq, userId, null, null, out rfqs).Select(ToOrderRecord).ToList() };
+                    Write(session, oqrou);
+                    break;
+                case FMTS_TQRIN tqrin:
+                    FMTS_TQROU tqrou = Wire.Reply<FMTS_TQROU>(tqrin);
+                    int deals;
+                    tqrou.PRIVATE = new FMTS_TQROU_PRIVATE { TRADERECORDS = tables.Page(RecordKind.Deal, userId, null, null, out deals).Select(ToTradeRecord).ToList() };
+                    Write(session, tqrou);
+                    break;
+                case FMTS_PDQIN pdqin:
+                    Write(session, ProductInfo(pdqin));
+                    break;
+                case FMTS_CRFIN crfin:
+                    CommodityQuote(session, userId, crfin);
+                    break;
+                case FMTS_CODIN codin:
+                    CommodityDeal(session, userId, codin);
+                    break;
+                case FMTS_21001 comOrder:
+                    CommodityOrder(session, userId, comOrder);
+                    break;
+                case FMTS_21006 comOrderDeal:
+                    CommodityOrderDeal(session, userId, comOrderDeal);
+                    break;
+                case FMTS_TIQIN tiqin:
+                    CommodityStatus(session, tiqin);
+                    break;
+                case FMTS_EDQIN edqin:
+                    FMTS_EDQOU edqou = Wire.Reply<FMTS_EDQOU>(edqin);
+                    int terminatable;
+                    edqou.TRANSACTIONS = tables.Page(RecordKind.ComDeal, userId, null, null, out terminatable).Where(r => !r.IsTerminated).Select(ToTransaction).ToList();
+                    Write(session, edqou);
+                    break;
+                case FMTS_ENDIN endin:
+                    Terminate(session, userId, endin);
+                    break;
+                default:
+                    Log("no answer for {0}", message.GetType().Name);
+                    break;
+            }
+        }
+        #endregion
+
+        #region Login and parameters
+        private void Login(IoSession session, FMTS_ALNIN alnin)
+        {
+            FMTS_PRIVATE_LOGIN request = alnin._PRIVATE_LOGIN ?? new FMTS_PRIVATE_LOGIN();
+            FMTS_ALNOU alnou = Wire.Reply<FMTS_ALNOU>(alnin);
+            User user = tables.CheckUser(request.USERID, request.PASSWORD);
+            if (user == null)
+            {
+                Write(session, Wire.Fail(alnou, "LOGIN-001", "用户名或密码错误"));
+                return;
+            }
+            alnou._PUBLIC_LOGIN.BRANCH = user.Branch;
+            alnou._PRIVATE_LOGIN = Tables.LoginPrivate(user, request.GROUPNAME, Port);
+            session.Attributes[UserKey] = user.UserId;
+            Write(session, alnou);
+            Write(session, new FMTS_99998 { EXPID = Guid.NewGuid().ToString(), EXCEPTIONTYPE = "0", EXCEPTIONCODE = "PROCONN-MKD-001", EXCEPTIONDES = "行情通道已连接", RECTIME = DateTime.Now });
+        }
+
+        private void Parameters(IoSession session, FMTS_PARIN parin)
+        {
+            FMTS_PAROU parou = Wire.Reply<FMTS_PAROU>(parin);
+            string prod = parin.PARIN_PUBLIC == null ? null : parin.PARIN_PUBLIC.PROD;
+            Product[] products = Tables.ProductsOf(prod).ToArray();
+            bool isCommodity = Tables.CommodityProds.Contains(prod);
+            if (products.Length == 0 && !isCommodity)
+            {
+                Write(session, Wire.Fail(parou, "PAR-001", "产品未开通：" + prod));
+                return;
+            }
+            var tenors = Tables.Tenors.Select(t => new TENOR { NAME = t.Key, CODE = t.Key }).ToList();
+            parou.PAROU_PRIVATE = new FMTS_PAROU_PRIVATE
+            {
+                PRODUCTNAMES = isCommodity
+                    ? Tables.Commodities.Select(c => new PRODUCTNAME { NAME = c.ProdCode, TYPE = prod, TARGET = Tables.Targets[0], TRADE_MODE = "2", QuoteUnit = c.QuoteUnit, TENORS = tenors }).ToList()
+                    : products.Select(p => new PRODUCTNAME { NAME = p.Pair, TYPE = prod, TRADE_MODE = "2", TENORS = tenors }).ToList(),
+                DCCURRINFOGROUP = products.SelectMany(p => p.Pair.Split('/')).Distinct().Select(c => new CURRINFO { NAME = c }).ToList(),
+                TARGETS = Tables.Targets.Select(t => new TARGET { NAME = t, QueryName = t }).ToList()
+            };
+            Write(session, parou);
+        }
+        #endregion
+
+        #region Quotes
+        private void Subscribe(IoSession session, FMTS_SUBIN subin)
+        {
+            SUBIN_PRIVATE request = subin.PRIVATE;
+            string subscribeId = subin.PUBLIC.REQID;
+            FMTS_SUBOU subou = Wire.Reply<FMTS_SUBOU>(subin);
+            subou.SUBSCRIBEID = subscribeId;
+            subou.DEALDATE = Tables.Today();
+            subou.TENOR = request.TENOR;
+            subou.VALUEDATE = string.IsNullOrEmpty(request.VALUEDATE) ? Tables.ValueDate(request.TENOR) : request.VALUEDATE;
+            subou.TENOR2 = request.TENOR2;
+            subou.VALUEDATE2 = string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDATE2 : Tables.ValueDate(request.TENOR2);
+            subou.QUOTETIME = DateTime.Now.ToString("HHmmss");
+            subou.RATEDEC = Tables.ProductOf(request.CURRPAIR).Decimals.ToString();
+            subou.POINTDEC = "2";
+            Write(session, subou);
+            StartFeed(session, subscribeId, MaxPushes, tick => Write(session, new FMTS_QUOPO
+            {
+                REQID = subscribeId,
+                SUBSCRIBEID = subscribeId,
+                TENOR = request.TENOR,
+                BID = Tables.Bid(request.CURRPAIR, request.TENOR, tick).ToString(),
+                ASK = Tables.Ask(request.CURRPAIR, request.TENOR, tick).ToString(),
+                QUOTETIME = DateTime.Now.ToString("HHmmss")
+            }), null);
+        }
+
+        private void SubscribeBoard(IoSession session, FMTS_SQTIN sqtin)
+        {
+            Write(session, Wire.Reply<FMTS_SQTOU>(sqtin));
+            foreach (CURRPAIR pair in sqtin.CURRPAIRLIST ?? new System.Collections.Generic.List<CURRPAIR>())
+            {
+                string name = pair.SHORTNAME;
+                StartFeed(session, "QTRFS:" + name, MaxPushes, tick =>
+                {
+                    foreach (string tenor in new[] { "SPOT", "1M", "3M", "6M", "1Y" })
+                    {
+                        Write(session, new FMTS_QTRFS
+                        {
+                            CURRPAIR = name,
+                            TENOR = tenor,
+                            BID = Tables.Bid(name, tenor, tick).ToString(),
+                            ASK = Tables.Ask(name, tenor, tick).ToString(),
+                            MID = Tables.Mid(name, tenor, tick).ToString()
+                        });
+                    }
+                }, null);
+            }
+        }
+
+        private FMTS_VALOU ValueDates(FMTS_VALIN valin)
+        {
+            FMTS_VALIN_PRIVATE request = valin.PRIVATE;
+            FMTS_VALOU valou = Wire.Reply<FMTS_VALOU>(valin);
+            valou.PUBLIC.DEALDATE = Tables.Today();
+            valou.PUBLIC.SPOTDATE = Tables.ValueDate("SPOT");
+            valou.PUBLIC.TENOR = request.TENOR;
+            valou.PUBLIC.VALUEDATE = string.IsNullOrEmpty(request.TENOR) ? request.VALUEDATE : Tables.ValueDate(request.TENOR);
+            valou.PUBLIC.TENOR2 = request.TENOR2;
+            valou.PUBLIC.VALUEDATE2 = string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDATE2 : Tables.ValueDate(request.TENOR2);
+            valou.PUBLIC.BUSITYPE = request.BUSITYPE;
+            return valou;
+        }
+        #endregion
+
+        #region RFQ, agreement and orders
+        private void RequestForQuote(IoSession session, string userId, FMTS_TRDIN trdin)
+        {
+            FMTS_TRDIN_PRIVATE request = trdin.PRIVATE;
+            Record rfq = tables.Add(new Record
+            {
+                Kind = RecordKind.Rfq,
+                TradeId = tables.NextTradeId(),
+                ReqId = trdin.PUBLIC.REQID,
+                UserId = userId,
+                Branch = trdin.PUBLIC.QURUSERBRANCH,
+                ProdId = request.PRODID,
+                Pair = request.CURRPAIR,
+                Tenor = request.TENOR,
+                Direction = request.DIRECTION,
+                Ccy = request.TRADECURRTYPE,
+                Amount = request.TRADEAMT,
+                Status = "2",
+                TradeDate = Tables.Today(),
+                ValueDate = string.IsNullOrEmpty(request.TENOR) ? request.VALUEDAY : Tables.ValueDate(request.TENOR)
+            });
+            FMTS_TRDOU trdou = Wire.Reply<FMTS_TRDOU>(trdin);
+            trdou.PUBLIC.TRADEID = rfq.TradeId;
+            Write(session, trdou);
+
+            int pushes = PriceTimeout * 1000 / PushInterval;
+            StartFeed(session, "QUOOU:" + rfq.TradeId, pushes, tick =>
+            {
+                rfq.Rate = Tables.Price(rfq.Pair, rfq.Tenor, rfq.Direction, tick).ToString();
+                Write(session, new FMTS_QUOOU
+                {
+                    PUBLIC = new FMTS_QUOOU_PUBLIC
+                    {
+                        TRADEID = rfq.TradeId,
+                        STATUS = "2",
+                        ORDERFLAG = "1",
+                        PRICE = rfq.Rate,
+                        PRICETIMEOUT = ((pushes - tick) * PushInterval / 1000).ToString()
+                    }
+                });
+            }, () =>
+            {
+                rfq.Status = "8";
+                rfq.IsFinal = true;
+                Write(session, new FMTS_TIMOU { PUBLIC = new FMTS_TIMOU_PUBLIC { INVALIDRECORDS = new System.Collections.Generic.List<INVALIDRECORD> { new INVALIDRECORD { TRADEID = rfq.TradeId, STATUS = "8", PRODID = rfq.ProdId } } } });
+            });
+        }
+
+        private void Agreement(IoSession session, string userId, FMTS_AGRIN agrin)
+        {
+            FMTS_AGROU agrou = Wire.Reply<FMTS_AGROU>(agrin);
+            agrou.PUBLIC.TRADEID = agrin.PRIVATE.TRADEID;
+            Record rfq = tables.Find(RecordKind.Rfq, r => r.TradeId == agrin.PRIVATE.TRADEID && !r.IsFinal);
+            if (rfq == null || rfq.Rate == null)
+            {
+                Write(session, Wire.Fail(agrou, "TRADE-001", "询价单不存在或已超时：" + agrin.PRIVATE.TRADEID));
+                return;
+            }
+            StopFeeds(session, key => key == "QUOOU:" + rfq.TradeId);
+            rfq.IsFinal = true;
+            bool agreed = agrin.PRIVATE.AGREE != "2";
+            rfq.Status = agreed ? "6" : "3";
+            agrou.PUBLIC.FLAG = "0";
+            agrou.PUBLIC.STATUS = rfq.Status;
+            Write(session, agrou);
+            if (!agreed)
+            {
+                return;
+            }
+            Record deal = AddDeal(userId, rfq.ProdId, rfq.Pair, rfq.Tenor, rfq.Direction, rfq.Ccy, rfq.Amount, rfq.Rate, rfq.ValueDate);
+            FMTS_AGRRT agrrt = Wire.Reply<FMTS_AGRRT>(agrin);
+            agrrt.FMTSTRADE_ID = rfq.TradeId;
+            agrrt.TRADE_ID = deal.TradeId;
+            agrrt.PRODUCT_ID = deal.ProdId;
+            agrrt.CURRPAIR = deal.Pair;
+            agrrt.TENOR = deal.Tenor;
+            agrrt.BASEDIRECTION = deal.Direction;
+            agrrt.DEALTCCY = deal.Ccy;
+            agrrt.DEALTAMT = deal.Amount;
+            agrrt.DEAL_RATE = deal.Rate;
+            agrrt.VALUE_DATE = deal.ValueDate;
+            agrrt.DEAL_DATE = deal.TradeDate;
+            agrrt.DEAL_USER = userId;
+            agrrt.STATUS = deal.Status;
+            Write(session, agrrt);
+        }
+
+        private void QuoteOrder(IoSession session, string userId, FMTS_CAGIN cagin)
+        {
+            FMTS_CAGIN_PRIVATE request = cagin.PRIVATE;
+            Record deal = AddDeal(userId, request.PRODUCTID, request.CURRPAIR, request.TENOR, request.DIRECTION, request.DEALCCY, request.DEALAMT, request.PRICE, string.IsNullOrEmpty(request.TENOR) ? request.VALUEDATE : Tables.ValueDate(request.TENOR));
+            FMTS_CAGOU cagou = Wire.Reply<FMTS_CAGOU>(cagin);
+            cagou.FMTSTRADE_ID = deal.TradeId;
+            cagou.TRADE_ID = deal.TradeId;
+            cagou.PRODUCT_ID = deal.ProdId;
+            cagou.CURRPAIR = deal.Pair;
+            cagou.TENOR = deal.Tenor;
+            cagou.BASEDIRECTION = deal.Direction;
+            cagou.DEALCCY = deal.Ccy;
+            cagou.DEALAMT = deal.Amount;
+            cagou.DEAL_RATE = deal.Rate;
+            cagou.VALUEDATE = deal.ValueDate;
+            cagou.DEAL_DATE = deal.TradeDate;
+            cagou.DEAL_USER = userId;
+            cagou.STATUS = deal.Status;
+            Write(session, cagou);
+        }
+
+        private Record AddDeal(string userId, string prodId, string pair, string tenor, string direction, string ccy, string amount, string rate, string valueDate)
+        {
+            return tables.Add(new Record
+            {
+                Kind = RecordKind.Deal,
+                TradeId = tables.NextTradeId(),
+                UserId = userId,
+                ProdId = prodId,
+                Pair = pair,
+                Tenor = tenor,
+                Direction = direction,
+                Ccy = ccy,
+                Amount = amount,
+                Rate = rate,
+                Status = "6",
+                IsFinal = true,
+                TradeDate = Tables.Today(),
+                ValueDate = valueDate
+            });
+        }
+
+        private void InquiryOrder(IoSession session, string userId, FMTS_10020 order)
+        {
+            Record record = tables.Add(new Record
+            {
+                Kind = RecordKind.InquiryOrder,
+                TradeId = tables.NextTradeId(),
+                ReqId = order.PUBLIC.REQID,
+                UserId = userId,
+                Branch = order.PUBLIC.BRANCH,
+                ProdId = order.PRIVATE.PROD,
+                Pair = order.PRIVATE.CURRPAIR,
+                Tenor = order.PRIVATE.TENOR,
+                Direction = order.PRIVATE.DIRECTION1,
+                Ccy = order.PRIVATE.TRADECURRTYPE,
+                Amount = order.PRIVATE.TRADEAMT,
+                Rate = order.PRIVATE.TRUSTRATE1,
+                Status = "0",
+                StatusName = "新建",
+                TradeDate = Tables.Today(),
+                ValueDate = Tables.ValueDate(order.PRIVATE.TENOR)
+            });
+            FMTS_10021 reply = Wire.Reply<FMTS_10021>(order);
+            reply.TRADEID = record.TradeId;
+            reply.STATUS = record.Status;
+            reply.STATUSNAME = record.StatusName;
+            reply.TRUSTDATE = record.TradeDate;
+            Write(session, reply);
+
+            // Once the order is on the book it waits for the trader's confirmation.
+            StartFeed(session, "10041:" + record.TradeId, 1, tick =>
+            {
+                record.Status = "23";
+                record.StatusName = "待确认";
+                Write(session, new FMTS_10041 { REQID = record.ReqId, TS = "1", TRADEID = record.TradeId, STATUS = record.Status, STATUSNAME = record.StatusName, ISENDSTATUS = "非终态", ACTTYPE = "挂单", TRADEDATE = record.TradeDate, VALUEDATE = record.ValueDate });
+            }, null);
+        }
+
+        private void CancelInquiryOrder(IoSession session, FMTS_10030 cancel)
+        {
+            FMTS_10031 reply = Wire.Reply<FMTS_10031>(cancel);
+            reply.TRADEID = cancel.PRIVATE.TRADEID;
+            reply.OPERTYPE = cancel.PRIVATE.OPERTYPE;
+            Record record = tables.Find(RecordKind.InquiryOrder, r => r.TradeId == cancel.PRIVATE.TRADEID);
+            if (record == null || record.IsFinal)
+            {
+                Write(session, Wire.Fail(reply, "ORDER-001", "挂单不存在或已是终态：" + cancel.PRIVATE.TRADEID));
+                return;
+            }
+            StopFeeds(session, key => key == "10041:" + record.TradeId);
+            bool confirmed = cancel.PRIVATE.OPERTYPE == "2";
+            record.Status = confirmed ? "28" : "24";
+            record.StatusName = confirmed ? "已成交" : "已撤销";
+            record.IsFinal = true;
+            if (confirmed)
+            {
+                AddDeal(record.UserId, record.ProdId, record.Pair, record.Tenor, record.Direction, record.Ccy, record.Amount, record.Rate, record.ValueDate);
+            }
+            reply.STATUS = record.Status;
+            reply.STATUSNAME = record.StatusName;
+            reply.CONFIRMUESR = record.UserId;
+            reply.ISENDSTATUS = "终态";
+            Write(session, reply);
+        }
+
+        private void InquiryOrderStatus(IoSession session, FMTS_10060 query)
+        {
+            FMTS_10061 reply = Wire.Reply<FMTS_10061>(query);
+            reply.TRADEID = query.PRIVATE.TRADEID;
+            reply.PRODID = query.PRIVATE.PRODID;
+            Record record = tables.Find(RecordKind.InquiryOrder, r => r.TradeId == query.PRIVATE.TRADEID);
+            if (record == null)
+            {
+                Write(session, Wire.Fail(reply, "ORDER-001", "挂单不存在：" + query.PRIVATE.TRADEID));
+                return;
+            }
+            reply.STATUS = record.Status;
+            reply.STATUSNAME = record.StatusName;
+            reply.ISENDSTATUS = record.IsFinal ? "终态" : "非终态";
+            reply.TRADEDATE = record.TradeDate;
+            reply.VALUEDATE = record.ValueDate;
+            Write(session, reply);
+        }
+        #endregion
+
+        #region Commodities
+        private FMTS_PDQOU ProductInfo(FMTS_PDQIN pdqin)
+        {
+            Commodity commodity = Tables.CommodityOf(pdqin.PRIVATE.PRODCODE);
+            FMTS_PDQOU pdqou = Wire.Reply<FMTS_PDQOU>(pdqin);
+            pdqou.PRODCODE = commodity.ProdCode;
+            pdqou.COMCODE = commodity.ComCode;
+            pdqou.COMTYPE = commodity.ComType;
+            pdqou.SETCCY = commodity.Ccy;
+            pdqou.QUOTECCY = commodity.Ccy;
+            pdqou.CCYUNIT = commodity.Ccy;
+            pdqou.QUOTEUNIT = commodity.QuoteUnit;
+            pdqou.TRADERATIO = commodity.TradeRatio;
+            pdqou.TENOR = "1M";
+            pdqou.TRADEDATE = Tables.Today();
+            pdqou.PRICEDATE = Tables.ValueDate("1M");
+            pdqou.PRICEDATEEND = Tables.ValueDate("1M");
+            pdqou.SETDATE = Tables.ValueDate("3M");
+            pdqou.CAL = new CAL { CALID = "CN", CALNAME = "中国" };
+            pdqou.DAYRULES = new System.Collections.Generic.List<DAYRULE> { new DAYRULE { RULECODE = "F", SELECTFLAG = "1" } };
+            pdqou.AUTODEALFLAG = "0";
+            return pdqou;
+        }
+
+        private void CommodityQuote(IoSession session, string userId, FMTS_CRFIN crfin)
+        {
+            Commodity commodity = Tables.CommodityOf(crfin.PRIVATE.PRODCODE);
+            Record rfq = tables.Add(new Record
+            {
+                Kind = RecordKind.ComRfq,
+                TradeId = tables.NextTradeId(),
+                ReqId = crfin.PUBLIC.REQID,
+                UserId = userId,
+                ProdId = crfin.PRIVATE.PRODUCTID,
+                Pair = commodity.ProdCode,
+                Tenor = crfin.PRIVATE.TENOR,
+                Direction = crfin.PRIVATE.TRADEDIRT,
+                Ccy = commodity.Ccy,
+                Amount = crfin.PRIVATE.TRADENUM,
+                Rate = commodity.Price.ToString(),
+                Status = "2",
+                TradeDate = Tables.Today(),
+                ValueDate = crfin.PRIVATE.SETDATE
+            });
+            Write(session, Wire.Reply<FMTS_CRFOU>(crfin));
+            FMTS_CRFDT crfdt = Wire.Reply<FMTS_CRFDT>(crfin);
+            crfdt.TRADEID = rfq.TradeId;
+            crfdt.RATE = rfq.Rate;
+            crfdt.MARKETTIME = PriceTimeout.ToString();
+            Write(session, crfdt);
+        }
+
+        private void CommodityDeal(IoSession session, string userId, FMTS_CODIN codin)
+        {
+            FMTS_CODOU codou = Wire.Reply<FMTS_CODOU>(codin);
+            Record rfq = tables.Find(RecordKind.ComRfq, r => r.ReqId == codin.PUBLIC.REQID && !r.IsFinal);
+            if (rfq == null)
+            {
+                Write(session, Wire.Fail(codou, "TRADE-001", "询价单不存在或已处理：" + codin.PUBLIC.REQID));
+                return;
+            }
+            rfq.IsFinal = true;
+            bool dealt = codin.PRIVATE.OPERTYPE == "1";
+            rfq.Status = dealt ? "6" : "3";
+            codou.FLAG = "0";
+            if (dealt)
+            {
+                Record deal = tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = rfq.ProdId, Pair = rfq.Pair, Tenor = rfq.Tenor, Direction = rfq.Direction, Ccy = rfq.Ccy, Amount = rfq.Amount, Rate = rfq.Rate, Status = "6", IsFinal = true, TradeDate = rfq.TradeDate, ValueDate = rfq.ValueDate });
+                codou.CONTRACTID = deal.TradeId;
+            }
+            Write(session, codou);
+        }
+
+        private void CommodityOrder(IoSession session, string userId, FMTS_21001 order)
+        {
+            CRFOIN_PRIVATE request = order.PRIVATE;
+            Record record = tables.Add(new Record
+            {
+                Kind = RecordKind.ComOrder,
+                TradeId = tables.NextTradeId(),
+                ReqId = order.PUBLIC.REQID,
+                UserId = userId,
+                ProdId = request.PRODUCTID,
+                Pair = request.PRODCODE,
+                Tenor = request.TENOR,
+                Direction = request.TRADEDIRT,
+                Ccy = request.SETCCY,
+                Amount = request.TRADENUM,
+                Rate = request.PRICE,
+                Status = "挂单中",
+                TradeDate = Tables.Today(),
+                ValueDate = request.SETDATE
+            });
+            FMTS_21002 reply = Wire.Reply<FMTS_21002>(order);
+            reply.TRADEID = record.TradeId;
+            reply.ORDERSTATUS = record.Status;
+            reply.APPLYDATE = record.TradeDate;
+            reply.OPERATIONFLAG = "0";
+            Write(session, reply);
+        }
+
+        private void CommodityOrderDeal(IoSession session, string userId, FMTS_21006 request)
+        {
+            FMTS_21002 reply = Wire.Reply<FMTS_21002>(request);
+            reply.TRADEID = request.PRIVATE.TRADEID;
+            reply.OPERATIONFLAG = request.PRIVATE.OPERTYPE;
+            Record record = tables.Find(RecordKind.ComOrder, r => r.TradeId == request.PRIVATE.TRADEID && !r.IsFinal);
+            if (record == null)
+            {
+                Write(session, Wire.Fail(reply, "ORDER-001", "挂单不存在或已是终态：" + request.PRIVATE.TRADEID));
+                return;
+            }
+            record.IsFinal = true;
+            bool dealt = request.PRIVATE.OPERTYPE == "1";
+            record.Status = dealt ? "挂单已成交" : "挂单已撤单";
+            if (dealt)
+            {
+                tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = record.ProdId, Pair = record.Pair, Tenor = record.Tenor, Direction = record.Direction, Ccy = record.Ccy, Amount = record.Amount, Rate = record.Rate, Status = "6", IsFinal = true, TradeDate = Tables.Today(), ValueDate = record.ValueDate });
+            }
+            reply.ORDERSTATUS = record.Status;
+            reply.CONFIRMUSERNAME = userId;
+            Write(session, reply);
+        }
+        private void CommodityStatus(IoSession session, FMTS_TIQIN tiqin)
+        {
+            FMTS_TIQOU tiqou = Wire.Reply<FMTS_TIQOU>(tiqin);
+            tiqou.PRODUCTID = tiqin.PRIVATE.PRODUCTID;
+            tiqou.TRADEID = tiqin.PRIVATE.TRADEID;
+            tiqou.ACTTYPE = tiqin.PRIVATE.ACTTYPE;
+            // ACTTYPE: "1" RFQ, "2" resting order, "3" early termination.
+            RecordKind kind = tiqin.PRIVATE.ACTTYPE == "2" ? RecordKind.ComOrder : tiqin.PRIVATE.ACTTYPE == "3" ? RecordKind.Termination : RecordKind.ComRfq;
+            Record record = tables.Find(kind, r => r.TradeId == tiqin.PRIVATE.TRADEID);
+            if (record == null)
+            {
+                Write(session, Wire.Fail(tiqou, "ORDER-001", "交易不存在：" + tiqin.PRIVATE.TRADEID));
+                return;
+            }
+            tiqou.STATUS = record.Status;
+            tiqou.TRADEDEALDATE = record.TradeDate;
+            tiqou.TRANSACTIONAMT = record.Amount;
+            Write(session, tiqou);
+        }
+
+        /// <summary>
+        /// Early termination: an acknowledgement with the termination id, then its result; the
+        /// profit is the move of the commodity price against each deal's price.
+        /// </summary>
+        private void Terminate(IoSession session, string userId, FMTS_ENDIN endin)
+        {
+            FMTS_ENDIN_PRIVATE request = endin.PRIVATE;
+            FMTS_ENDOU endou = Wire.Reply<FMTS_ENDOU>(endin);
+            Record[] deals = (request.TRADEIDLIST ?? new System.Collections.Generic.List<TERMINATIONTRADE>())
+                .Select(t => tables.Find(RecordKind.ComDeal, r => r.TradeId == t.CONTRACTID && !r.IsTerminated)).ToArray();
+            if (deals.Length == 0 || deals.Contains(null))
+            {
+                Write(session, Wire.Fail(endou, "TERM-001", "成交不存在或已终止"));
+                return;
+            }
+            decimal profit = 0;
+            foreach (Record deal in deals)
+            {
+                decimal rate;
+                decimal amount;
+                decimal.TryParse(deal.Rate, out rate);
+                decimal.TryParse(deal.Amount, out amount);
+                profit += (Tables.CommodityOf(deal.Pair).Price - rate) * amount * (deal.Direction == "1" ? 1 : -1);
+                deal.IsTerminated = true;
+            }
+            Record termination = tables.Add(new Record { Kind = RecordKind.Termination, TradeId = tables.NextTradeId(), ReqId = endin.PUBLIC.REQID, UserId = userId, ProdId = request.PRODUCTID, Pair = request.PRODCODE, Ccy = deals[0].Ccy, Amount = deals.Length.ToString(), Rate = profit.ToString("0.00"), Status = "终止", IsFinal = true, TradeDate = Tables.Today(), ValueDate = request.TERMEFFDATE });
+            endou.TRADEID = termination.TradeId;
+            Write(session, endou);
+            FMTS_ENDDT enddt = Wire.Reply<FMTS_ENDDT>(endin);
+            enddt.PROAMT = termination.Rate;
+            enddt.CLR_PROFIT = termination.Rate;
+            enddt.SETCCY = termination.Ccy;
+            enddt.TERMDATE = string.IsNullOrEmpty(request.TERMDATE) ? Tables.Today() : request.TERMDATE;
+            enddt.TERMEFFDATE = request.TERMEFFDATE;
+            Write(session, enddt);
+        }
+        #endregion
+
+        #region Paged queries
+        private void PagedQuery(IoSession session, string userId, PagedQueryRequest query)
+        {
+            PagedQueryRequestPrivate page = query.PagedQueryPrivate ?? new PagedQueryRequestPrivate();
+            int total;
+            switch (query)
+            {
+                case FMTS_10050 inquiry:
+                    string qryFlag = page is GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE ? ((GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE)page).QRYFLAG : null;
+                    FMTS_10051 orders = Wire.Reply<FMTS_10051>(query);
+                    orders.PRIVATE = new FMTS_10051_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.InquiryOrder, userId, page.BEGINNUM, page.FETCHNUM, out total).Where(r => qryFlag != "1" || !r.IsFinal).Select(ToInquiryOrder).ToList() };
+                    orders.PUBLIC.TOTALNUM = total.ToString();
+                    orders.PUBLIC.QRYFLAG = qryFlag;
+                    Write(session, orders);
+                    break;
+                case FMTS_21004 comOrders:
+                    FMTS_21005 comOrderPage = Wire.Reply<FMTS_21005>(query);
+                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    comOrderPage.TOTALNUM = total.ToString();
+                    comOrderPage.QRYFLAG = page is FMTS_21004_PRIVATE ? ((FMTS_21004_PRIVATE)page).QRYFLAG : null;
+                    Write(session, comOrderPage);
+                    break;
+                case FMTS_CTQIN comDeals:
+                    FMTS_CTQOU comDealPage = Wire.Reply<FMTS_CTQOU>(query);
+                    comDealPage.PRIVATE = new PagedQueryResponsePrivate { TRANSACTIONS = tables.Page(RecordKind.ComDeal, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList() };
+                    comDealPage.PRIVATE.TOTALNUM = total.ToString();
+                    Write(session, comDealPage);
+                    break;
+                case FMTS_CAQIN comRfqs:
+                    FMTS_CAQOU comRfqPage = Wire.Reply<FMTS_CAQOU>(query);
+                    comRfqPage.TRANSACTIONS = tables.Page(RecordKind.ComRfq, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    comRfqPage.TOTALNUM = total.ToString();
+                    Write(session, comRfqPage);
+                    break;
+                case FMTS_TEQIN terminationApplies:
+                    FMTS_TEQOU teqou = Wire.Reply<FMTS_TEQOU>(query);
+                    teqou.TRANSACTIONS = tables.Page(RecordKind.Termination, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    teqou.TOTALNUM = total.ToString();
+                    Write(session, teqou);
+                    break;
+                case FMTS_TDQIN terminationDeals:
+                    FMTS_TDQOU tdqou = Wire.Reply<FMTS_TDQOU>(query);
+                    tdqou.TRANSACTIONS = tables.Page(RecordKind.Termination, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    tdqou.TOTALNUM = total.ToString();
+                    Write(session, tdqou);
+                    break;
+                default:
+                    Log("no answer for {0}", query.GetType().Name);
+                    break;
+            }
+        }
+
+        private static ORDERRECORD ToOrderRecord(Record r)
+        {
+            return new ORDERRECORD { TRADEID = r.TradeId, CLIENTID = r.ReqId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, DEALRATE = r.Rate, STATUS = r.Status, TRADEDATE = r.TradeDate };
+        }
+
+        private static TRADERECORD ToTradeRecord(Record r)
+        {
+            return new TRADERECORD { TRADEID = r.TradeId, DEALID = r.TradeId, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, TENOR = r.Tenor, TRADEDATE = r.TradeDate, BASEDIRECTION = r.Direction, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, DEALAMT = r.Amount, DEALRATE = r.Rate, DEALUSERID = r.UserId, RECORDSTATUS = r.Status };
+        }
+
+        private static INQUIRYORDER ToInquiryOrder(Record r)
+        {
+            return new INQUIRYORDER { CLIENTID = r.TradeId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, TRADEDATE = r.TradeDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, STATUS = r.Status, STATUSNAME = r.StatusName, DIRECTION1 = r.Direction, TRUSTRATE1 = r.Rate };
+        }
+
+        private static TRANSACTION ToTransaction(Record r)
+        {
+            return new TRANSACTION { TERMINATEID = r.Kind == RecordKind.Termination ? r.TradeId : null, CLR_PROFIT = r.Kind == RecordKind.Termination ? r.Rate : null, PRODUCTID = r.ProdId, PRODCODE = r.Pair, TRADEDATE = r.TradeDate, SETDATE = r.ValueDate, TENOR = r.Tenor, DIRECTION = r.Direction, TRADENUM = r.Amount, PRICE = r.Rate, SETCCY = r.Ccy, TRADERUSERID = r.UserId, STATUS = r.Status, CLIENTID = r.ReqId, CONTRACTID = r.TradeId, APPLYSEQ = r.TradeId };
+        }
+        #endregion
+
+        #region Feeds and writing
+        private void StartFeed(IoSession session, string key, int count, Action<int> tick, Action finished)
+        {
+            ConcurrentDictionary<string, PushFeed> feeds = session.Attributes[FeedsKey] as ConcurrentDictionary<string, PushFeed>;
+            PushFeed feed = new PushFeed(count, tick, () =>
+            {
+                PushFeed ended;
+                feeds.TryRemove(key, out ended);
+                if (finished != null)
+                {
+                    finished();
+                }
+            });
+            PushFeed old;
+            if (feeds.TryRemove(key, out old))
+            {
+                old.Stop();
+            }
+            feeds[key] = feed;
+            feed.Start(PushInterval);
+        }
+
+        private static void StopFeeds(IoSession session, Func<string, bool> match)
+        {
+            ConcurrentDictionary<string, PushFeed> feeds = session.Attributes[FeedsKey] as ConcurrentDictionary<string, PushFeed>;
+            if (feeds == null)
+            {
+                return;
+            }
+            foreach (string key in feeds.Keys.Where(match).ToList())
+            {
+                PushFeed feed;
+                if (feeds.TryRemove(key, out feed))
+                {
+                    feed.Stop();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends one message; the operation type is the class name without "FMTS_".
+        /// </summary>
+        private static void Write(IoSession session, object message)
+        {
+            lock (session)
+            {
+                if (session.IsAlived)
+                {
+                    session.Write(message, message.GetType().Name.Substring(5));
+                }
+            }
+        }
+
+        internal static void Log(string format, params object[] args)
+        {
+            Console.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff ") + string.Format(format, args));
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Pushes on a timer a fixed number of times, then runs its end action; Stop ends it early.
+    /// </summary>
+    internal class PushFeed
+    {
+        private readonly int count;
+        private readonly Action<int> tick;
+        private readonly Action finished;
+        private Timer timer;
+        private int ticks;
+        private volatile bool stopped;
+
+        public PushFeed(int count, Action<int> tick, Action finished)
+        {
+            this.count = count;
+            this.tick = tick;
+            this.finished = finished;
+        }
+
+        public void Start(int interval)
+        {
+            timer = new Timer(OnTick, null, interval, interval);
+        }
+
+        public void Stop()
+        {
+            stopped = true;
+            timer.Dispose();
+        }
+
+        private void OnTick(object state)
+        {
+            if (stopped)
+            {
+                return;
+            }
+            int n = Interlocked.Increment(ref ticks);
+            if (n > count)
+            {
+                if (n == count + 1)
+                {
+                    Stop();
+                    finished();
+                }
+                return;
+            }
+            try
+            {
+                tick(n);
+            }
+            catch (Exception ex)
+            {
+                StandInServer.Log("push failed: {0}", ex.Message);
+                Stop();
+            }
+        }
+    }
+}
