@@ -7,13 +7,11 @@ using System.Windows.Media.Animation;
 using System.Security.RightsManagement;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.WithdrawTrade;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using System.Windows.Controls.Primitives;
 using GalvaTix.DalveVel.DataManagers.Trade;
-using GalvaTix.Framework.Core.Logs;
 using MahApps.Metro.Controls;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
@@ -188,7 +186,7 @@ namespace LorroNo.PlugIns.OutrightTrade
         {
             // A payload that is not TradeViewModelArgs becomes null, and reading TradeId then
             // throws.
-            CustomEventArgs.TradeViewModelArgs tradeView = auth as CustomEventArgs.TradeViewModelArgs;
+            TradeViewModelArgs tradeView = auth as TradeViewModelArgs;
             ComForwardOrderViewModel orderWindow = DataContext as ComForwardOrderViewModel;
             // Only an event whose TradeId equals this order's TradeID opens the approval dialog.
             if (orderWindow.TradeID == tradeView.TradeId)

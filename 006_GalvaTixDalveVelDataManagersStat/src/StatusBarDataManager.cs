@@ -37,6 +37,8 @@ namespace GalvaTix.DalveVel.DataManagers.StatusBar
         {
             base.Init();
             StatusBarViewModel = new StatusBarViewModel();
+            // The branch of the logged-in user, which GetBranch looks up in BRANCHNLSGROUP.
+            StatusBarViewModel.BRANCHID = Convert.ToString(DataCenter.CreateInstance().GetData("BRANCH"));
             StatusBarViewModelList = new Dictionary<string, StatusBarViewModel>();
             // The view model is created before subscribing because GetBranch dereferences
             // StatusBarViewModel on every culture change.

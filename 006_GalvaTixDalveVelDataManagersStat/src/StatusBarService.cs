@@ -1,5 +1,5 @@
 using System;
-using GalvaTix.DalveVel.Infrastructure.Interfaces;
+using GalvaTix.DalveVel.DataManagers.StatusBar.Interfaces;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.Framework.Practices.MVVM;
 namespace GalvaTix.DalveVel.DataManagers.StatusBar

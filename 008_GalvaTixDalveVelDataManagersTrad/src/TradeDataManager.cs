@@ -137,7 +137,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
         /// </summary>
         private void dealFmtsEdqou(FMTS_EDQOU data) {
             ComForwardTerminationViewModel viewModel = GetTerminationViewModel(data.REQID);
-            RemoveReqID(data.REQID);
+            RemoveTerminationViewModelReqID(data.REQID);
             viewModel.GetTerminatableDealResult(data);
         }
 
@@ -156,7 +156,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
         /// </summary>
         private void dealFmtsEnddt(FMTS_ENDDT data) {
             ComForwardTerminationViewModel viewModel = GetTerminationViewModel(data.REQID);
-            RemoveReqID(data.REQID);
+            RemoveTerminationViewModelReqID(data.REQID);
             viewModel.GetTerminationDealResult(data);
         }
 
@@ -267,11 +267,6 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
         /// 报价卡界面ViewModel
         /// </summary>
         public ViewModels.QuoteCardViewModel QuoteCardViewModel { get; set; }
-
-        /// <summary>
-        /// 显示配置ViewModel
-        /// </summary>
-        public Utility.DisplayConfigWindowViewModel DisplayConfigWindowViewModel { get; set; }
 
         /// <summary>
         /// 交易类ViewModel基类
@@ -756,6 +751,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             base.Init();
             this.InitViewModel();
             this.Subscribe();
+            // SystemDataManager (created on request) handles the FMTS_PAROU replies that the
+            // screens' parameter requests bring back, so it must exist before any screen connects.
+            DataCenter.CreateInstance().GetDataManager<SystemDataManager>(AppDomain.CurrentDomain);
         }
 
         /// <summary>
@@ -1626,7 +1624,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
                             service.RealData.Show(Application.Current.Resources.MergedDictionaries[0]["Tip"].ToString(), ProdConverterHandler.GetProductName(tradeViewModel.Product) + "询价单" + record.TRADEID + "超时");
                         }
                         else {
-                            var items = tradeViewModel.TerminationItemList.Where(s => s.APPLYSEQ == record.TRADEID);
+                            var items = tradeViewModel.TerminationItemList.Where(s => s.APPLYSEQ == record.TRADEID).ToList();
                             if (items.NotNull() && items.Count() > 0) {
                                 items.Foreach(comTerminationItem => {
                                     tradeViewModel.TerminationItemList.Remove(comTerminationItem);
@@ -1728,9 +1726,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
                 FMTS_AGROU msg = data as FMTS_AGROU;
 
                 tradeId=msg.PUBLIC.TRADEID;
-                // The indexer throws KeyNotFoundException for an unknown trade id. The catch below
-                // logs it.
-                FxFrqViewModel fxFrqViewModel = this.tradeidTofxFrqViewModel[tradeId];
+                FxFrqViewModel fxFrqViewModel = this.tradeidTofxFrqViewModel.ContainsKey(tradeId) ? this.tradeidTofxFrqViewModel[tradeId] : null;
                 ts=msg.PUBLIC.TS;
 
                 var tradeViewModel = ReqToTradeViewModel.Where(s => s.Key == tradeId).FirstOrDefault().Value;

@@ -189,28 +189,28 @@ namespace GalvaTix.DalveVel.PlugIns.Helper
                 Directory.CreateDirectory(tempPath);
             var destinationFilePath = Path.Combine(tempPath, "DalveVel.SoftUpdate.exe");
             var configFilePath = Path.Combine(tempPath, "DalveVel.SoftUpdate.exe.config");
-            var zipDllFilePath = Path.Combine(tempPath, "Ionic.Zip.dll");
+            var zipDllFilePath = Path.Combine(tempPath, "DotNetZip.dll");
             var toolkitDllFilePath = Path.Combine(tempPath, "TerminalFramework.Toolkit.dll");
             var log4netDllFilePath = Path.Combine(tempPath, "log4net.dll");
             // Overwrite is on, so copies from an earlier run are replaced; a missing source file
             // throws here and the updater is never started.
             File.Copy(Path.Combine(updatePath, "DalveVel.SoftUpdate.exe"), destinationFilePath, true);
             File.Copy(Path.Combine(updatePath, "DalveVel.SoftUpdate.exe.config"), configFilePath, true);
-            File.Copy(Path.Combine(updatePath, "Ionic.Zip.dll"), zipDllFilePath, true);
+            File.Copy(Path.Combine(updatePath, "DotNetZip.dll"), zipDllFilePath, true);
             // Toolkit and log4net come from the PlugIns and Lib subfolders but land flat beside
             // the updater.
             File.Copy(Path.Combine(updatePath, "PlugIns/TerminalFramework.Toolkit.dll"), toolkitDllFilePath, true);
             File.Copy(Path.Combine(updatePath, "Lib/log4net.dll"), log4netDllFilePath, true);
             ProcessStartInfo processStartInfo = new ProcessStartInfo(destinationFilePath);
             processStartInfo.UseShellExecute = false;
-            // The updater gets BaseUrl followed by UpdateSoftIp, not the check URL.
-            var updateUrl = ConfigFactory.GetConfigManager().GetValue("BaseUrl").ToString() + ConfigFactory.GetConfigManager().GetValue("UpdateSoftIp").ToString();
+            // The updater gets BaseUrl followed by UpdateSoftIP (the key the settings window edits), not the check URL.
+            var updateUrl = ConfigFactory.GetConfigManager().GetValue("BaseUrl").ToString() + ConfigFactory.GetConfigManager().GetValue("UpdateSoftIP").ToString();
             // "UPDATE" then Base64 of the UTF-8 temp path, install path, language and update URL,
             // in that order; Base64 keeps a path such as "C:\a b" as one argument. CurrentLanguage
             // must already be set (CheckUpdateStates sets it before offering the update); a null
             // value makes GetBytes throw.
             processStartInfo.Arguments = "UPDATE " + Convert.ToBase64String(Encoding.UTF8.GetBytes(tempPath)) + " " + Convert.ToBase64String(Encoding.UTF8.GetBytes(updatePath))+" "+Convert.ToBase64String(Encoding.UTF8.GetBytes(CurrentLanguage))+" "+Convert.ToBase64String(Encoding.UTF8.GetBytes(updateUrl));
-            Process.Start(processStartInfo);
+            System.Diagnostics.Process.Start(processStartInfo);
         }
     }
 }

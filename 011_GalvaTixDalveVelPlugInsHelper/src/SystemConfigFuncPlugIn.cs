@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Core;
@@ -13,7 +14,7 @@ namespace GalvaTix.DalveVel.PlugIns.Helper
     [FuncPlugIn(DisplayName = "系统配置", InitializationMode = InitializationMode.Auto)]
     public class SystemConfigFuncPlugIn : IFuncPlugIn
     {
-        private ParameterConfigFuncPlugIn systemConfigWindow;
+        private SystemConfigWindow systemConfigWindow;
 
         #region "IPlugIns Members"
 
@@ -101,8 +102,9 @@ namespace GalvaTix.DalveVel.PlugIns.Helper
             bool serverIP = false;
             bool serverPort = false;
             bool baseUrl = false;
-            // All three flags are false; the window is kept in a field and shown modally.
-            systemConfigWindow = new ParameterConfigFuncPlugIn(serverIP, serverPort, baseUrl);
+            // All three flags are false, so the server address and port rows stay hidden; the window is
+            // kept in a field and shown modally.
+            systemConfigWindow = new SystemConfigWindow(serverIP, serverIP, serverPort, serverPort, true, true, true, false, false, false, false, false, false);
             systemConfigWindow.Topmost = true;
             systemConfigWindow.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
             systemConfigWindow.ShowDialog();

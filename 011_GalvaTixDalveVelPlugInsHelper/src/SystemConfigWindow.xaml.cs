@@ -187,8 +187,9 @@ namespace GalvaTix.DalveVel.PlugIns.Helper
         }
 
         /// <summary>
-        /// Save and Close both only close the window; edits reach the view model through the
-        /// bindings, not here.
+        /// Both buttons close the window; the edits reach the view model through the bindings, and
+        /// the buttons' SaveCommand / CancelCommand (bound in XAML) write them to the settings or
+        /// read the settings back.
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {

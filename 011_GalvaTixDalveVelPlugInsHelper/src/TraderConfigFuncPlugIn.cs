@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Practices.MVVM;

@@ -10,7 +10,6 @@ using GalvaTix.Framework.Core.Events;
 using System.Reflection;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.DataManagers.Trade.Quote;
-using GalvaTix.DalveVel.DataManagers.Trade.RealTimeTransaction;
 using System.Windows.Media.Animation;
 using GalvaTix.TerminalFramework.Toolkit.Events;
 

@@ -1,7 +1,6 @@
 using System.Windows;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
-using GalvaTix.TerminalFramework.Toolkit.Base;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 
 namespace GalvaTix.DalveVel.PlugIns.Trade

@@ -16,8 +16,8 @@ namespace GalvaTix.DalveVel.PlugIns.Trade
         ExcessQuoteAuthViewModel ExcessQuoteAuthViewModel;
         public bool IsOpened;
         /// <summary>
-        /// IsOpened is true from construction until ClearWindow runs, which lets callers tell
-        /// whether the dialog is still pending.
+        /// IsOpened is true from construction until ClearWindow runs, and again while the dialog
+        /// is shown, which lets callers tell whether the dialog is still pending.
         /// </summary>
         public ExcessQuoteAuth(TradeViewModelArgs args)
         {
@@ -31,6 +31,7 @@ namespace GalvaTix.DalveVel.PlugIns.Trade
             this.MouseLeftButtonDown += (s, e) => { if (e.ClickCount == 1) DragMove(); };
             // Topmost keeps the authorization prompt above the trading windows that raised it.
             this.Topmost = true;
+            this.IsVisibleChanged += (s, e) => IsOpened = IsVisible;
             IsOpened = true;
         }
 

@@ -94,8 +94,8 @@ namespace LorroNo.PlugIns.OutrightTrade.Views
         /// </summary>
         private void ClearWindow()
         {
-            // IsOpened turns false here, but the constructor is the only place that sets it true,
-            // so showing the hidden window again leaves it false.
+            // IsOpened turns false here; the constructor and FrqWindow, when it shows the hidden
+            // window again, set it true.
             IsOpened = false;
             txUser.Text = string.Empty;
             txtPwd.Password = string.Empty;

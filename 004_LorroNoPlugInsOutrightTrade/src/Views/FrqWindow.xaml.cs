@@ -7,17 +7,13 @@ using System.Windows.Media.Animation;
 using System.Security.RightsManagement;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.WithdrawTrade;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using System.Windows.Controls.Primitives;
 using GalvaTix.DalveVel.DataManagers.Trade;
-using GalvaTix.Framework.Core.Logs;
 using MahApps.Metro.Controls;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
-using GalvaTix.DalveVel.Infrastructure.Model;
-using GalvaTix.DalveVel.DataServices.Base;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 
 namespace LorroNo.PlugIns.OutrightTrade.Views
@@ -159,7 +155,7 @@ namespace LorroNo.PlugIns.OutrightTrade.Views
         {
             // The event payload is expected to be TradeViewModelArgs; any other type gives null
             // here and the TradeId read below throws.
-            CustomEventArgs.TradeViewModelArgs tradeView = auth as CustomEventArgs.TradeViewModelArgs;
+            TradeViewModelArgs tradeView = auth as TradeViewModelArgs;
             ComForwardRfqViewModel orderWindow = DataContext as ComForwardRfqViewModel;
             // Only the window whose view model TradeID matches the event's TradeId reacts; all
             // other windows ignore the event.
@@ -174,6 +170,8 @@ namespace LorroNo.PlugIns.OutrightTrade.Views
                 }
                 else if (!authWindow.IsOpened)
                 {
+                    // Marked open again while it shows, so a later event does not show it twice.
+                    authWindow.IsOpened = true;
                     authWindow.ShowDialog();
 
                 }

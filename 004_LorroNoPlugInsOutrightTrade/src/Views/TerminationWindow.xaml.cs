@@ -5,16 +5,13 @@ using System.Windows.Media.Animation;
 using System.Security.RightsManagement;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.WithdrawTrade;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using System.Windows.Controls.Primitives;
 using GalvaTix.DalveVel.DataManagers.Trade;
-using GalvaTix.DalveVel.Infrastructure.ExceptionManagement;
 using MahApps.Metro.Controls;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
-using GalvaTix.DalveVel.Infrastructure.Model;
 
 namespace LorroNo.PlugIns.OutrightTrade.Views
 {

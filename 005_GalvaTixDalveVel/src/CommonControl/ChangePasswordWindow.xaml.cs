@@ -28,7 +28,9 @@ namespace GalvaTix.DalveVel.CommonControl
             waitBorder.Visibility = Visibility.Visible;
             if (Validate())
             {
+                // The reply comes back later on this thread; its callback hides waitBorder.
                 SendChangePassword();
+                return;
             }
             waitBorder.Visibility = Visibility.Collapsed;
         }
@@ -94,6 +96,7 @@ namespace GalvaTix.DalveVel.CommonControl
             var dataService = DataCenter.CreateInstance().GetDataService<HttpDistributeDataServiceLogin>();
             dataService.SendChangePassword(psdin, psd =>
                                                       {
+                                                          waitBorder.Visibility = Visibility.Collapsed;
                                                           if (psd.TS == "1")
                                                           {
                                                               tbMessage.Text = "密码修改成功";

@@ -7,14 +7,14 @@ namespace GalvaTix.DalveVel.CommonControl
     ///     自定义的TextBox
     ///     进行限制；1、只能输入数字；2、自动加上千分位
     /// </summary>
-    public class NumericTextBox : TextBox
+    public class CustomNumericTextBox : TextBox
     {
         private bool canInputNegatived;
 
         /// <summary>
         ///     构造函数
         /// </summary>
-        public NumericTextBox()
+        public CustomNumericTextBox()
         {
             TextChanged += NumericTextBox_TextChanged;
         }

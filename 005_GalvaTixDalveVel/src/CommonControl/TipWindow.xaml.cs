@@ -10,12 +10,9 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
-using GalvaTix.Framework.Presentation;
-using GalvaTix.DalveVel.Infrastructure.Events;
 using System.Windows.Threading;
 using GalvaTix.DalveVel.Infrastructure;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
-using GalvaTix.DalveVel.Infrastructure.Constants;
 using GalvaTix.DalveVel.Infrastructure.Log;
 namespace GalvaTix.DalveVel.CommonControl
 {

@@ -10,7 +10,6 @@ namespace GalvaTix.DalveVel.CommonControl
     using System.Windows.Media;
     using System.Windows.Media.Animation;
 
-    using MetroUiToolkit.Themes;
 
     using GalvaTix.DalveVel.Infrastructure.Log;
     using GalvaTix.Framework.Core;
@@ -77,7 +76,7 @@ namespace GalvaTix.DalveVel.CommonControl
             VisibleSb.SetValue(Storyboard.TargetPropertyProperty, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.Y)"));
 
             CollapsedSb.SetValue(Storyboard.TargetNameProperty, "LayoutRoot");
-            CollapsedSb.SetValue(Storyboard.TargetPropertyProperty, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.TranslateY)"));
+            CollapsedSb.SetValue(Storyboard.TargetPropertyProperty, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[3].(TranslateTransform.Y)"));
 
             EventAggregator.Instance.GetEvent<ParameterPropChangedEvent>().Subscribe(GetValue);
 
@@ -407,7 +406,7 @@ namespace GalvaTix.DalveVel.CommonControl
                     {
                         this.Visibility = Visibility.Visible;
 
-                        VisibleSb.Begin();
+                        VisibleSb.Begin(this);
 
                         autoCloseTimer.Stop();
                         if (AutoClose)

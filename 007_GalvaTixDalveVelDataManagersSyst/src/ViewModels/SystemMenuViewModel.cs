@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core;
-using GalvaTix.DalveVel.Infrastructure.Infrastructure.Extention;
 using GalvaTix.Framework.Core.Events;
 using System.Windows.Controls;
 using GalvaTix.Framework.Practices.MVVM;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using GalvaTix.Framework.Practices.MVVM;
@@ -6,26 +7,18 @@ using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade;
 
 using System.Windows;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.BLL;
 
 
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.Utility;
-using GalvaTix.DalveVel.Infrastructure.Utility;
 using GalvaTix.DalveVel.Infrastructure.Communication;
 using System.Windows.Controls;
 
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.Searching;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
-using GalvaTix.DalveVel.Infrastructure.Communication.FMTS;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 
 
 
 
 using System.Windows.Interop;
-using GalvaTix.DalveVel.Infrastructure.DataSource;
-using GalvaTix.DalveVel.DataManagers.Trade.UserControls;
-using GalvaTix.DalveVel.Utility.Notify.FormNotifier;
 using GalvaTix.DalveVel.DataManagers.Trade;
 
 

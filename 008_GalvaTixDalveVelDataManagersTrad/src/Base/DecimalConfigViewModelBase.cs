@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GalvaTix.Framework.Practices.MVVM;
 using System.Windows;
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.Base;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;

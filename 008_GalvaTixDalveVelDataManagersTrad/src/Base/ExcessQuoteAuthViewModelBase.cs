@@ -1,11 +1,8 @@
 using GalvaTix.Framework.Practices.MVVM;
 using System.Windows.Input;
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.Base;
 using System.Windows;
 using GalvaTix.PlugInFramework.Core;
 using System.Windows.Controls;
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.Searching;
-using GalvaTix.DalveVel.DataManagers.Trade.UserControls;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.Base
 {

@@ -1,4 +1,3 @@
-using GalvaTix.DalveVel.DataManagers.Level2;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,30 +7,18 @@ using GalvaTix.DalveVel.Infrastructure;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.DalveVel.DataServices;
 
-using GalvaTix.DalveVel.DataManagers.Trade.ViewModel;
 using GalvaTix.DalveVel.Utility;
-using GalvaTix.DalveVel.Process;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
-using GalvaTix.DalveVel.DataManagers.Trade.PresentationModels.Pop;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
-using GalvaTix.DalveVel.DataManagers.Trade.PresentationModels.QuoteViewPane;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
-using GalvaTix.DalveVel.DataManagers.Trade.PresentationModels;
 using System.Windows.Input;
-using GalvaTix.DalveVel.DataManagers.Trade.PresentationModels.Order;
-using GalvaTix.DalveVel.DataManagers.Trade.PresentationModels.Quote;
-using GalvaTix.DalveVel.Infrastructure.Router;
-using GalvaTix.DalveVel.Utility.Provider;
 using System.Windows.Controls;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
-using GalvaTix.DalveVel.DataManagers.Trade.Handler.Biz.Subscribe;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
-using GalvaTix.DalveVel.Infrastructure.PlugInFrameworkEvents;
-using GalvaTix.DalveVel.DataManagers.Trade.WorkItem;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.Base
 {

@@ -3,17 +3,13 @@ using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.DalveVel.DataManager.Base;
 using GalvaTix.DalveVel.DataManagers.StatusBar.Interfaces;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
-using GalvaTix.DalveVel.DataManagers.Trade.Properties;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
-using GalvaTix.DalveVel.DataManagers.Trade.Views;
-using GalvaTix.DalveVel.DataServices.Interfaces;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Event;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.Infrastructure.Log;
-using GalvaTix.DalveVel.Infrastructure.Tool;
 using GalvaTix.DalveVel.Utility;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Core;
@@ -368,7 +364,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         /// 更新查询结果
         /// </summary>
         /// <param name="ack"></param>
-        public abstract void UpdateData(PagedQueryResponse ack);
+        public virtual void UpdateData(PagedQueryResponse ack)
+        {
+        }
 
         public QueryBaseViewModel()
         {
@@ -408,7 +406,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         /// </summary>
         public virtual void InitAction()
         {
-
+            action = request => ParentViewModel.QuoteDs.SendRequestForQueryMsg(request);
         }
 
 
@@ -550,8 +548,8 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
             request.PagedQueryPrivate.PRODCODE = SelectedProduct.Name == "全部" ? "All" : SelectedProduct.Name;
             // FETCHNUM is the page size taken from the pager.
             request.PagedQueryPrivate.FETCHNUM = PagingViewModel.MaxSize.ToString();
-            // Sending is delegated to action. The screen must set it before the first query,
-            // because a null action throws here.
+            // Sending is delegated to action, which InitAction sets when the query parameters
+            // are loaded.
             this.action(request);
             ParentViewModel.SaveReqest(reqID);
 

@@ -2,7 +2,6 @@ using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.DalveVel.DataManagers.StatusBar.ViewModels;
-using GalvaTix.DalveVel.DataManagers.Trade.Enums;
 using GalvaTix.DalveVel.Infrastructure.Communication;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;

@@ -5,16 +5,11 @@ using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
-using GalvaTix.DalveVel.Infrastructure.Enum.Trade;
-using GalvaTix.DalveVel.Utility.Log;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.Infrastructure.Enum.Communication;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 using GalvaTix.PlugInFramework.Core;
 using System.Collections.ObjectModel;
-using GalvaTix.DalveVel.Infrastructure.Service;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
-using GalvaTix.DalveVel.Infrastructure.Enum;
 
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade

@@ -10,7 +10,6 @@ using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
-using GalvaTix.DalveVel.Infrastructure.Entity.Enum;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;

@@ -1,13 +1,11 @@
 using GalvaTix.Framework.Core;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.DalveVel.DataManagers.Trade.Interface;
-using GalvaTix.DalveVel.DataManagers.Trade.Utility;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using GalvaTix.DalveVel.Infrastructure;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
-using GalvaTix.DalveVel.Infrastructure.ViewModels;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using System;

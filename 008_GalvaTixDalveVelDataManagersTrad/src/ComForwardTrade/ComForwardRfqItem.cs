@@ -1,16 +1,11 @@
 using GalvaTix.Framework.Core;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.Product;
 using GalvaTix.DalveVel.DataManagers.Trade.Interface;
-using GalvaTix.DalveVel.DataManagers.Trade.Utility;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using GalvaTix.DalveVel.Infrastructure;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
-using GalvaTix.DalveVel.Infrastructure.Entity.InquiryCollect;
-using GalvaTix.DalveVel.Infrastructure.Entity.Market;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
-using GalvaTix.DalveVel.Infrastructure.ViewModels;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
@@ -38,7 +33,6 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
     {
         private string dealSum;
         private string orderLimitDT;
-        private string applyUserName;   //询价员用户名
 
         private string applyDate;       //申请报价时间
 
@@ -83,22 +77,6 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
                 {
                     this.orderLimitDT = value;
                     OnPropertyChanged("OrderLimitDT");
-                }
-            }
-        }
-
-        public string ApplyUserName
-        {
-            get
-            {
-                return this.applyUserName;
-            }
-            set
-            {
-                if (value != this.applyUserName)
-                {
-                    this.applyUserName = value;
-                    OnPropertyChanged("ApplyUserName");
                 }
             }
         }

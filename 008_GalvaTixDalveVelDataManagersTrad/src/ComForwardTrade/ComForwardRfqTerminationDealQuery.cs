@@ -4,14 +4,10 @@ using System.Windows;
 
 using GalvaTix.Framework.Core;
 using GalvaTix.DalveVel.Infrastructure.Communication;
-using GalvaTix.DalveVel.Infrastructure.Communication.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
-using GalvaTix.DalveVel.Infrastructure.Constant;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.CodeTable;
-using GalvaTix.DalveVel.DataManagers.Trade.Common;
 using GalvaTix.DalveVel.DataManagers.Trade.Interface;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;

@@ -1,5 +1,4 @@
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using System.ComponentModel.Composition;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.ComSwapTrade

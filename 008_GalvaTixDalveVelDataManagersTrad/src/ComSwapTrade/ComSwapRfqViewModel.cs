@@ -7,7 +7,6 @@ using GalvaTix.DalveVel.Infrastructure.Log;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 using GalvaTix.DalveVel.DataServices;
-using GalvaTix.DalveVel.Infrastructure.Communication.Rfq;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;

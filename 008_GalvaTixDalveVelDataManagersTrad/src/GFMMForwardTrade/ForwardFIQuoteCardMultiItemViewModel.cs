@@ -8,9 +8,7 @@ using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.Framework.Core;
 using GalvaTix.DalveVel.Utility;
 using System.Windows;
-using GalvaTix.DalveVel.Infrastructure.Helper;
 using GalvaTix.DalveVel.Infrastructure.Event;
-using GalvaTix.DalveVel.Infrastructure.Enum;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Log;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
@@ -244,7 +242,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
         {
 
             if (IsTradeMode)//释放敞口
-                Foreach(item => item.ReleaseRiskControl());
+                this.Foreach(item => item.ReleaseRiskControl());
 
             UnSubscribe(string.Empty);
             ParentViewModel.FiQuoteCardMultiItemViewModelCollection.Remove(this);
@@ -260,7 +258,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
         /// </summary>
         public new void UnSubscribeInfo(string reqId)
         {
-            Foreach(qs => { 
+            this.Foreach(qs => { 
                 if(qs.QuoteReqID == reqId)
                 {
                    string metadata = "倒计时结束，取消订阅";
@@ -272,7 +270,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
         }
         public override void UnSubscribe(object param)
         {
-            Foreach(viewModel =>
+            this.Foreach(viewModel =>
             {
                 viewModel.UnsubcribeQuote();
             });

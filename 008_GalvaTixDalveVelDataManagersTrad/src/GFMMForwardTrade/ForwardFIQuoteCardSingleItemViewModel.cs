@@ -10,13 +10,10 @@ using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.Model;
 using GalvaTix.DalveVel.Infrastructure.Log;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
-using GalvaTix.DalveVel.Utility.Config;
-using GalvaTix.DalveVel.Infrastructure.Common.Enums;
 using GalvaTix.Framework.Core;
 
 

@@ -334,6 +334,13 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
             ResponseInfoBorderVisibility = Visibility.Collapsed;            
         }
 
+        /// <summary>
+        /// 聚焦时被触发
+        /// </summary>
+        public override void Refresh(object param)
+        {
+        }
+
         
 
         public override FMTS_CLIIN GenerateCLIIN(bool IsTradeMode)

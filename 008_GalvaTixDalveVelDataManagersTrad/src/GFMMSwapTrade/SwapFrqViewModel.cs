@@ -1,17 +1,12 @@
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
-using GalvaTix.DalveVel.DataManagers.Trade.Service;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
-using GalvaTix.DalveVel.Infrastructure.ApplicationException;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.Infrastructure.Log;
-using GalvaTix.DalveVel.Infrastructure.Utility;
-using GalvaTix.DalveVel.Utility.Logging;
-using GalvaTix.DalveVel.Utility.ObjectSerializer;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
@@ -22,7 +17,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
-using GalvaTix.TerminalFramework.Toolkit.MissionWindow;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
 {
@@ -32,6 +26,17 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
     /// </summary>
     public class SwapFrqViewModel : FxFrqViewModel
     {
+        /// <summary>
+        /// 掉期期限校验结果(SwapValidateHandler.Validate的返回值)
+        /// </summary>
+        public enum ValidateResultEnum
+        {
+            Success = 0,
+            LeftSpotOrOvernightError = 1,
+            RightSpotOrOvernightError = 2,
+            Failed = 3
+        }
+
         private string price2; 
 
         public string Price2
@@ -226,17 +231,17 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
 
             if (result == (int)SwapFrqViewModel.ValidateResultEnum.LeftSpotOrOvernightError)
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "请选择近端期限");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请选择近端期限");
                 return;
             }
             else if (result == (int)SwapFrqViewModel.ValidateResultEnum.RightSpotOrOvernightError)
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "请选择远端期限");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请选择远端期限");
                 return;
             }
             else if (result == (int)SwapFrqViewModel.ValidateResultEnum.Failed)//日期错误
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "近端日期必须小于远端日期");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "近端日期必须小于远端日期");
                 return;
             }
             GetValuedate();
@@ -345,41 +350,41 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
         {
             if (DealCurrency.IsNullOrEmpty())
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "请选择交易币种");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请选择交易币种");
                 return false;
             } else if (Volumn.IsNullOrEmpty())
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "请输入金额");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入金额");
                 return false;
             }
             else if (ValueDate.IsNullOrEmpty())
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "无近端起息日信息");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "无近端起息日信息");
                 return false;
             }
             else if (TradeDate.IsNullOrEmpty())
             {
 
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "无交易日信息");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "无交易日信息");
                 return false;
 
             } else if ("0" == Volumn)
             {
 
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "金额不能为0");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "金额不能为0");
                 return false;
 
             }
             else if (ValueDate2.IsNullOrEmpty())
             {
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "无远端起息日信息");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "无远端起息日信息");
                 return false;
             }
 
             else if (DateTime.ParseExact(ValueDate, "yyyyMMdd", new System.Globalization.CultureInfo("zh-CN"), System.Globalization.DateTimeStyles.AllowWhiteSpaces) >= DateTime.ParseExact(ValueDate2, "yyyyMMdd", new System.Globalization.CultureInfo("zh-CN"), System.Globalization.DateTimeStyles.AllowWhiteSpaces))
             {
 
-                AlertWindow.ShowDialog((string)App.Current.Resources["Tip"], "近端起息日必须小于远端起息日");
+                AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "近端起息日必须小于远端起息日");
                 return false;
             }
             return true;

@@ -1,4 +1,3 @@
-using GalvaTix.DalveVel.Infrastructure.Communication.BasePrice;
 using System;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.Handler

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.Infrastructure;
-using GalvaTix.DalveVel.Infrastructure.Views.ViewModels;
-using GalvaTix.DalveVel.Infrastructure.Views.Regions;
 using GalvaTix.DalveVel.Infrastructure.Communication;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 
-using GalvaTix.DalveVel.Infrastructure.EventAggregation;
 using GalvaTix.Framework.Core;
 using GalvaTix.TerminalFramework.Core;
 using System.Threading.Tasks;

@@ -1,8 +1,8 @@
 namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
 {
-    public class ProdConverterHandler
+    public static class ProdConverterHandler
     {
-        public static string GetProductName(string prodId)
+        public static string GetProductName(this string prodId)
         {
             switch (prodId)
             { /// <summary>

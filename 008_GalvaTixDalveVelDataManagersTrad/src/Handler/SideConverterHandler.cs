@@ -1,8 +1,8 @@
 namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
 {
-    public class SideConverterHandler
+    public static class SideConverterHandler
     {
-        public static string ConverterSide(string side)
+        public static string ConverterSide(this string side)
         {
             switch (side)
             {

@@ -1,4 +1,3 @@
-using GalvaTix.DalveVel.Infrastructure.Communication.BasePrice;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.PlugInFramework.Core;
 using System;

@@ -3,13 +3,11 @@ using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
-using GalvaTix.DalveVel.Infrastructure.Entity.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
-using GalvaTix.DalveVel.Infrastructure.MessageCallBack;
 using log4net;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels

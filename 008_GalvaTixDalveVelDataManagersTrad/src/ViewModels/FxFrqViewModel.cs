@@ -246,9 +246,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         #region 清空上下文
         public void ClearViewModelParams()
         {
-            // Drops the mappings registered under the value date, the quote request id and the
+            // Drops the mappings registered under the value-date request id, the quote request id and the
             // trade id.
-            DM.RemoveMutilViewModelReq(ValueDate);
+            DM.RemoveMutilViewModelReq(ValueDateReqId);
             DM.RemoveMutilViewModelReq(QuoteReqId);
             DM.TradeidTofxFrqViewModel.Remove(TradeId);
         }

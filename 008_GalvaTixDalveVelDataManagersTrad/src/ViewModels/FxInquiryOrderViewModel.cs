@@ -7,8 +7,6 @@ using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
-using GalvaTix.DalveVel.Infrastructure.Entity.Trade.Base;
-using GalvaTix.DalveVel.Infrastructure.Entity.Trade.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.Infrastructure.Log;
 using GalvaTix.PlugInFramework.Core;
@@ -503,7 +501,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         public void ClearViewModelParams()
         {
             // Drops the lookups registered for this form so later replies no longer reach it.
-            DM.RemoveMutilViewModelReq(ValueDate);
+            DM.RemoveMutilViewModelReq(ValueDateReqId);
             DM.RemoveMutilViewModelReq(QuoteReqId);
             DM.TradeidTofxFrqViewModel.Remove(TradeId);
         }

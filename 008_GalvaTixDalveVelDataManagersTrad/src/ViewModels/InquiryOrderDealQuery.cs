@@ -16,10 +16,6 @@ using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.TerminalFramework.Toolkit;
 
-using GalvaTix.DalveVel.Infrastructure.Communication.ColSlt;
-using GalvaTix.DalveVel.Infrastructure.DataStores;
-using GalvaTix.DalveVel.Utility.Excel;
-using GalvaTix.DalveVel.Utility.CommExcept;
 using GalvaTix.DalveVel.Infrastructure.Log;
 using GalvaTix.DalveVel.DataManagers.Trade;
 
@@ -148,7 +144,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             {
                 if (DateTime.Parse(StartDate) > DateTime.Parse(EndDate))
                 {
-                    CustomWindow.AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "交易结束日期必须大于等于交易日开始日期");
+                    GalvaTix.TerminalFramework.Toolkit.CustomWindow.AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "交易结束日期必须大于等于交易日开始日期");
                     return false;
                 }
             }

@@ -10,21 +10,14 @@ using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 using GalvaTix.DalveVel.DataManagers.Trade.Quote;
-using GalvaTix.DalveVel.DataManagers.Trade.TradeBcp;
 using GalvaTix.DalveVel.DataServices;
-using GalvaTix.DalveVel.DataServices.ExchangeMessage;
-using GalvaTix.DalveVel.DataServices.FXExchange;
-using GalvaTix.DalveVel.DataServices.FXQuote;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
-using GalvaTix.DalveVel.Infrastructure.Component.TaskService;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.Infrastructure.Log;
-using GalvaTix.DalveVel.Infrastructure.MessageCallBack;
-using GalvaTix.DalveVel.Infrastructure.Permission;
 using GalvaTix.DalveVel.Utility;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
@@ -33,7 +26,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Windows.Controls;
 using GalvaTix.DalveVel.DataManagers.StatusBar.ViewModels;
-using GalvaTix.DalveVel.Utility.MyControl;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
 {
@@ -258,7 +250,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
                     CURRPAIRLIST = quoteList
                 };
                 QuoteDs.UnsubscribeQuote(param);
-                var selectedList = QuoteCollection.Where(quote => quote.QuoteCheck == true);
+                var selectedList = QuoteCollection.Where(quote => quote.QuoteCheck == true).ToList();
                 selectedList.Foreach(rItem =>
                 {
                     QuoteConfigViewModel.SubscribeCollection.Foreach(configItem =>

@@ -1,4 +1,3 @@
-using GalvaTix.Framework.Practices.MVVM.Command;
 using System;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
@@ -6,10 +5,8 @@ using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using System.Windows;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
-using GalvaTix.DalveVel.Infrastructure.StatusBar;
 using GalvaTix.Framework.Core;
 using GalvaTix.DalveVel.Infrastructure.Log;
-using GalvaTix.DalveVel.Infrastructure.PluginExtensionModels;
 namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
 {
     [System.SerializableAttribute()]

@@ -10,23 +10,18 @@ using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
-using GalvaTix.DalveVel.Infrastructure.Component.TaskService;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.DalveVel.Infrastructure.Log;
-using GalvaTix.DalveVel.Infrastructure.MessageCallBack;
 using GalvaTix.DalveVel.Utility;
-using GalvaTix.DalveVel.Utility.Classes;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
-using GalvaTix.TerminalFramework.Toolkit.CustomWindow.AlertWindow;
 using System.Windows;
 using System.Windows.Threading;
 using System.Windows.Input;
 using Microsoft.Win32;
 using System.ComponentModel;
-using GalvaTix.DalveVel.DataManagers.Trade.Events;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
 {

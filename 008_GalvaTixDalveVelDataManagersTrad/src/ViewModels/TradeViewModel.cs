@@ -8,7 +8,6 @@ using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
 using GalvaTix.DalveVel.Infrastructure.Log;
-using GalvaTix.DalveVel.Infrastructure.ViewModels.Base;
 using System.Windows.Threading;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
@@ -24,12 +23,9 @@ using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
-using GalvaTix.DalveVel.Infrastructure.Enums;
 using System.Timers;
 using GalvaTix.DalveVel.Infrastructure.Interfaces;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
-using PublicPrice = GalvaTix.DalveVel.Infrastructure.Communication.System.PublicPrice;
-using CurrenceyQuote = GalvaTix.DalveVel.Infrastructure.Communication.System.CurrenceyQuote;
 using Microsoft.Win32;
 using GalvaTix.DalveVel.Utility;
 
@@ -552,6 +548,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
                 // is removed first, because Dictionary.Add throws on a duplicate key.
                 FXDistributeDataService_Quote FXQuoteDs = new FXDistributeDataService_Quote(quoteip, quoteport, PlugInInfoModel.ID, PlugInInfoModel.Product, PlugInInfoModel.TradeType, this.QuoteGroupName);
                 QuoteDs = FXQuoteDs;
+                TradeQueryViewModel.dataService = FXQuoteDs;
                 //如果存在删掉重新连接
                 if (distributeService.DistributeServiceCollection.ContainsKey(this.QuoteChannelName))
                 {
@@ -759,8 +756,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             PagedQueryRequest inquiryRequest = GenerateFMTS_10050();
             QuoteDs.SendRequestForQueryMsg(inquiryRequest);
             SaveReqest(inquiryRequest.PagedQueryPublic.REQID);
-            // The busy indicator is shown here. GetValidResult is what hides it.
+            // The busy indicator is shown here. GetValidResult hides it, or timer_Elapsed when no
+            // answer comes.
             BusyIndicatorVisibility = Visibility.Visible;
+            timer.Start();
         }
 
         private FMTS_10050 GenerateFMTS_10050()
@@ -936,9 +935,8 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
                 service.RealData.Show(resources["Tip"].ToString(), "无询价挂单交易记录");
                 return;
             }
-            // Items are removed from InquiryOrderItemCollection while Foreach walks it, so whether
-            // every item is visited depends on how Foreach iterates.
-            InquiryOrderItemCollection.Foreach(item =>
+            // A snapshot is walked, since items are removed from InquiryOrderItemCollection inside.
+            InquiryOrderItemCollection.ToList().Foreach(item =>
             {
                 //如果查询到的记录已无未成交的询价单调用进行删除
                 var eachOrder = data.PRIVATE.ORDERRECORDS.Where(m => m.TRADEID == item.TradeId).FirstOrDefault();

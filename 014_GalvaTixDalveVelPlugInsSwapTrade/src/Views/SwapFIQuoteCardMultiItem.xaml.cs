@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade;
@@ -5,7 +6,7 @@ using GalvaTix.PlugInFramework.Core;
 using GalvaTix.DalveVel.DataManager.Base;
 using GalvaTix.DalveVel.DataManagers.Trade;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.TerminalFramework.Toolkit;
+using CustomWindow = GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using Galvatix.DalveVel.PlugIns.SwapTrade.Views;
 
 namespace GalvaTix.DalveVel.PlugIns.SwapTrade.Views

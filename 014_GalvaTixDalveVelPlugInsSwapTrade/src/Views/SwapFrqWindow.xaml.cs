@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using GalvaTix.DalveVel.CommonControl;
 using GalvaTix.DalveVel.DataManager.Base;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
-using GalvaTix.DalveVel.DataManagers.Trade.Common;
 using GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
@@ -45,15 +46,15 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                 AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "当前用户未分配用户组，无法发起交易，请联系系统管理员添加用户组");
                 return;
             }
-            // The window is created before the currency-pair check, so it is discarded unused when
-            // no pair is chosen.
-            FxFrqWindow frw = new FxFrqWindow();
             var quoteCard = this.DataContext as FIQuoteCardMultiItemViewModel;
             if (quoteCard.CurrencyPair.IsNullOrEmpty())
             {
                 AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "请选择交易币种对");
                 return;
             }
+            // The window subscribes to AuthEvent when built, so it is created only once a pair is
+            // chosen.
+            FxFrqWindow frw = new FxFrqWindow();
             // A fresh request id per spot request, stored on the card so replies can be matched to
             // the latest request.
             quoteCard.ValueDateReqId = ReqIDGen.GenReqID();

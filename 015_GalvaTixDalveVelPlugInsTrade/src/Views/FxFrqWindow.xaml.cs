@@ -6,7 +6,6 @@ using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
-using GalvaTix.TerminalFramework.Toolkit.Utility;
 
 namespace GalvaTix.DalveVel.PlugIns.Trade.Views
 {

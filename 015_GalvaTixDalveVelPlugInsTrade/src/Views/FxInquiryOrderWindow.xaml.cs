@@ -3,19 +3,11 @@ using System.Windows;
 using System.Windows.Controls;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
-using GalvaTix.DalveVel.Infrastructure.Entity.SecurityModel;
-using GalvaTix.DalveVel.DataManager.Entities;
 using GalvaTix.DalveVel.DataManager.Base;
-using GalvaTix.TerminalFramework.Toolkit.CustomConvert;
 using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using GalvaTix.TerminalFramework.Toolkit;
-using GalvaTix.DalveVel.PlugIns.Common.InterFace;
-using GalvaTix.DalveVel.DataServices.TradeDetailModel;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core.Events;
-using GalvaTix.DalveVel.DataManagers.Trade.Documents.QuoteRquests;
-using GalvaTix.DalveVel.DataManagers.Trade.Documents.QuoteResults;
-using TerminalFramework.Toolkit.CustomConfiguration;
 using GalvaTix.DalveVel.CommonControl;
 
 namespace GalvaTix.DalveVel.PlugIns.Trade.Views
@@ -257,15 +249,14 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
         }
         /// <summary>
         /// This keeps exactly one of the single-order and OCO panels visible, matching the
-        /// validation branch in confirmButton_Click. If no order type is selected, reading showKey
-        /// throws.
+        /// validation branch in confirmButton_Click.
         /// </summary>
         public void OrderType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             FxInquiryOrderViewModel fxInquiryOrderViewModel = this.DataContext as FxInquiryOrderViewModel;
-            // OrderType here is the ComboBox field, not the view model property, so this test does
-            // not guard against a null selection.
-            if (OrderType != null)
+            // A cleared selection leaves the view model's order type null; the panels then stay as
+            // they are.
+            if (fxInquiryOrderViewModel.OrderType != null)
             {
                 if (fxInquiryOrderViewModel.OrderType.showKey == "3")
                 {

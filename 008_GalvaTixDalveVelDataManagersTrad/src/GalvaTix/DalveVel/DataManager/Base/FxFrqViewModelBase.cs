@@ -3,6 +3,7 @@ using GalvaTix.DalveVel.DataManager.Base;
 using GalvaTix.DalveVel.DataManagers.StatusBar;
 using GalvaTix.DalveVel.DataManagers.Trade.Base;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
+using GalvaTix.DalveVel.DataManagers.Trade;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication;

@@ -1,0 +1,48 @@
+using System.Configuration;
+using System.Globalization;
+using GalvaTix.DalveVel.DataManagers.Trade.Handler;
+using Xunit;
+
+namespace DataManagers.Tests
+{
+    public class HandlerTests
+    {
+        [Fact]
+        public void ConvertersTurnCodesIntoDisplayText()
+        {
+            Assert.Equal("买", "0".ConverterSide());
+            Assert.Equal("卖", SideConverterHandler.ConverterSide("1"));
+            Assert.Equal("Unknown", "2".ConverterSide());
+
+            Assert.Equal("[商品远期询价]", "222".GetProductName());
+            Assert.Equal("[外汇即期]", ProdConverterHandler.GetProductName("203"));
+            Assert.Equal("Unknown", "999".GetProductName());
+
+            Assert.Equal("点击成交", TradeModeConverterHandler.GetTradeMode("1"));
+            Assert.Equal("询价", TradeModeConverterHandler.GetTradeMode("2"));
+            Assert.Equal("Unknown", TradeModeConverterHandler.GetTradeMode(null));
+
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            Assert.Equal("1,234,567.50", AmountConverterHandler.ParseAmount("1,234,567.5"));
+        }
+
+        [Fact]
+        public void AuthPasswordIsHashedOnlyWhenTheSettingAsksForMd5()
+        {
+            SetCryptographyMethod("MD5");
+            Assert.Equal("E10ADC3949BA59ABBE56E057F20F883E", CryptographyHandler.MD5Password("123456"));
+
+            SetCryptographyMethod("NONE");
+            Assert.Equal("123456", CryptographyHandler.MD5Password("123456"));
+        }
+
+        private static void SetCryptographyMethod(string value)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("CryptographyMethod");
+            config.AppSettings.Settings.Add("CryptographyMethod", value);
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+    }
+}

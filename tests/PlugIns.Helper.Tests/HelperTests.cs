@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using GalvaTix.DalveVel.PlugIns.Helper;
+using GalvaTix.Framework.Practices.MVVM;
+using GalvaTix.PlugInFramework.Core;
+using GalvaTix.TerminalFramework.Core;
+using TradeServer;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PlugIns.Helper.Tests
+{
+    /// <summary>
+    /// The helper plug-ins' WPF-free jobs: their menus, the update check against the stand-in
+    /// server's HTTP endpoint, and the hand-over to the updater.
+    /// </summary>
+    public class HelperTests
+    {
+        /// <summary>
+        /// Keeps the menus the plug-ins register, as the shell's menu service takes them.
+        /// </summary>
+        private class MenuCatcher : IMenuService
+        {
+            public readonly List<MenuNode> Added = new List<MenuNode>();
+
+            public void AddMenuItem(MenuNode menuNode) { Added.Add(menuNode); }
+
+            public bool RemoveMenuItem(MenuNode menuNode) { return Added.Remove(menuNode); }
+
+            public ViewModelBase GetViewModel() { return null; }
+        }
+
+        [Fact]
+        public void FunctionPlugInsRegisterTheirOptionMenus()
+        {
+            MenuCatcher menu = new MenuCatcher();
+            InteractionServiceContainer.Instance.AddInteractionService(AppDomain.CurrentDomain.FriendlyName, menu);
+
+            new SystemConfigFuncPlugIn().Init();
+            new TraderConfigFuncPlugIn().Init();
+
+            Assert.All(menu.Added, node => Assert.Equal("Option", node.Name));
+            Assert.Equal(new[] { "SystemConfig", "TradeParamSettings", "TraderConfig" }, menu.Added.Select(node => node.Nodes.Single().Name));
+            Assert.Equal("ParameterCfg", menu.Added[0].Nodes[0].DisplayName);
+            Assert.All(menu.Added, node => Assert.Single(node.Nodes[0].Commands));
+        }
+
+        [Fact]
+        public void UpdateCheckReadsTheStandInReplyAndStaysSilentAtLoginWhenUpToDate()
+        {
+            int port = FreePortPair();
+            StandInServer server = new StandInServer(port);
+            server.Start();
+            try
+            {
+                // The stand-in reports version 1.0.0.0, the same as configured here.
+                SetSettings("BaseUrl", "http://127.0.0.1:" + (port + 1) + "/",
+                    "UpdateSoftCheckUrl", "servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=updatecheck.flowc",
+                    "Version", "1.0.0.0", "LangDirConfigKey", "Lang", "DefaultLang", "zh-CN");
+                SoftwareUpdate update = new SoftwareUpdate();
+
+                update.CheckUpdateStates(true);
+
+                // The language is worked out only once the reply parsed with TS "1".
+                Assert.True(SpinWait.SpinUntil(() => update.CurrentLanguage != null, TimeSpan.FromSeconds(15)), "no update reply");
+                Assert.Equal("http://127.0.0.1:" + (port + 1) + "/servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=updatecheck.flowc", update.Url);
+                Assert.EndsWith("zh-CN", update.CurrentLanguage);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        [System.Runtime.Versioning.SupportedOSPlatform("linux")]
+        public void StartUpdateCopiesTheUpdaterToTempAndStartsItWithTheBase64Arguments()
+        {
+            string installDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+            string work = Path.Combine(Path.GetTempPath(), "HelperTests_" + Guid.NewGuid().ToString("N"));
+            string argsFile = Path.Combine(work, "args.txt");
+            Directory.CreateDirectory(work);
+            // A stand-in updater that writes down the arguments it was started with.
+            Dictionary<string, string> files = new Dictionary<string, string>
+            {
+                { "DalveVel.SoftUpdate.exe", "#!/bin/sh\nprintf '%s\\n' \"$@\" > '" + argsFile + ".tmp' && mv '" + argsFile + ".tmp' '" + argsFile + "'\n" },
+                { "DalveVel.SoftUpdate.exe.config", "<configuration/>" },
+                { "DotNetZip.dll", "zip" },
+                { "PlugIns/TerminalFramework.Toolkit.dll", "toolkit" },
+                { "Lib/log4net.dll", "log4net" }
+            };
+            List<string> created = new List<string>();
+            string oldTemp = Environment.GetEnvironmentVariable("TMPDIR");
+            try
+            {
+                foreach (KeyValuePair<string, string> file in files)
+                {
+                    string path = Path.Combine(installDir, file.Key);
+                    Assert.False(File.Exists(path), path + " is in the way");
+                    Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    File.WriteAllText(path, file.Value);
+                    created.Add(path);
+                }
+                File.SetUnixFileMode(created[0], UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+                SetSettings("BaseUrl", "http://127.0.0.1:1/", "UpdateSoftIP", "update/DalveVel.zip");
+                Environment.SetEnvironmentVariable("TMPDIR", work);
+
+                new SoftwareUpdate { CurrentLanguage = "zh-CN" }.StartUpdate();
+
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(argsFile), TimeSpan.FromSeconds(10)), "the updater was not started");
+                string[] args = File.ReadAllLines(argsFile);
+                string tempPath = Path.Combine(Path.GetTempPath(), "update");
+                Assert.Equal("UPDATE", args[0]);
+                Assert.Equal(new[] { tempPath, installDir, "zh-CN", "http://127.0.0.1:1/update/DalveVel.zip" },
+                    args.Skip(1).Select(arg => Encoding.UTF8.GetString(Convert.FromBase64String(arg))));
+                Assert.Equal(new[] { "DalveVel.SoftUpdate.exe", "DalveVel.SoftUpdate.exe.config", "DotNetZip.dll", "TerminalFramework.Toolkit.dll", "log4net.dll" },
+                    Directory.GetFiles(tempPath).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TMPDIR", oldTemp);
+                created.ForEach(File.Delete);
+                created.Select(Path.GetDirectoryName).Where(dir => dir != installDir && Directory.Exists(dir) && !Directory.EnumerateFileSystemEntries(dir).Any()).ToList().ForEach(Directory.Delete);
+                Directory.Delete(work, true);
+            }
+        }
+
+        private static int FreePortPair()
+        {
+            for (int attempt = 0; attempt < 20; attempt++)
+            {
+                TcpListener first = new TcpListener(IPAddress.Loopback, 0);
+                first.Start();
+                int port = ((IPEndPoint)first.LocalEndpoint).Port;
+                first.Stop();
+                try
+                {
+                    TcpListener second = new TcpListener(IPAddress.Loopback, port + 1);
+                    second.Start();
+                    second.Stop();
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
+            throw new InvalidOperationException("no free port pair");
+        }
+
+        /// <summary>
+        /// Writes appSettings into the running program's config file and reloads them.
+        /// </summary>
+        private static void SetSettings(params string[] keyValues)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            for (int i = 0; i < keyValues.Length; i += 2)
+            {
+                config.AppSettings.Settings.Remove(keyValues[i]);
+                config.AppSettings.Settings.Add(keyValues[i], keyValues[i + 1]);
+            }
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+    }
+}
