@@ -152,10 +152,15 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// A zip holding the version the update check reports.
+        /// The setup.zip made by DalveVel.Package in the server's working folder; without one, a zip holding
+        /// the version the update check reports.
         /// </summary>
         private static byte[] UpdatePackage()
         {
+            if (File.Exists("setup.zip"))
+            {
+                return File.ReadAllBytes("setup.zip");
+            }
             using (MemoryStream stream = new MemoryStream())
             {
                 using (ZipArchive zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
