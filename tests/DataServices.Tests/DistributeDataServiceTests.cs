@@ -11,6 +11,7 @@ using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.PlugInFramework.Core;
 using TradeServer;
+using Tests.Shared;
 using Xunit;
 
 namespace DataServices.Tests
@@ -176,7 +177,7 @@ namespace DataServices.Tests
         public void ReconnectGivesUpWhenTheServerStaysAway()
         {
             BlockingCollection<QuoteServerReConnectedFailed> failed = Watch<QuoteServerReConnectedFailedEvent, QuoteServerReConnectedFailed>(e => e.TEMPLATEID == "T-gone");
-            int port = ServerFixture.FreePortPair();
+            int port = LoopbackServer.FreePortPair();
             StandInServer server = new StandInServer(port);
             server.Start();
             FXDistributeDataService_Quote channel = new FXDistributeDataService_Quote("127.0.0.1", port, "T-gone", "203", "1", "FX");

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Concurrent;
-using System.Configuration;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using GalvaTix.PlugInFramework.Core;
 using TradeServer;
+using Tests.Shared;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,8 +23,8 @@ namespace DataServices.Tests
 
         public ServerFixture()
         {
-            Port = FreePortPair();
-            SetSettings(
+            Port = LoopbackServer.FreePortPair();
+            LoopbackServer.SetSettings(
                 "BaseUrl", "http://127.0.0.1:" + (Port + 1) + "/",
                 "DefaultLang", "zh-CN",
                 "CryptographyMethod", "MD5",
@@ -76,49 +74,6 @@ namespace DataServices.Tests
         public void Dispose()
         {
             Server.Stop();
-        }
-
-        /// <summary>
-        /// A free port whose successor (the HTTP port) is free too.
-        /// </summary>
-        public static int FreePortPair()
-        {
-            for (int attempt = 0; attempt < 20; attempt++)
-            {
-                TcpListener first = new TcpListener(IPAddress.Loopback, 0);
-                first.Start();
-                int port = ((IPEndPoint)first.LocalEndpoint).Port;
-                try
-                {
-                    TcpListener second = new TcpListener(IPAddress.Loopback, port + 1);
-                    second.Start();
-                    second.Stop();
-                    return port;
-                }
-                catch (SocketException)
-                {
-                }
-                finally
-                {
-                    first.Stop();
-                }
-            }
-            throw new InvalidOperationException("no free port pair");
-        }
-
-        /// <summary>
-        /// Writes appSettings into the running program's config file and reloads them.
-        /// </summary>
-        private static void SetSettings(params string[] keyValues)
-        {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            for (int i = 0; i < keyValues.Length; i += 2)
-            {
-                config.AppSettings.Settings.Remove(keyValues[i]);
-                config.AppSettings.Settings.Add(keyValues[i], keyValues[i + 1]);
-            }
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
         }
     }
 

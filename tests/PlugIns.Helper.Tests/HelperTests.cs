@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -13,6 +10,7 @@ using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Core;
 using TradeServer;
+using Tests.Shared;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -57,13 +55,13 @@ namespace PlugIns.Helper.Tests
         [Fact]
         public void UpdateCheckReadsTheStandInReplyAndStaysSilentAtLoginWhenUpToDate()
         {
-            int port = FreePortPair();
+            int port = LoopbackServer.FreePortPair();
             StandInServer server = new StandInServer(port);
             server.Start();
             try
             {
                 // The stand-in reports version 1.0.0.0, the same as configured here.
-                SetSettings("BaseUrl", "http://127.0.0.1:" + (port + 1) + "/",
+                LoopbackServer.SetSettings("BaseUrl", "http://127.0.0.1:" + (port + 1) + "/",
                     "UpdateSoftCheckUrl", "servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=updatecheck.flowc",
                     "Version", "1.0.0.0", "LangDirConfigKey", "Lang", "DefaultLang", "zh-CN");
                 SoftwareUpdate update = new SoftwareUpdate();
@@ -111,7 +109,7 @@ namespace PlugIns.Helper.Tests
                     created.Add(path);
                 }
                 File.SetUnixFileMode(created[0], UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
-                SetSettings("BaseUrl", "http://127.0.0.1:1/", "UpdateSoftIP", "update/DalveVel.zip");
+                LoopbackServer.SetSettings("BaseUrl", "http://127.0.0.1:1/", "UpdateSoftIP", "update/DalveVel.zip");
                 Environment.SetEnvironmentVariable("TMPDIR", work);
 
                 new SoftwareUpdate { CurrentLanguage = "zh-CN" }.StartUpdate();
@@ -132,43 +130,6 @@ namespace PlugIns.Helper.Tests
                 created.Select(Path.GetDirectoryName).Where(dir => dir != installDir && Directory.Exists(dir) && !Directory.EnumerateFileSystemEntries(dir).Any()).ToList().ForEach(Directory.Delete);
                 Directory.Delete(work, true);
             }
-        }
-
-        private static int FreePortPair()
-        {
-            for (int attempt = 0; attempt < 20; attempt++)
-            {
-                TcpListener first = new TcpListener(IPAddress.Loopback, 0);
-                first.Start();
-                int port = ((IPEndPoint)first.LocalEndpoint).Port;
-                first.Stop();
-                try
-                {
-                    TcpListener second = new TcpListener(IPAddress.Loopback, port + 1);
-                    second.Start();
-                    second.Stop();
-                    return port;
-                }
-                catch (SocketException)
-                {
-                }
-            }
-            throw new InvalidOperationException("no free port pair");
-        }
-
-        /// <summary>
-        /// Writes appSettings into the running program's config file and reloads them.
-        /// </summary>
-        private static void SetSettings(params string[] keyValues)
-        {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            for (int i = 0; i < keyValues.Length; i += 2)
-            {
-                config.AppSettings.Settings.Remove(keyValues[i]);
-                config.AppSettings.Settings.Add(keyValues[i], keyValues[i + 1]);
-            }
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
         }
     }
 }
