@@ -1,5 +1,6 @@
 using System;
-using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -13,12 +14,28 @@ namespace GalvaTix.Framework.Core
     public static class XmlSerializerHelper
     {
         // A serializer built with extra types is not cached by the runtime and generates a new assembly each time.
-        private static readonly ConcurrentDictionary<string, XmlSerializer> serializers = new ConcurrentDictionary<string, XmlSerializer>();
+        // Kept per type, with the extra types each was built with (compared by reference, so no key is built per call).
+        private static readonly Dictionary<Type, List<KeyValuePair<Type[], XmlSerializer>>> serializers = new Dictionary<Type, List<KeyValuePair<Type[], XmlSerializer>>>();
 
         private static XmlSerializer GetSerializer(Type type, Type[] extraTypes)
         {
-            string key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(extraTypes, t => t.AssemblyQualifiedName));
-            return serializers.GetOrAdd(key, k => new XmlSerializer(type, extraTypes));
+            lock (serializers)
+            {
+                List<KeyValuePair<Type[], XmlSerializer>> built;
+                if (!serializers.TryGetValue(type, out built))
+                {
+                    built = new List<KeyValuePair<Type[], XmlSerializer>>();
+                    serializers.Add(type, built);
+                }
+                foreach (KeyValuePair<Type[], XmlSerializer> entry in built)
+                {
+                    if (entry.Key.SequenceEqual(extraTypes))
+                        return entry.Value;
+                }
+                XmlSerializer serializer = new XmlSerializer(type, extraTypes);
+                built.Add(new KeyValuePair<Type[], XmlSerializer>((Type[])extraTypes.Clone(), serializer));
+                return serializer;
+            }
         }
 
         /// <summary>
