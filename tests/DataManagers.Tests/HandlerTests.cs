@@ -1,6 +1,10 @@
+using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Globalization;
+using System.IO;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
+using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using Xunit;
 
 namespace DataManagers.Tests
@@ -24,6 +28,29 @@ namespace DataManagers.Tests
 
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Assert.Equal("1,234,567.50", AmountConverterHandler.ParseAmount("1,234,567.5"));
+        }
+
+        [Fact]
+        public void ExportKeepsEachValueUnderItsHeaderWhenAFieldIsEmpty()
+        {
+            DealItem deal = new DealItem();
+            deal.init(new FMTS_AGRRT { TRADE_ID = "D1", CURRPAIR = "USD.CNY", DEALTCCY = "USD", BASEDIRECTION = "0", DEALTAMT = "1000", DEAL_RATE = "7.1" });
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.True(ExportExcelHandler.ExportExcel(file, new ObservableCollection<DealItem> { deal }, 1));
+
+                string[] lines = File.ReadAllLines(file);
+                string[] header = lines[0].Split(',');
+                string[] row = lines[1].Split(',');
+                Assert.Equal(header.Length, row.Length);
+                Assert.Equal("USD.CNY", row[System.Array.IndexOf(header, "币种对")].Trim());
+                Assert.Equal("7.1", row[System.Array.IndexOf(header, "价格")].Trim());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]

@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
+using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
+using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.PlugInFramework.Core;
@@ -151,6 +155,107 @@ namespace DataServices.Tests
             {
                 channel.CloseChannel();
             }
+        }
+
+        [Fact]
+        public void SpotValueDateRequestIsAnsweredWithTheDatesTheRfqWindowNeeds()
+        {
+            Catcher<FMTS_VALOU> dataManager = new Catcher<FMTS_VALOU>();
+            FXDistributeDataService_Quote channel = Open("T-valuedate");
+            try
+            {
+                string reqId = ReqIDGen.GenReqID();
+                channel.SendRequestForVauleTradeDate(new FMTS_VALIN
+                {
+                    PRIVATE = new FMTS_VALIN_PRIVATE { CURRPAIR = "USD.CNY", PROD = "203", TENOR = "0", BUSITYPE = "1" },
+                    PUBLIC = new FMTS_VALIN_PUBLIC { REQID = reqId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now }
+                });
+
+                FMTS_VALOU valou = dataManager.Take(m => m.PUBLIC.REQID == reqId);
+                Assert.Equal("1", valou.PUBLIC.TS);
+                Assert.Equal("0", valou.PUBLIC.TENOR);
+                Assert.True(Date(valou.PUBLIC.VALUEDATE) > Date(valou.PUBLIC.DEALDATE));
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void InquiryOrderTradabilityCheckAnswersThePairsDecimalsAndAutoDealSwitch()
+        {
+            Catcher<FMTS_10011> dataManager = new Catcher<FMTS_10011>();
+            FXDistributeDataService_Quote channel = Open("T-tradable");
+            try
+            {
+                string reqId = ReqIDGen.GenReqID();
+                channel.SendRequestForTradeValid(new FMTS_10010
+                {
+                    PRIVATE = new FMTS_10010_PRIVATE { CURRPAIR = "USD.CNY", PROD = "203", TRDMODE = "3" },
+                    PUBLIC = Common(reqId)
+                });
+
+                FMTS_10011 valid = dataManager.Take(m => m.REQID == reqId);
+                Assert.Equal("1", valid.TS);
+                Assert.Equal("USD.CNY", valid.CURRPAIR);
+                Assert.True(int.Parse(valid.RATEDECIMAL) > 0);
+                Assert.Contains(valid.AUTODEALFLAG, new[] { "0", "1" });
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void InquiryOrderIsPlacedStatusCheckedAndCancelled()
+        {
+            Catcher<FMTS_10021> placed = new Catcher<FMTS_10021>();
+            Catcher<FMTS_10031> cancelled = new Catcher<FMTS_10031>();
+            Catcher<FMTS_10061> status = new Catcher<FMTS_10061>();
+            FXDistributeDataService_Quote channel = Open("T-order");
+            try
+            {
+                string reqId = ReqIDGen.GenReqID();
+                channel.SendRequestForTradeMsg(new FMTS_10020
+                {
+                    PRIVATE = new FMTS_10020_PRIVATE { PROD = "203", CURRPAIR = "USD.CNY", TRDMODE = "3", TENOR = "0", TRADECURRTYPE = "USD", TRADEAMT = "1000000", TRUSTTYPE = "1", TRUSTTYPE1 = "1", DIRECTION1 = "0", TRUSTRATE1 = "7.05" },
+                    PUBLIC = Common(reqId)
+                });
+                FMTS_10021 order = placed.Take(m => m.REQID == reqId);
+                Assert.Equal("1", order.TS);
+
+                channel.SendFxSuspectedStatusQueryRequest(new FMTS_10060 { PRIVATE = new FMTS_10060_PRIVATE { TRADEID = order.TRADEID, PRODID = "203" }, PUBLIC = Common(ReqIDGen.GenReqID()) });
+                FMTS_10061 open = status.Take(m => m.TRADEID == order.TRADEID);
+                Assert.Equal("1", open.TS);
+                Assert.NotEqual("终态", open.ISENDSTATUS);
+
+                string cancelId = ReqIDGen.GenReqID();
+                channel.SendRequestForCancelMsg(new FMTS_10030 { PRIVATE = new FMTS_10030_PRIVATE { PROD = "203", TRADEID = order.TRADEID, OPERTYPE = "1" }, PUBLIC = Common(cancelId) });
+                FMTS_10031 cancel = cancelled.Take(m => m.REQID == cancelId);
+                Assert.Equal("1", cancel.TS);
+                Assert.Equal(order.TRADEID, cancel.TRADEID);
+                Assert.Equal("已撤销", cancel.STATUSNAME);
+                Assert.Equal("终态", cancel.ISENDSTATUS);
+
+                channel.SendFxSuspectedStatusQueryRequest(new FMTS_10060 { PRIVATE = new FMTS_10060_PRIVATE { TRADEID = order.TRADEID, PRODID = "203" }, PUBLIC = Common(ReqIDGen.GenReqID()) });
+                Assert.Equal("终态", status.Take(m => m.TRADEID == order.TRADEID).ISENDSTATUS);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        private static FMTS_COMMONIN Common(string reqId)
+        {
+            return new FMTS_COMMONIN { REQID = reqId, USERID = "trader01", BRANCH = "0001", REQTIME = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") };
+        }
+
+        private static DateTime Date(string yyyyMMdd)
+        {
+            return DateTime.ParseExact(yyyyMMdd, "yyyyMMdd", CultureInfo.InvariantCulture);
         }
 
         [Fact]

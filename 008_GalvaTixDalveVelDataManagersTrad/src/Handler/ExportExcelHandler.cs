@@ -91,7 +91,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
             }
             else
             {
-                return argSource;
+                return argSource.Append(",");
             }
         }
     }
