@@ -30,13 +30,16 @@ namespace TradeServer
 
         private readonly Tables tables;
         private readonly int socketPort;
+        private readonly Action<string> loggedIn;
         private readonly HttpListener listener = new HttpListener();
         private Thread thread;
 
-        public HttpEndpoints(Tables tables, int port, int socketPort)
+        /// <param name="loggedIn">told the user id of each successful log-in</param>
+        public HttpEndpoints(Tables tables, int port, int socketPort, Action<string> loggedIn)
         {
             this.tables = tables;
             this.socketPort = socketPort;
+            this.loggedIn = loggedIn;
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
         }
 
@@ -138,6 +141,7 @@ namespace TradeServer
             }
             aglou._PUBLIC_LOGIN.BRANCH = user.Branch;
             aglou._PRIVATE_LOGIN = Tables.LoginPrivate(user, null, socketPort);
+            loggedIn(user.UserId);
             return aglou;
         }
 

@@ -33,6 +33,11 @@ namespace TradeServer
         /// </summary>
         public const int PriceTimeout = 10;
 
+        /// <summary>
+        /// Reason of a forced log-out: a key of the terminal's language dictionary.
+        /// </summary>
+        public const string LoginElsewhere = "LoginElsewhere";
+
         private const string UserKey = "USERID";
         private const string FeedsKey = "FEEDS";
 
@@ -56,7 +61,7 @@ namespace TradeServer
             acceptor = new SocketAcceptor(new XmlCodec(typeof(FMTS_ALNIN).Assembly), this);
             acceptor.HeartBeatInterval = TimeSpan.FromSeconds(5);
             acceptor.Bind(IPAddress.Loopback, Port);
-            http = new HttpEndpoints(tables, HttpPort, Port);
+            http = new HttpEndpoints(tables, HttpPort, Port, ForceLogout);
             http.Start();
             Log("listening on 127.0.0.1:{0} (HTTP {1})", Port, HttpPort);
         }
@@ -270,6 +275,20 @@ namespace TradeServer
             Write(session, new FMTS_99998 { EXPID = Guid.NewGuid().ToString(), EXCEPTIONTYPE = "0", EXCEPTIONCODE = "PROCONN-MKD-001", EXCEPTIONDES = "行情通道已连接", RECTIME = DateTime.Now });
         }
 
+        /// <summary>
+        /// A new log-in of the user ends the sessions the user opened before: each is told why
+        /// (FMTS_10004) and logged out.
+        /// </summary>
+        private void ForceLogout(string userId)
+        {
+            foreach (IoSession session in acceptor.Sessions.Where(s => userId.Equals(s.Attributes[UserKey])).ToList())
+            {
+                StopFeeds(session, key => true);
+                session.Attributes[UserKey] = null;
+                Write(session, new FMTS_10004 { USERID = userId, REASON = LoginElsewhere, REQTIME = DateTime.Now });
+            }
+        }
+
         private void Parameters(IoSession session, FMTS_PARIN parin)
         {
             FMTS_PAROU parou = Wire.Reply<FMTS_PAROU>(parin);
@@ -287,7 +306,7 @@ namespace TradeServer
                 PRODUCTNAMES = isCommodity
                     ? Tables.Commodities.Select(c => new PRODUCTNAME { NAME = c.ProdCode, TYPE = prod, TARGET = Tables.Targets[0], TRADE_MODE = "2", QuoteUnit = c.QuoteUnit, TENORS = tenors }).ToList()
                     : products.Select(p => new PRODUCTNAME { NAME = p.Pair, TYPE = prod, TRADE_MODE = "2", TENORS = tenors }).ToList(),
-                DCCURRINFOGROUP = products.SelectMany(p => p.Pair.Split('/')).Distinct().Select(c => new CURRINFO { NAME = c }).ToList(),
+                DCCURRINFOGROUP = products.Select(p => new CURRINFO { NAME = p.Pair }).ToList(),
                 TARGETS = Tables.Targets.Select(t => new TARGET { NAME = t, QueryName = t }).ToList()
             };
             Write(session, parou);
@@ -308,7 +327,8 @@ namespace TradeServer
             subou.VALUEDATE2 = string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDATE2 : Tables.ValueDate(request.TENOR2);
             subou.QUOTETIME = DateTime.Now.ToString("HHmmss");
             subou.RATEDEC = Tables.ProductOf(request.CURRPAIR).Decimals.ToString();
-            subou.POINTDEC = "2";
+            subou.POINTDEC = subou.RATEDEC;
+            subou.POINTLIST = new[] { request.TENOR, request.TENOR2 }.Where(t => !string.IsNullOrEmpty(t)).Select(Tables.Points).ToList();
             Write(session, subou);
             StartFeed(session, subscribeId, MaxPushes, tick => Write(session, new FMTS_QUOPO
             {
@@ -317,7 +337,8 @@ namespace TradeServer
                 TENOR = request.TENOR,
                 BID = Tables.Bid(request.CURRPAIR, request.TENOR, tick).ToString(),
                 ASK = Tables.Ask(request.CURRPAIR, request.TENOR, tick).ToString(),
-                QUOTETIME = DateTime.Now.ToString("HHmmss")
+                QUOTETIME = DateTime.Now.ToString("HHmmss"),
+                SCENE = Tables.Scene
             }), null);
         }
 
@@ -329,7 +350,7 @@ namespace TradeServer
                 string name = pair.SHORTNAME;
                 StartFeed(session, "QTRFS:" + name, MaxPushes, tick =>
                 {
-                    foreach (string tenor in new[] { "SPOT", "1M", "3M", "6M", "1Y" })
+                    foreach (string tenor in Tables.Tenors.Select(t => t.Key))
                     {
                         Write(session, new FMTS_QTRFS
                         {

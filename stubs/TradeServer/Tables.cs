@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 
@@ -90,15 +91,18 @@ namespace TradeServer
             new User { UserId = "trader02", Password = "654321", Branch = "0002", GroupName = "FX", NameZh = "交易员二", NameEn = "Trader Two", BranchZh = "上海分行", BranchEn = "Shanghai Branch" }
         };
 
+        /// <summary>
+        /// Tradable pairs, named as the client reads them: base and quote currency joined by a dot.
+        /// </summary>
         public static readonly Product[] Products =
         {
-            new Product { Pair = "EUR/USD", Spot = 1.0850m, Decimals = 4, Prods = new[] { "203", "209", "215" } },
-            new Product { Pair = "USD/JPY", Spot = 151.20m, Decimals = 2, Prods = new[] { "203", "209", "215" } },
-            new Product { Pair = "USD/CNY", Spot = 7.1000m, Decimals = 4, Prods = new[] { "202", "208", "214" } },
-            new Product { Pair = "EUR/CNY", Spot = 7.7000m, Decimals = 4, Prods = new[] { "202", "208", "214" } },
-            new Product { Pair = "XAU/USD", Spot = 2350.00m, Decimals = 2, Prods = new[] { "204", "210", "216" } },
-            new Product { Pair = "XAG/USD", Spot = 28.50m, Decimals = 2, Prods = new[] { "204", "210", "216" } },
-            new Product { Pair = "USD/CNH", Spot = 7.2000m, Decimals = 4, Prods = new[] { "205", "211", "217" } }
+            new Product { Pair = "EUR.USD", Spot = 1.0850m, Decimals = 4, Prods = new[] { "203", "209", "215" } },
+            new Product { Pair = "USD.JPY", Spot = 151.20m, Decimals = 2, Prods = new[] { "203", "209", "215" } },
+            new Product { Pair = "USD.CNY", Spot = 7.1000m, Decimals = 4, Prods = new[] { "202", "208", "214" } },
+            new Product { Pair = "EUR.CNY", Spot = 7.7000m, Decimals = 4, Prods = new[] { "202", "208", "214" } },
+            new Product { Pair = "XAU.USD", Spot = 2350.00m, Decimals = 2, Prods = new[] { "204", "210", "216" } },
+            new Product { Pair = "XAG.USD", Spot = 28.50m, Decimals = 2, Prods = new[] { "204", "210", "216" } },
+            new Product { Pair = "USD.CNH", Spot = 7.2000m, Decimals = 4, Prods = new[] { "205", "211", "217" } }
         };
 
         public static readonly Commodity[] Commodities =
@@ -115,14 +119,21 @@ namespace TradeServer
         public static readonly string[] Targets = { "BANK-A", "BANK-B" };
 
         /// <summary>
-        /// Tenors and their distance from the trade date in business days.
+        /// Tenors, under the client's names (the quote board's columns), and their distance from
+        /// the trade date in business days.
         /// </summary>
         public static readonly KeyValuePair<string, int>[] Tenors =
         {
-            new KeyValuePair<string, int>("TOD", 0), new KeyValuePair<string, int>("TOM", 1), new KeyValuePair<string, int>("SPOT", 2),
-            new KeyValuePair<string, int>("1W", 7), new KeyValuePair<string, int>("1M", 23), new KeyValuePair<string, int>("3M", 65),
-            new KeyValuePair<string, int>("6M", 132), new KeyValuePair<string, int>("1Y", 262)
+            new KeyValuePair<string, int>("ON", 0), new KeyValuePair<string, int>("TN", 1), new KeyValuePair<string, int>("SPOT", 2),
+            new KeyValuePair<string, int>("1D", 3), new KeyValuePair<string, int>("SW", 7), new KeyValuePair<string, int>("1M", 23),
+            new KeyValuePair<string, int>("3M", 65), new KeyValuePair<string, int>("6M", 132), new KeyValuePair<string, int>("9M", 196),
+            new KeyValuePair<string, int>("12M", 262), new KeyValuePair<string, int>("24M", 522), new KeyValuePair<string, int>("36M", 784)
         };
+
+        /// <summary>
+        /// Scene of the normal market: the multiplier the client applies to the sale points.
+        /// </summary>
+        public const string Scene = "1";
 
         private readonly List<Record> records = new List<Record>();
         private int lastId;
@@ -251,6 +262,16 @@ namespace TradeServer
         public static decimal Price(string pair, string tenor, string direction, int tick)
         {
             return direction == "1" ? Ask(pair, tenor, tick) : Bid(pair, tenor, tick);
+        }
+
+        /// <summary>
+        /// Sale and fee points at a tenor, in pips (the subscribe reply's POINTDEC is the pair's
+        /// decimals): the sale points widen with the tenor.
+        /// </summary>
+        public static POINTCOLL Points(string tenor)
+        {
+            string salePoint = (2 + TenorDays(tenor) / 65).ToString();
+            return new POINTCOLL { TENOR = tenor, BIDPOINT = salePoint, ASKPOINT = salePoint, BIDFEEPT = "1", ASKFEEPT = "1" };
         }
 
         private static decimal Pip(Product product)

@@ -14,7 +14,7 @@ namespace DataManagers.Tests
             DealItem item = new DealItem();
             item.init(new TRADERECORD
             {
-                DEALID = "D1", CURRPAIR = "USD/CNY", BASEDIRECTION = "0", BASEDIRECTION2 = "1",
+                DEALID = "D1", CURRPAIR = "USD.CNY", BASEDIRECTION = "0", BASEDIRECTION2 = "1",
                 DEALRATE = "6.5", DEALRATE2 = "6.6", VALUEDATE = "20240102", VALUEDATE2 = "20240402", DEALAMT = "1000"
             });
 
@@ -30,7 +30,7 @@ namespace DataManagers.Tests
         public void DealFromAgreementResultIsTheSameDealAsItsRecord()
         {
             DealItem pushed = new DealItem();
-            pushed.init(new FMTS_AGRRT { TRADE_ID = "D1", BASEDIRECTION = "1", DEAL_RATE = "6.5", DEALTAMT = "1000", CURRPAIR = "USD/CNY" });
+            pushed.init(new FMTS_AGRRT { TRADE_ID = "D1", BASEDIRECTION = "1", DEAL_RATE = "6.5", DEALTAMT = "1000", CURRPAIR = "USD.CNY" });
             DealItem recorded = new DealItem();
             recorded.init(new TRADERECORD { DEALID = "D1" });
 

@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
+using GalvaTix.DalveVel.DataManager.Base;
 using GalvaTix.DalveVel.DataServices;
+using GalvaTix.DalveVel.Infrastructure;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
@@ -115,7 +121,16 @@ namespace DataServices.Tests
 
                 FMTS_PAROU parou = dataManager.Take(m => m.PAROU_PUBLIC.REQID == reqId);
                 Assert.Equal("1", parou.PAROU_PUBLIC.TS);
-                Assert.Contains(parou.PAROU_PRIVATE.PRODUCTNAMES, p => p.NAME == "EUR/USD");
+                Assert.Contains(parou.PAROU_PRIVATE.PRODUCTNAMES, p => p.NAME == "EUR.USD");
+                // Each pair splits into its two currencies as the add-currency dialog and the card
+                // split it, and is one the card may subscribe (IsClickTradeCurrencyPair).
+                AddCurrencyViewModelBase addCurrency = new AddCurrencyViewModelBase();
+                foreach (PRODUCTNAME product in parou.PAROU_PRIVATE.PRODUCTNAMES)
+                {
+                    addCurrency.CurrencyPair = product.NAME;
+                    Assert.Equal(2, addCurrency.DealCurrencyList.Count);
+                    Assert.Contains(parou.PAROU_PRIVATE.DCCURRINFOGROUP, c => c.NAME == product.NAME);
+                }
             }
             finally
             {
@@ -131,10 +146,11 @@ namespace DataServices.Tests
             FXDistributeDataService_Quote channel = Open("T-quotes");
             try
             {
-                List<CURRPAIR> pairs = new List<CURRPAIR> { new CURRPAIR { SHORTNAME = "USD/CNY" } };
+                List<CURRPAIR> pairs = new List<CURRPAIR> { new CURRPAIR { SHORTNAME = "USD.CNY" } };
                 channel.SubscribeQuote(new FMTS_SQTIN { REQID = ReqIDGen.GenReqID(), CURRPAIRLIST = pairs });
-                quotes.Take(q => q.CURRPAIR == "USD/CNY");
-                quotes.Take(q => q.CURRPAIR == "USD/CNY");
+                // The board's one-year column (QuoteCardViewModel.UpdateQuote) fills from "12M".
+                quotes.Take(q => q.CURRPAIR == "USD.CNY" && q.TENOR == "12M");
+                quotes.Take(q => q.CURRPAIR == "USD.CNY");
 
                 string reqId = ReqIDGen.GenReqID();
                 channel.UnsubscribeQuote(new FMTS_CQTIN { REQID = reqId, CURRPAIRLIST = pairs });
@@ -146,6 +162,94 @@ namespace DataServices.Tests
                 Thread.Sleep(5 * StandInServer.PushInterval);
 
                 Assert.Equal(0, quotes.Received.Count);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void QuoteCardSubscribesShowsPricesAndDealsAtTheShownPrice()
+        {
+            Catcher<FMTS_QUOPO> prices = new Catcher<FMTS_QUOPO>();
+            Catcher<FMTS_CLIOU> switched = new Catcher<FMTS_CLIOU>();
+            Catcher<FMTS_CAGOU> dealt = new Catcher<FMTS_CAGOU>();
+            FXDistributeDataService_Quote channel = Open("T-card");
+            try
+            {
+                FMTS_SUBOU subou = SubscribeCard(channel, "EUR.USD");
+                FMTS_QUOPO quopo = prices.Take(q => q.REQID == subou.REQID);
+
+                // As FIQuoteCardSingleItemViewModel.GetSubou and RefreshPrice read them: the shown
+                // prices lie fee plus scene times sale points (in 10^-POINTDEC) outside the pushed ones.
+                POINTCOLL points = subou.POINTLIST.FirstOrDefault();
+                decimal bidPointRate = (decimal)((double.Parse(points.BIDFEEPT) + double.Parse(quopo.SCENE) * double.Parse(points.BIDPOINT)) / Math.Pow(10, double.Parse(subou.POINTDEC)));
+                decimal askPointRate = (decimal)((double.Parse(points.ASKFEEPT) + double.Parse(quopo.SCENE) * double.Parse(points.ASKPOINT)) / Math.Pow(10, double.Parse(subou.POINTDEC)));
+                decimal bid = decimal.Parse((decimal.Parse(quopo.BID) - bidPointRate).ToString("f" + subou.RATEDEC));
+                decimal ask = decimal.Parse((decimal.Parse(quopo.ASK) + askPointRate).ToString("f" + subou.RATEDEC));
+                Assert.Equal(decimal.Parse(quopo.BID) - 0.0003m, bid);
+                Assert.Equal(decimal.Parse(quopo.ASK) + 0.0003m, ask);
+
+                // The trade-mode switch, then a click on the shown ask (ApplyRiskControl, Order).
+                string switchId = ReqIDGen.GenReqID();
+                channel.QuoteTradeSwitch(new FMTS_CLIIN
+                {
+                    PUBLIC = new FMTS_CLIIN_PUBLIC { REQID = switchId, QURUSER = "trader01", REQTIME = DateTime.Now.ToString() },
+                    PRIVATE = new FMTS_CLIIN_PRIVATE { CURRPAIR = "EUR.USD", DEALCCY = "EUR", PRODUCTID = "203", SUBSCRIBEID = subou.SUBSCRIBEID, TENOR = subou.TENOR, TRADEDATE = subou.DEALDATE, VALUEDATE = subou.VALUEDATE, STATUS = TradeMode.TRADEMODE }
+                });
+                FMTS_CLIOU cliou = switched.Take(m => m.REQID == switchId);
+                Assert.Equal("1", cliou.TS);
+                Assert.Equal(TradeMode.TRADEMODE, cliou.STATUS);
+                string orderId = ReqIDGen.GenReqID();
+                string shownAsk = ask.ToString("f" + subou.RATEDEC);
+                channel.SendOrderRequest(new FMTS_CAGIN
+                {
+                    PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = orderId, QURUSER = "trader01", REQTIME = DateTime.Now.ToString() },
+                    PRIVATE = new FMTS_CAGIN_PRIVATE { CURRPAIR = "EUR.USD", DEALAMT = "1000000", DEALCCY = "EUR", DIRECTION = "0", PRICE = shownAsk, SALEPOINT = points.ASKFEEPT, PRODUCTID = "203", RISKID = cliou.RISKID, SUBSCRIBEID = subou.SUBSCRIBEID, TENOR = subou.TENOR, TRADEDATE = subou.DEALDATE, VALUEDATE = subou.VALUEDATE, QUOTETIME = quopo.QUOTETIME }
+                });
+                FMTS_CAGOU cagou = dealt.Take(m => m.REQID == orderId);
+                Assert.Equal("1", cagou.TS);
+                Assert.Equal(shownAsk, cagou.DEAL_RATE);
+
+                channel.UnsubscribeQuote(new FMTS_CANFI
+                {
+                    PUBLIC = new FMTS_CANFI_PUBLIC { REQID = ReqIDGen.GenReqID(), QURUSER = "trader01", REQTIME = DateTime.Now.ToString() },
+                    PRIVATE = new FMTS_CANFI_PRIVATE { QUOTEID = subou.REQID, SUBSCRIBEID = subou.SUBSCRIBEID, REMARK = "1" }
+                });
+                Thread.Sleep(3 * StandInServer.PushInterval);
+                while (prices.Received.TryTake(out _))
+                {
+                }
+                Thread.Sleep(5 * StandInServer.PushInterval);
+                Assert.Equal(0, prices.Received.Count);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void ASecondLogInOfTheUserLogsTheEarlierSessionOutWithAReasonTheTerminalShows()
+        {
+            Catcher<FMTS_10004> loggedOut = new Catcher<FMTS_10004>();
+            FXDistributeDataService_Quote channel = Open("T-elsewhere");
+            try
+            {
+                fixture.LogIn();
+
+                FMTS_10004 push = loggedOut.Take(m => m.USERID == "trader01");
+                // SystemDataManager shows the text that the terminal's language dictionary holds under REASON.
+                string root = AppContext.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(root, "022_GalvaTixDalveVelShell")))
+                {
+                    root = Path.GetDirectoryName(root);
+                }
+                XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
+                XElement text = XDocument.Load(Path.Combine(root, "022_GalvaTixDalveVelShell", "src", "Lang", "zh-CN", "Language.xaml")).Root
+                    .Elements().SingleOrDefault(e => (string)e.Attribute(x + "Key") == push.REASON);
+                Assert.NotEmpty(text.Value);
             }
             finally
             {
@@ -212,6 +316,35 @@ namespace DataServices.Tests
                 PUBLIC = new FMTS_PSDIN_PUBLIC { REQID = ReqIDGen.GenReqID(), USERID = "trader02", REQTIME = DateTime.Now.ToString() },
                 PRIVATE = new FMTS_PSDIN_PRIVATE { USERID = "trader02", OLDPASSWORD = oldPassword, NEWPASSWORD = newPassword }
             };
+        }
+
+        /// <summary>
+        /// Subscribes a spot card as FIQuoteCardSingleItemViewModel does: the value date first,
+        /// then the subscription with it.
+        /// </summary>
+        private static FMTS_SUBOU SubscribeCard(FXDistributeDataService_Quote channel, string pair)
+        {
+            Catcher<FMTS_VALOU> valueDates = new Catcher<FMTS_VALOU>();
+            Catcher<FMTS_SUBOU> subscribed = new Catcher<FMTS_SUBOU>();
+            string valueDateId = ReqIDGen.GenReqID();
+            channel.SendRequestForVauleTradeDate(new FMTS_VALIN
+            {
+                PUBLIC = new FMTS_VALIN_PUBLIC { REQID = valueDateId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now },
+                PRIVATE = new FMTS_VALIN_PRIVATE { CURRPAIR = pair, PROD = "203", TENOR = "0", BUSITYPE = "1", DEALTYPE = "1" }
+            });
+            FMTS_VALOU valou = valueDates.Take(m => m.PUBLIC.REQID == valueDateId);
+            Assert.Equal("1", valou.PUBLIC.TS);
+
+            string quoteId = ReqIDGen.GenReqID();
+            channel.SubscribeQuote(new FMTS_SUBIN
+            {
+                PUBLIC = new SUBIN_PUBLIC { REQID = quoteId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now.ToString() },
+                PRIVATE = new SUBIN_PRIVATE { CURRPAIR = pair, DEALAMT = "1000000", DEALCCY = pair.Split('.')[0], PRODUCTID = "203", TENOR = "0", TRADEDATE = valou.PUBLIC.DEALDATE, VALUEDATE = valou.PUBLIC.VALUEDATE, BUSITYPE = valou.PUBLIC.BUSITYPE }
+            });
+            FMTS_SUBOU subou = subscribed.Take(m => m.REQID == quoteId);
+            Assert.Equal("1", subou.TS);
+            Assert.Equal(valou.PUBLIC.VALUEDATE, subou.VALUEDATE);
+            return subou;
         }
 
         private FXDistributeDataService_Quote Open(string templateId)
