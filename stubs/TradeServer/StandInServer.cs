@@ -37,6 +37,12 @@ namespace TradeServer
         private const string FeedsKey = "FEEDS";
 
         private readonly Tables tables = new Tables();
+
+        /// <summary>
+        /// Deal requests over the user's limit (FMTS_AGRIN or FMTS_CODIN) by trade id, waiting
+        /// for an authorisation.
+        /// </summary>
+        private readonly ConcurrentDictionary<string, object> held = new ConcurrentDictionary<string, object>();
         private SocketAcceptor acceptor;
         private HttpEndpoints http;
 
@@ -183,9 +189,7 @@ namespace TradeServer
                     QuoteOrder(session, userId, cagin);
                     break;
                 case FMTS_AUTIN autin:
-                    FMTS_AUTOU autou = Wire.Reply<FMTS_AUTOU>(autin);
-                    autou.PUBLIC.PRODID = autin.PUBLIC.PRODID;
-                    Write(session, tables.CheckUser(autin.PUBLIC.AUTHUSER, autin.PUBLIC.AUTHPASSWORD) == null ? Wire.Fail(autou, "AUTH-001", "授权用户或密码错误") : autou);
+                    Authorise(session, userId, autin);
                     break;
                 case FMTS_90010 auth:
                     FMTS_90011 authReply = Wire.Reply<FMTS_90011>(auth);
@@ -378,7 +382,8 @@ namespace TradeServer
                 Amount = request.TRADEAMT,
                 Status = "2",
                 TradeDate = Tables.Today(),
-                ValueDate = string.IsNullOrEmpty(request.TENOR) ? request.VALUEDAY : Tables.ValueDate(request.TENOR)
+                ValueDate = string.IsNullOrEmpty(request.TENOR) ? request.VALUEDAY : Tables.ValueDate(request.TENOR),
+                OrderTime = Now()
             });
             FMTS_TRDOU trdou = Wire.Reply<FMTS_TRDOU>(trdin);
             trdou.PUBLIC.TRADEID = rfq.TradeId;
@@ -407,7 +412,7 @@ namespace TradeServer
             });
         }
 
-        private void Agreement(IoSession session, string userId, FMTS_AGRIN agrin)
+        private void Agreement(IoSession session, string userId, FMTS_AGRIN agrin, bool authorised = false)
         {
             FMTS_AGROU agrou = Wire.Reply<FMTS_AGROU>(agrin);
             agrou.PUBLIC.TRADEID = agrin.PRIVATE.TRADEID;
@@ -418,8 +423,21 @@ namespace TradeServer
                 return;
             }
             StopFeeds(session, key => key == "QUOOU:" + rfq.TradeId);
-            rfq.IsFinal = true;
+            object heldAgreement;
+            held.TryRemove(rfq.TradeId, out heldAgreement);
             bool agreed = agrin.PRIVATE.AGREE != "2";
+            decimal amount;
+            decimal.TryParse(rfq.Amount, out amount);
+            string reason = agreed && !authorised ? Hold(agrin, rfq, amount) : null;
+            if (reason != null)
+            {
+                agrou.PUBLIC.FLAG = "1";
+                agrou.PUBLIC.FLAGMSG = reason;
+                agrou.PUBLIC.STATUS = rfq.Status;
+                Write(session, agrou);
+                return;
+            }
+            rfq.IsFinal = true;
             rfq.Status = agreed ? "6" : "3";
             agrou.PUBLIC.FLAG = "0";
             agrou.PUBLIC.STATUS = rfq.Status;
@@ -428,7 +446,7 @@ namespace TradeServer
             {
                 return;
             }
-            Record deal = AddDeal(userId, rfq.ProdId, rfq.Pair, rfq.Tenor, rfq.Direction, rfq.Ccy, rfq.Amount, rfq.Rate, rfq.ValueDate);
+            Record deal = AddDeal(userId, rfq.ProdId, rfq.Pair, rfq.Tenor, rfq.Direction, rfq.Ccy, rfq.Amount, rfq.Rate, rfq.ValueDate, rfq.Branch, "2", rfq.OrderTime);
             FMTS_AGRRT agrrt = Wire.Reply<FMTS_AGRRT>(agrin);
             agrrt.FMTSTRADE_ID = rfq.TradeId;
             agrrt.TRADE_ID = deal.TradeId;
@@ -442,6 +460,8 @@ namespace TradeServer
             agrrt.VALUE_DATE = deal.ValueDate;
             agrrt.DEAL_DATE = deal.TradeDate;
             agrrt.DEAL_USER = userId;
+            agrrt.BRANCH_ID = deal.Branch;
+            agrrt.ORDERTIME = deal.OrderTime;
             agrrt.STATUS = deal.Status;
             Write(session, agrrt);
         }
@@ -449,7 +469,7 @@ namespace TradeServer
         private void QuoteOrder(IoSession session, string userId, FMTS_CAGIN cagin)
         {
             FMTS_CAGIN_PRIVATE request = cagin.PRIVATE;
-            Record deal = AddDeal(userId, request.PRODUCTID, request.CURRPAIR, request.TENOR, request.DIRECTION, request.DEALCCY, request.DEALAMT, request.PRICE, string.IsNullOrEmpty(request.TENOR) ? request.VALUEDATE : Tables.ValueDate(request.TENOR));
+            Record deal = AddDeal(userId, request.PRODUCTID, request.CURRPAIR, request.TENOR, request.DIRECTION, request.DEALCCY, request.DEALAMT, request.PRICE, string.IsNullOrEmpty(request.TENOR) ? request.VALUEDATE : Tables.ValueDate(request.TENOR), cagin.PUBLIC.QURUSERBRANCH, "1", Now());
             FMTS_CAGOU cagou = Wire.Reply<FMTS_CAGOU>(cagin);
             cagou.FMTSTRADE_ID = deal.TradeId;
             cagou.TRADE_ID = deal.TradeId;
@@ -467,7 +487,8 @@ namespace TradeServer
             Write(session, cagou);
         }
 
-        private Record AddDeal(string userId, string prodId, string pair, string tenor, string direction, string ccy, string amount, string rate, string valueDate)
+        /// <param name="trdMode">"1" click deal, "2" RFQ deal, "3" inquiry order (the deal list's types)</param>
+        private Record AddDeal(string userId, string prodId, string pair, string tenor, string direction, string ccy, string amount, string rate, string valueDate, string branch, string trdMode, string orderTime)
         {
             return tables.Add(new Record
             {
@@ -484,8 +505,56 @@ namespace TradeServer
                 Status = "6",
                 IsFinal = true,
                 TradeDate = Tables.Today(),
-                ValueDate = valueDate
+                ValueDate = valueDate,
+                Branch = branch,
+                TrdMode = trdMode,
+                OrderTime = orderTime
             });
+        }
+
+        /// <summary>
+        /// Holds a deal request whose amount is over its user's limit until it is authorised.
+        /// </summary>
+        /// <returns>the reason for the hold; null when the amount is within the limit</returns>
+        private string Hold(object request, Record record, decimal amount)
+        {
+            decimal limit = tables.Limit(record.UserId);
+            if (amount <= limit)
+            {
+                return null;
+            }
+            held[record.TradeId] = request;
+            return string.Format("交易金额{0:0.##}超过交易员{1}的限额{2:0.##}，需要授权", amount, record.UserId, limit);
+        }
+
+        /// <summary>
+        /// An authorisation by a user allowed to authorise deals the held request and sends its
+        /// result on the original request id; a refused one leaves the deal held.
+        /// </summary>
+        private void Authorise(IoSession session, string userId, FMTS_AUTIN autin)
+        {
+            FMTS_AUTOU autou = Wire.Reply<FMTS_AUTOU>(autin);
+            User authoriser = tables.CheckUser(autin.PUBLIC.AUTHUSER, autin.PUBLIC.AUTHPASSWORD);
+            object request;
+            if (authoriser == null || !authoriser.Authoriser)
+            {
+                Write(session, Wire.Fail(autou, "AUTH-001", "授权用户或密码错误，或该用户无授权权限"));
+                return;
+            }
+            if (!held.TryRemove(autin.PUBLIC.TRADEID ?? "", out request))
+            {
+                Write(session, Wire.Fail(autou, "AUTH-002", "没有待授权的交易：" + autin.PUBLIC.TRADEID));
+                return;
+            }
+            Write(session, autou);
+            if (request is FMTS_AGRIN)
+            {
+                Agreement(session, userId, (FMTS_AGRIN)request, true);
+            }
+            else
+            {
+                CommodityDeal(session, userId, (FMTS_CODIN)request, true);
+            }
         }
 
         private void InquiryOrder(IoSession session, string userId, FMTS_10020 order)
@@ -507,7 +576,8 @@ namespace TradeServer
                 Status = "0",
                 StatusName = "新建",
                 TradeDate = Tables.Today(),
-                ValueDate = Tables.ValueDate(order.PRIVATE.TENOR)
+                ValueDate = Tables.ValueDate(order.PRIVATE.TENOR),
+                OrderTime = Now()
             });
             FMTS_10021 reply = Wire.Reply<FMTS_10021>(order);
             reply.TRADEID = record.TradeId;
@@ -543,7 +613,7 @@ namespace TradeServer
             record.IsFinal = true;
             if (confirmed)
             {
-                AddDeal(record.UserId, record.ProdId, record.Pair, record.Tenor, record.Direction, record.Ccy, record.Amount, record.Rate, record.ValueDate);
+                AddDeal(record.UserId, record.ProdId, record.Pair, record.Tenor, record.Direction, record.Ccy, record.Amount, record.Rate, record.ValueDate, record.Branch, "3", record.OrderTime);
             }
             reply.STATUS = record.Status;
             reply.STATUSNAME = record.StatusName;
@@ -624,7 +694,7 @@ namespace TradeServer
             Write(session, crfdt);
         }
 
-        private void CommodityDeal(IoSession session, string userId, FMTS_CODIN codin)
+        private void CommodityDeal(IoSession session, string userId, FMTS_CODIN codin, bool authorised = false)
         {
             FMTS_CODOU codou = Wire.Reply<FMTS_CODOU>(codin);
             Record rfq = tables.Find(RecordKind.ComRfq, r => r.ReqId == codin.PUBLIC.REQID && !r.IsFinal);
@@ -633,13 +703,25 @@ namespace TradeServer
                 Write(session, Wire.Fail(codou, "TRADE-001", "询价单不存在或已处理：" + codin.PUBLIC.REQID));
                 return;
             }
-            rfq.IsFinal = true;
             bool dealt = codin.PRIVATE.OPERTYPE == "1";
-            rfq.Status = dealt ? "6" : "3";
+            object heldDeal;
+            held.TryRemove(rfq.TradeId, out heldDeal);
+            // Status codes of the client's RFQ list: "4" price agreed, "8" dealt, "5" price rejected.
+            string reason = dealt && !authorised ? Hold(codin, rfq, Quantity(rfq) * decimal.Parse(rfq.Rate)) : null;
+            if (reason != null)
+            {
+                rfq.Status = "4";
+                codou.FLAG = "1";
+                codou.FLAGMSG = reason;
+                Write(session, codou);
+                return;
+            }
+            rfq.IsFinal = true;
+            rfq.Status = dealt ? "8" : "5";
             codou.FLAG = "0";
             if (dealt)
             {
-                Record deal = tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = rfq.ProdId, Pair = rfq.Pair, Tenor = rfq.Tenor, Direction = rfq.Direction, Ccy = rfq.Ccy, Amount = rfq.Amount, Rate = rfq.Rate, Status = "6", IsFinal = true, TradeDate = rfq.TradeDate, ValueDate = rfq.ValueDate });
+                Record deal = tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = rfq.ProdId, Pair = rfq.Pair, Tenor = rfq.Tenor, Direction = rfq.Direction, Ccy = rfq.Ccy, Amount = rfq.Amount, Rate = rfq.Rate, Status = "6", IsFinal = true, TradeDate = rfq.TradeDate, ValueDate = rfq.ValueDate, TrdMode = "2" });
                 codou.CONTRACTID = deal.TradeId;
             }
             Write(session, codou);
@@ -661,9 +743,10 @@ namespace TradeServer
                 Ccy = request.SETCCY,
                 Amount = request.TRADENUM,
                 Rate = request.PRICE,
-                Status = "挂单中",
+                Status = "挂单未成交",
                 TradeDate = Tables.Today(),
-                ValueDate = request.SETDATE
+                ValueDate = request.SETDATE,
+                Order = request
             });
             FMTS_21002 reply = Wire.Reply<FMTS_21002>(order);
             reply.TRADEID = record.TradeId;
@@ -671,6 +754,26 @@ namespace TradeServer
             reply.APPLYDATE = record.TradeDate;
             reply.OPERATIONFLAG = "0";
             Write(session, reply);
+
+            // The order rests until its price meets the market (the commodity's price): a buy ("0")
+            // at or above it, a sell at or below it. Then it waits for the trader's confirmation.
+            StartFeed(session, "21003:" + record.TradeId, 1, tick =>
+            {
+                decimal price = decimal.Parse(record.Rate);
+                decimal market = Tables.CommodityOf(record.Pair).Price;
+                if (record.IsFinal || (record.Direction == "0" ? price < market : price > market))
+                {
+                    return;
+                }
+                record.Status = "挂单成交待确认";
+                FMTS_21003 push = Wire.Reply<FMTS_21003>(order);
+                push.TRADEID = record.TradeId;
+                push.ORDERSTATUS = record.Status;
+                push.ACTTYPE = "2";
+                push.TRADEDEALDATE = Tables.Today();
+                push.TRANSACTIONAMT = (Quantity(record) * price).ToString("0.00");
+                Write(session, push);
+            }, null);
         }
 
         private void CommodityOrderDeal(IoSession session, string userId, FMTS_21006 request)
@@ -684,12 +787,18 @@ namespace TradeServer
                 Write(session, Wire.Fail(reply, "ORDER-001", "挂单不存在或已是终态：" + request.PRIVATE.TRADEID));
                 return;
             }
-            record.IsFinal = true;
             bool dealt = request.PRIVATE.OPERTYPE == "1";
+            if (dealt && record.Status != "挂单成交待确认")
+            {
+                Write(session, Wire.Fail(reply, "ORDER-002", "挂单价格未达到市场价格，不能成交：" + request.PRIVATE.TRADEID));
+                return;
+            }
+            StopFeeds(session, key => key == "21003:" + record.TradeId);
+            record.IsFinal = true;
             record.Status = dealt ? "挂单已成交" : "挂单已撤单";
             if (dealt)
             {
-                tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = record.ProdId, Pair = record.Pair, Tenor = record.Tenor, Direction = record.Direction, Ccy = record.Ccy, Amount = record.Amount, Rate = record.Rate, Status = "6", IsFinal = true, TradeDate = Tables.Today(), ValueDate = record.ValueDate });
+                tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = record.ProdId, Pair = record.Pair, Tenor = record.Tenor, Direction = record.Direction, Ccy = record.Ccy, Amount = record.Amount, Rate = record.Rate, Status = "6", IsFinal = true, TradeDate = Tables.Today(), ValueDate = record.ValueDate, TrdMode = "3", Order = record.Order });
             }
             reply.ORDERSTATUS = record.Status;
             reply.CONFIRMUSERNAME = userId;
@@ -734,13 +843,13 @@ namespace TradeServer
             foreach (Record deal in deals)
             {
                 decimal rate;
-                decimal amount;
                 decimal.TryParse(deal.Rate, out rate);
-                decimal.TryParse(deal.Amount, out amount);
-                profit += (Tables.CommodityOf(deal.Pair).Price - rate) * amount * (deal.Direction == "1" ? 1 : -1);
+                // Lots × trade ratio at the price move; a buy ("0") gains when the price rose.
+                profit += (Tables.CommodityOf(deal.Pair).Price - rate) * Quantity(deal) * (deal.Direction == "0" ? 1 : -1);
                 deal.IsTerminated = true;
             }
-            Record termination = tables.Add(new Record { Kind = RecordKind.Termination, TradeId = tables.NextTradeId(), ReqId = endin.PUBLIC.REQID, UserId = userId, ProdId = request.PRODUCTID, Pair = request.PRODCODE, Ccy = deals[0].Ccy, Amount = deals.Length.ToString(), Rate = profit.ToString("0.00"), Status = "终止", IsFinal = true, TradeDate = Tables.Today(), ValueDate = request.TERMEFFDATE });
+            // Status "1" is 已成交 in the client's termination list.
+            Record termination = tables.Add(new Record { Kind = RecordKind.Termination, TradeId = tables.NextTradeId(), ReqId = endin.PUBLIC.REQID, UserId = userId, ProdId = request.PRODUCTID, Pair = request.PRODCODE, Ccy = deals[0].Ccy, Amount = deals.Length.ToString(), Rate = profit.ToString("0.00"), Status = "1", IsFinal = true, TradeDate = Tables.Today(), ValueDate = request.TERMEFFDATE });
             endou.TRADEID = termination.TradeId;
             Write(session, endou);
             FMTS_ENDDT enddt = Wire.Reply<FMTS_ENDDT>(endin);
@@ -770,9 +879,9 @@ namespace TradeServer
                     break;
                 case FMTS_21004 comOrders:
                     FMTS_21005 comOrderPage = Wire.Reply<FMTS_21005>(query);
-                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
-                    comOrderPage.TOTALNUM = total.ToString();
                     comOrderPage.QRYFLAG = page is FMTS_21004_PRIVATE ? ((FMTS_21004_PRIVATE)page).QRYFLAG : null;
+                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total).Where(r => comOrderPage.QRYFLAG != "0" || !r.IsFinal).Select(ToTransaction).ToList();
+                    comOrderPage.TOTALNUM = total.ToString();
                     Write(session, comOrderPage);
                     break;
                 case FMTS_CTQIN comDeals:
@@ -812,7 +921,7 @@ namespace TradeServer
 
         private static TRADERECORD ToTradeRecord(Record r)
         {
-            return new TRADERECORD { TRADEID = r.TradeId, DEALID = r.TradeId, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, TENOR = r.Tenor, TRADEDATE = r.TradeDate, BASEDIRECTION = r.Direction, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, DEALAMT = r.Amount, DEALRATE = r.Rate, DEALUSERID = r.UserId, RECORDSTATUS = r.Status };
+            return new TRADERECORD { TRADEID = r.TradeId, DEALID = r.TradeId, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, TENOR = r.Tenor, TRADEDATE = r.TradeDate, BASEDIRECTION = r.Direction, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, DEALAMT = r.Amount, DEALRATE = r.Rate, DEALUSERID = r.UserId, RECORDSTATUS = r.Status, TRDMODE = r.TrdMode, BRANCH = r.Branch, ORDERTIME = r.OrderTime };
         }
 
         private static INQUIRYORDER ToInquiryOrder(Record r)
@@ -820,9 +929,32 @@ namespace TradeServer
             return new INQUIRYORDER { CLIENTID = r.TradeId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, TRADEDATE = r.TradeDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, STATUS = r.Status, STATUSNAME = r.StatusName, DIRECTION1 = r.Direction, TRUSTRATE1 = r.Rate };
         }
 
+        /// <summary>
+        /// A commodity record as a list row: the commodity's own fields from the table, a resting
+        /// order's from its request.
+        /// </summary>
         private static TRANSACTION ToTransaction(Record r)
         {
-            return new TRANSACTION { TERMINATEID = r.Kind == RecordKind.Termination ? r.TradeId : null, CLR_PROFIT = r.Kind == RecordKind.Termination ? r.Rate : null, PRODUCTID = r.ProdId, PRODCODE = r.Pair, TRADEDATE = r.TradeDate, SETDATE = r.ValueDate, TENOR = r.Tenor, DIRECTION = r.Direction, TRADENUM = r.Amount, PRICE = r.Rate, SETCCY = r.Ccy, TRADERUSERID = r.UserId, STATUS = r.Status, CLIENTID = r.ReqId, CONTRACTID = r.TradeId, APPLYSEQ = r.TradeId };
+            Commodity commodity = Tables.CommodityOf(r.Pair);
+            CRFOIN_PRIVATE order = r.Order ?? new CRFOIN_PRIVATE();
+            return new TRANSACTION { TERMINATEID = r.Kind == RecordKind.Termination ? r.TradeId : null, CLR_PROFIT = r.Kind == RecordKind.Termination ? r.Rate : null, PRODUCTID = r.ProdId, PRODCODE = r.Pair, TRADEDATE = r.TradeDate, SETDATE = r.ValueDate, TENOR = r.Tenor, DIRECTION = r.Direction, TRADENUM = r.Amount, PRICE = r.Rate, SETCCY = r.Ccy, TRADERUSERID = r.UserId, STATUS = r.Status, CLIENTID = r.ReqId, CONTRACTID = r.TradeId, APPLYSEQ = r.TradeId,
+                MARKET = Tables.Targets[0], COMCODE = commodity.ComCode, COMTYPE = commodity.ComType, TRADERATIO = commodity.TradeRatio, QUOTEUNIT = commodity.QuoteUnit, QUOTECCY = commodity.Ccy, CCYUNIT = commodity.Ccy, TRDMODE = r.TrdMode,
+                DEALTAMT = r.Kind == RecordKind.Termination ? null : Quantity(r).ToString(), PRICEDATE = order.PRICEDATE, DEALSUM = order.DEALSUM, ORDERLIMITDT = order.ORDERLIMITDT, AUTODEALFLAG = order.AUTODEALFLAG, AUTODEALWAITTIME = order.AUTODEALWAITTIME };
+        }
+
+        /// <summary>
+        /// The quantity of a commodity record: lots × the commodity's trade ratio.
+        /// </summary>
+        private static decimal Quantity(Record r)
+        {
+            decimal lots;
+            decimal.TryParse(r.Amount, out lots);
+            return lots * decimal.Parse(Tables.CommodityOf(r.Pair).TradeRatio);
+        }
+
+        private static string Now()
+        {
+            return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
         #endregion
 

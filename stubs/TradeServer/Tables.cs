@@ -7,6 +7,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 
@@ -22,6 +23,17 @@ namespace TradeServer
         public string NameEn;
         public string BranchZh;
         public string BranchEn;
+
+        /// <summary>
+        /// A deal over this amount (FX: the dealt amount; commodity: lots × trade ratio × price)
+        /// waits for an authorisation.
+        /// </summary>
+        public decimal Limit;
+
+        /// <summary>
+        /// Whether the user may authorise other deals over their limit.
+        /// </summary>
+        public bool Authoriser;
     }
 
     internal class Product
@@ -77,6 +89,13 @@ namespace TradeServer
         public bool IsTerminated;
         public string TradeDate;
         public string ValueDate;
+        public string TrdMode;
+        public string OrderTime;
+
+        /// <summary>
+        /// The request of a commodity resting order, kept for its list rows.
+        /// </summary>
+        public CRFOIN_PRIVATE Order;
     }
 
     internal class Tables
@@ -86,8 +105,8 @@ namespace TradeServer
         /// </summary>
         private readonly User[] users =
         {
-            new User { UserId = "trader01", Password = "123456", Branch = "0001", GroupName = "FX", NameZh = "交易员一", NameEn = "Trader One", BranchZh = "总行营业部", BranchEn = "Head Office" },
-            new User { UserId = "trader02", Password = "654321", Branch = "0002", GroupName = "FX", NameZh = "交易员二", NameEn = "Trader Two", BranchZh = "上海分行", BranchEn = "Shanghai Branch" }
+            new User { UserId = "trader01", Password = "123456", Branch = "0001", GroupName = "FX", NameZh = "交易员一", NameEn = "Trader One", BranchZh = "总行营业部", BranchEn = "Head Office", Limit = 5000000m },
+            new User { UserId = "trader02", Password = "654321", Branch = "0002", GroupName = "FX", NameZh = "交易员二", NameEn = "Trader Two", BranchZh = "上海分行", BranchEn = "Shanghai Branch", Limit = 50000000m, Authoriser = true }
         };
 
         public static readonly Product[] Products =
@@ -133,6 +152,15 @@ namespace TradeServer
         public User CheckUser(string userId, string password)
         {
             return users.FirstOrDefault(u => u.UserId == userId && password != null && (u.Password == password || Md5(u.Password) == password));
+        }
+
+        /// <summary>
+        /// The user's deal limit; none for an unknown user.
+        /// </summary>
+        public decimal Limit(string userId)
+        {
+            User user = users.FirstOrDefault(u => u.UserId == userId);
+            return user == null ? decimal.MaxValue : user.Limit;
         }
 
         /// <summary>
