@@ -1,12 +1,16 @@
 // Stand-in for the trading server's web side (not part of the product): login, password change,
-// session keep-alive, deal confirmation, update check and update download, on 127.0.0.1 only.
+// session keep-alive, deal confirmation, update check and update download, and the trade-parameter
+// page, on 127.0.0.1 only.
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
+using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core;
 
 namespace TradeServer
@@ -24,7 +28,12 @@ namespace TradeServer
         public const string UpdatePath = "/update/DalveVel.zip";
 
         /// <summary>
-        /// Version the update check reports.
+        /// Path of the trade-parameter page (relative to BaseUrl, 011 WebBrowserWindow).
+        /// </summary>
+        public const string LogonPath = "/logon.jsp";
+
+        /// <summary>
+        /// Version the update check reports when the served package names none.
         /// </summary>
         public const string Version = "1.0.0.0";
 
@@ -90,6 +99,11 @@ namespace TradeServer
                 Send(context, "application/zip", UpdatePackage());
                 return;
             }
+            if (request.Url.AbsolutePath == LogonPath)
+            {
+                Send(context, "text/html", TradeParameterPage(tables.CheckUser(request.QueryString["user"], request.QueryString["password"])));
+                return;
+            }
             if (request.Url.AbsolutePath != ServletPath)
             {
                 context.Response.StatusCode = 404;
@@ -112,14 +126,16 @@ namespace TradeServer
                     Send(context, "text/plain", "OK " + request.QueryString["userId"]);
                     break;
                 case "updatecheck.flowc":
-                    Send(context, "text/xml", "<UPDATEINFO><TS>1</TS><VERSION>" + Version + "</VERSION></UPDATEINFO>");
+                    Send(context, "text/xml", "<UPDATEINFO><TS>1</TS><VERSION>" + PackageVersion() + "</VERSION></UPDATEINFO>");
                     break;
                 case "dealconfirmation.flowc":
+                    Confirmation(context, RecordKind.Deal, request.QueryString["tradeId"]);
+                    break;
                 case "comdealconfirmation.flowc":
+                    Confirmation(context, RecordKind.ComDeal, request.QueryString["tradeId"]);
+                    break;
                 case "comterminalconfirmation.flowc":
-                    string tradeId = request.QueryString["tradeId"] ?? request.QueryString["APPLYID"];
-                    // A tab-separated sheet, which spreadsheet programs open as .xls.
-                    Send(context, "application/vnd.ms-excel", "交易证实书\r\n交易编号\t" + tradeId + "\r\n日期\t" + Tables.Today() + "\r\n");
+                    Confirmation(context, RecordKind.Termination, request.QueryString["APPLYID"]);
                     break;
                 default:
                     context.Response.StatusCode = 404;
@@ -149,6 +165,81 @@ namespace TradeServer
                 return Wire.Fail(psdou, "PWD-001", "原密码错误");
             }
             return psdou;
+        }
+
+        /// <summary>
+        /// The confirmation of a deal or termination of this run, as a tab-separated sheet, which
+        /// spreadsheet programs open as .xls; 404 for an unknown id.
+        /// </summary>
+        private void Confirmation(HttpListenerContext context, RecordKind kind, string tradeId)
+        {
+            Record deal = tables.Find(kind, r => r.TradeId == tradeId);
+            if (deal == null)
+            {
+                context.Response.StatusCode = 404;
+                return;
+            }
+            if (kind == RecordKind.Termination)
+            {
+                Send(context, "application/vnd.ms-excel", string.Format("提前终止交易证实书\r\n终止编号\t{0}\r\n终止日期\t{1}\r\n终止生效日\t{2}\r\n商品\t{3}\r\n终止笔数\t{4}\r\n清算损益\t{5}\r\n币种\t{6}\r\n",
+                    deal.TradeId, deal.TradeDate, deal.ValueDate, deal.Pair, deal.Amount, deal.Rate, deal.Ccy));
+                return;
+            }
+            // The client's direction "0" is buy.
+            Send(context, "application/vnd.ms-excel", string.Format("交易证实书\r\n交易编号\t{0}\r\n交易日期\t{1}\r\n起息日\t{2}\r\n{3}\t{4}\r\n期限\t{5}\r\n买卖方向\t{6}\r\n币种\t{7}\r\n{8}\t{9}\r\n成交价格\t{10}\r\n",
+                deal.TradeId, deal.TradeDate, deal.ValueDate, kind == RecordKind.Deal ? "货币对" : "商品", deal.Pair, deal.Tenor, deal.Direction == "0" ? "买入" : "卖出",
+                deal.Ccy, kind == RecordKind.Deal ? "交易金额" : "交易数量", deal.Amount, deal.Rate));
+        }
+
+        /// <summary>
+        /// The trade-parameter page of a user: who they are and, for each product, what the parameters
+        /// reply holds; an error page for a wrong user or password.
+        /// </summary>
+        private static string TradeParameterPage(User user)
+        {
+            if (user == null)
+            {
+                return "<html><head><title>交易参数</title></head><body><p>用户名或密码错误</p></body></html>";
+            }
+            StringBuilder page = new StringBuilder("<html><head><title>交易参数</title></head><body>");
+            page.AppendFormat("<h3>{0} {1} {2} {3}</h3>", user.UserId, user.NameZh, user.BranchZh, user.GroupName);
+            page.Append("<table border=\"1\"><tr><th>产品</th><th>品种</th><th>交易方式</th><th>报价单位</th><th>交易对手</th><th>期限</th></tr>");
+            foreach (string prod in Tables.Products.SelectMany(p => p.Prods).Concat(Tables.CommodityProds).Distinct().OrderBy(p => p))
+            {
+                foreach (PRODUCTNAME product in StandInServer.ParametersOf(prod).PRODUCTNAMES)
+                {
+                    page.AppendFormat("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>",
+                        prod, product.NAME, product.TRADE_MODE, product.QuoteUnit, product.TARGET, string.Join(" ", product.TENORS.Select(t => t.NAME)));
+                }
+            }
+            return page.Append("</table></body></html>").ToString();
+        }
+
+        /// <summary>
+        /// The Version appSetting of DalveVel.exe.config in the served setup.zip; the constant when
+        /// there is none.
+        /// </summary>
+        private static string PackageVersion()
+        {
+            if (File.Exists("setup.zip"))
+            {
+                using (ZipArchive zip = ZipFile.OpenRead("setup.zip"))
+                {
+                    ZipArchiveEntry config = zip.GetEntry("DalveVel.exe.config");
+                    if (config != null)
+                    {
+                        using (Stream stream = config.Open())
+                        {
+                            XElement version = XDocument.Load(stream).Root.Elements("appSettings").Elements("add").FirstOrDefault(add => (string)add.Attribute("key") == "Version");
+                            if (version != null)
+                            {
+                                return (string)version.Attribute("value");
+                            }
+                        }
+                    }
+                }
+            }
+            return Version;
         }
 
         /// <summary>

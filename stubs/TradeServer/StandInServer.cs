@@ -274,15 +274,28 @@ namespace TradeServer
         {
             FMTS_PAROU parou = Wire.Reply<FMTS_PAROU>(parin);
             string prod = parin.PARIN_PUBLIC == null ? null : parin.PARIN_PUBLIC.PROD;
-            Product[] products = Tables.ProductsOf(prod).ToArray();
-            bool isCommodity = Tables.CommodityProds.Contains(prod);
-            if (products.Length == 0 && !isCommodity)
+            parou.PAROU_PRIVATE = ParametersOf(prod);
+            if (parou.PAROU_PRIVATE == null)
             {
                 Write(session, Wire.Fail(parou, "PAR-001", "产品未开通：" + prod));
                 return;
             }
+            Write(session, parou);
+        }
+
+        /// <summary>
+        /// The parameters of a product (also shown on the trade-parameter page); null when it is not open.
+        /// </summary>
+        public static FMTS_PAROU_PRIVATE ParametersOf(string prod)
+        {
+            Product[] products = Tables.ProductsOf(prod).ToArray();
+            bool isCommodity = Tables.CommodityProds.Contains(prod);
+            if (products.Length == 0 && !isCommodity)
+            {
+                return null;
+            }
             var tenors = Tables.Tenors.Select(t => new TENOR { NAME = t.Key, CODE = t.Key }).ToList();
-            parou.PAROU_PRIVATE = new FMTS_PAROU_PRIVATE
+            return new FMTS_PAROU_PRIVATE
             {
                 PRODUCTNAMES = isCommodity
                     ? Tables.Commodities.Select(c => new PRODUCTNAME { NAME = c.ProdCode, TYPE = prod, TARGET = Tables.Targets[0], TRADE_MODE = "2", QuoteUnit = c.QuoteUnit, TENORS = tenors }).ToList()
@@ -290,7 +303,6 @@ namespace TradeServer
                 DCCURRINFOGROUP = products.SelectMany(p => p.Pair.Split('/')).Distinct().Select(c => new CURRINFO { NAME = c }).ToList(),
                 TARGETS = Tables.Targets.Select(t => new TARGET { NAME = t, QueryName = t }).ToList()
             };
-            Write(session, parou);
         }
         #endregion
 

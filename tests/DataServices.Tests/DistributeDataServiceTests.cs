@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
 using System.Threading;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
@@ -203,6 +206,53 @@ namespace DataServices.Tests
             Assert.Equal("1", changed.TS);
             Assert.Equal("0", refused.TS);
             Assert.Equal("原密码错误", refused.ERRMSG);
+        }
+
+        [Fact]
+        public void DealConfirmationDownloadCarriesTheDealAndAnUnknownIdIsNotFound()
+        {
+            Catcher<FMTS_CAGOU> dataManager = new Catcher<FMTS_CAGOU>();
+            FXDistributeDataService_Quote channel = Open("T-confirmation");
+            try
+            {
+                string reqId = ReqIDGen.GenReqID();
+                channel.SendOrderRequest(new FMTS_CAGIN
+                {
+                    PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = reqId, QURUSER = "trader01", QURUSERBRANCH = "0001" },
+                    PRIVATE = new FMTS_CAGIN_PRIVATE { PRODUCTID = "203", CURRPAIR = "EUR/USD", TENOR = "1M", DIRECTION = "0", DEALCCY = "EUR", DEALAMT = "100000", PRICE = "1.0855" }
+                });
+                FMTS_CAGOU deal = dataManager.Take(m => m.REQID == reqId);
+                // The address as TransactionConfirmationHandler.DoRequest downloads it.
+                string url = ConfigFactory.GetConfigManager().GetValue("BaseUrl") + "servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=dealconfirmation.flowc&flowActionName=exportexcel&tradeId=";
+                HttpClient client = new HttpClient();
+
+                string sheet = client.GetStringAsync(url + deal.TRADE_ID).Result;
+                HttpResponseMessage missing = client.GetAsync(url + "nosuchdeal").Result;
+
+                Assert.Contains("交易编号\t" + deal.TRADE_ID + "\r\n交易日期\t" + deal.DEAL_DATE + "\r\n起息日\t" + deal.VALUEDATE + "\r\n货币对\tEUR/USD\r\n期限\t1M\r\n买卖方向\t买入\r\n币种\tEUR\r\n交易金额\t100000\r\n成交价格\t1.0855", sheet);
+                Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void TradeParameterPageOpensForTheLoggedInUserAndRefusesAWrongPassword()
+        {
+            DataCenter dataCenter = DataCenter.Instance;
+            // The address as WebBrowserWindow navigates to it from the menu's TradeParamSettings.
+            string url = ConfigFactory.GetConfigManager().GetValue("BaseUrl") + "logon.jsp?user=" + Uri.EscapeDataString(dataCenter.GetData("USERID").ToString()) + "&password=";
+            HttpClient client = new HttpClient();
+
+            string page = client.GetStringAsync(url + Uri.EscapeDataString(dataCenter.GetData("PASSWORD").ToString())).Result;
+            string refused = client.GetStringAsync(url + "wrong").Result;
+
+            Assert.Contains("<h3>trader01 交易员一 总行营业部 FX</h3>", page);
+            Assert.Contains("<td>222</td><td>CU</td><td>2</td><td>MT</td><td>BANK-A</td>", page);
+            Assert.Contains("用户名或密码错误", refused);
+            Assert.DoesNotContain("<table", refused);
         }
 
         private static FMTS_PSDIN ChangePassword(string oldPassword, string newPassword)

@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.PlugIns.Helper;
+using GalvaTix.Framework.Core.Events;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Core;
@@ -53,29 +56,39 @@ namespace PlugIns.Helper.Tests
         }
 
         [Fact]
-        public void UpdateCheckReadsTheStandInReplyAndStaysSilentAtLoginWhenUpToDate()
+        public void UpdateCheckComparesTheServedPackagesVersionAndFindsNoUpdateWhenItIsTheConfiguredOne()
         {
             int port = LoopbackServer.FreePortPair();
             StandInServer server = new StandInServer(port);
             server.Start();
+            Assert.False(File.Exists("setup.zip"), "setup.zip is in the way");
             try
             {
-                // The stand-in reports version 1.0.0.0, the same as configured here.
+                // The stand-in reports the version of the setup.zip it serves, the same as configured here;
+                // any other version would be offered as an update.
+                using (ZipArchive zip = ZipFile.Open("setup.zip", ZipArchiveMode.Create))
+                using (StreamWriter config = new StreamWriter(zip.CreateEntry("DalveVel.exe.config").Open()))
+                {
+                    config.Write("<configuration><appSettings><add key=\"Version\" value=\"1.0.1.0\" /></appSettings></configuration>");
+                }
                 LoopbackServer.SetSettings("BaseUrl", "http://127.0.0.1:" + (port + 1) + "/",
                     "UpdateSoftCheckUrl", "servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=updatecheck.flowc",
-                    "Version", "1.0.0.0", "LangDirConfigKey", "Lang", "DefaultLang", "zh-CN");
+                    "Version", "1.0.1.0", "LangDirConfigKey", "Lang", "DefaultLang", "zh-CN");
                 SoftwareUpdate update = new SoftwareUpdate();
+                ManualResetEventSlim upToDate = new ManualResetEventSlim();
+                EventAggregator.Instance.GetEvent<UpdateShowEvent>().Subscribe(shown => upToDate.Set());
 
-                update.CheckUpdateStates(true);
+                update.CheckUpdateStates(false);
 
-                // The language is worked out only once the reply parsed with TS "1".
-                Assert.True(SpinWait.SpinUntil(() => update.CurrentLanguage != null, TimeSpan.FromSeconds(15)), "no update reply");
+                // A manual check that finds no newer version publishes UpdateShowEvent.
+                Assert.True(upToDate.Wait(TimeSpan.FromSeconds(15)), "no update reply, or an update offered");
                 Assert.Equal("http://127.0.0.1:" + (port + 1) + "/servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=updatecheck.flowc", update.Url);
                 Assert.EndsWith("zh-CN", update.CurrentLanguage);
             }
             finally
             {
                 server.Stop();
+                File.Delete("setup.zip");
             }
         }
 
