@@ -812,6 +812,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             this.SubscribeData<FMTS_OQROU>();
             this.SubscribeData<FMTS_TRDRT>();
             this.SubscribeData<FMTS_TQROU>();
+            this.SubscribeData<FMTS_10019_RES>();
             this.SubscribeData<FMTS_TIMOU>();
             //报价
             this.SubscribeData<FMTS_SUBOU>();
@@ -970,6 +971,11 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             else if (data is FMTS_TQROU)
             {
                 this.dealFmtsTqrou(data);
+            }
+            //交易明细分页查询返回
+            else if (data is FMTS_10019_RES)
+            {
+                this.dealFmts10019Res(data as FMTS_10019_RES);
             }
             //保价询价返回
             else if (data is FMTS_SUBOU)
@@ -1971,6 +1977,19 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
                             tradeViewModel.DealItemCollection.Add(dealItem);
                     });
                 }
+            }
+        }
+
+        /// <summary>
+        /// 处理交易明细分页查询返回：交给发出查询的界面的TradeQueryViewModel
+        /// </summary>
+        private void dealFmts10019Res(FMTS_10019_RES msg)
+        {
+            TradeViewModelBase tradeViewModel = GetTradeViewModelById(msg.REQID);
+            if (tradeViewModel.NotNull())
+            {
+                RemoveReqID(msg.REQID);
+                tradeViewModel.TradeQueryViewModel.GetQueryResult(msg);
             }
         }
 

@@ -218,6 +218,13 @@ namespace TradeServer
                     tqrou.PRIVATE = new FMTS_TQROU_PRIVATE { TRADERECORDS = tables.Page(RecordKind.Deal, userId, null, null, out deals).Select(ToTradeRecord).ToList() };
                     Write(session, tqrou);
                     break;
+                case FMTS_10019 tradeQuery:
+                    FMTS_10019_RES tradePage = Wire.Reply<FMTS_10019_RES>(tradeQuery);
+                    int trades;
+                    tradePage.ORDERS = tables.Page(RecordKind.Deal, userId, tradeQuery.QRYBEGINPOS, tradeQuery.QRYNUMS, out trades).Select(ToOrder).ToList();
+                    tradePage.TOTALNUM = trades.ToString();
+                    Write(session, tradePage);
+                    break;
                 case FMTS_PDQIN pdqin:
                     Write(session, ProductInfo(pdqin));
                     break;
@@ -813,6 +820,11 @@ namespace TradeServer
         private static TRADERECORD ToTradeRecord(Record r)
         {
             return new TRADERECORD { TRADEID = r.TradeId, DEALID = r.TradeId, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, TENOR = r.Tenor, TRADEDATE = r.TradeDate, BASEDIRECTION = r.Direction, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, DEALAMT = r.Amount, DEALRATE = r.Rate, DEALUSERID = r.UserId, RECORDSTATUS = r.Status };
+        }
+
+        private static ORDER ToOrder(Record r)
+        {
+            return new ORDER { EXECID = r.TradeId, ORDERID = r.TradeId, CLORDERID = r.ReqId, TRADER = r.UserId, TRADERBRANCH = r.Branch, PRODUCTNAME = r.ProdId, CCYPAIR = r.Pair, TENOR = r.Tenor, SIDE = r.Direction, DEALCCY = r.Ccy, ORDERQTY = r.Amount, PRICE = r.Rate, LASTPX = r.Rate, ORDSTATUS = r.Status, WORKDATE = r.TradeDate, TIMEOFDEAL = r.TradeDate, FUTSETTDATE = r.ValueDate };
         }
 
         private static INQUIRYORDER ToInquiryOrder(Record r)

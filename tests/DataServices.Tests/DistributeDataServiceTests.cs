@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
@@ -146,6 +148,39 @@ namespace DataServices.Tests
                 Thread.Sleep(5 * StandInServer.PushInterval);
 
                 Assert.Equal(0, quotes.Received.Count);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
+        public void TradeDetailQueryAnswersThePageAskedFor()
+        {
+            Catcher<FMTS_CAGOU> deals = new Catcher<FMTS_CAGOU>();
+            Catcher<FMTS_10019_RES> pages = new Catcher<FMTS_10019_RES>();
+            FXDistributeDataService_Quote channel = Open("T-trade-query");
+            try
+            {
+                foreach (string amount in new[] { "100", "200", "300" })
+                {
+                    string dealReqId = ReqIDGen.GenReqID();
+                    channel.SendOrderRequest(new FMTS_CAGIN
+                    {
+                        PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = dealReqId, QURUSER = "trader01", QURUSERBRANCH = "0001" },
+                        PRIVATE = new FMTS_CAGIN_PRIVATE { PRODUCTID = "203", CURRPAIR = "EUR/USD", TENOR = "SPOT", DIRECTION = "0", DEALCCY = "EUR", DEALAMT = amount, PRICE = "1.0850" }
+                    });
+                    deals.Take(m => m.REQID == dealReqId);
+                }
+
+                string reqId = ReqIDGen.GenReqID();
+                channel.TradeQuery(new FMTS_10019 { REQID = reqId, QURUSER = "trader01", PROD = "203", QRYBEGINPOS = "2", QRYNUMS = "2" });
+
+                FMTS_10019_RES page = pages.Take(m => m.REQID == reqId);
+                Assert.Equal("3", page.TOTALNUM);
+                Assert.Equal(new[] { "200", "100" }, page.ORDERS.Select(o => o.ORDERQTY));
+                Assert.All(page.ORDERS, o => Assert.Equal("EUR/USD", o.CCYPAIR));
             }
             finally
             {

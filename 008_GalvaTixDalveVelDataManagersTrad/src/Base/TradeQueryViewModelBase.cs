@@ -349,6 +349,26 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         #region 查询结果
 
         /// <summary>
+        /// 一页查询结果：填充结果集，并按总记录数与每页笔数算出总页数和翻页按钮是否可用
+        /// </summary>
+        public void GetQueryResult(FMTS_10019_RES data)
+        {
+            timer.Stop();
+            ProcessorBarVisibility = Visibility.Collapsed;
+            this.ResultCollection.Clear();
+            if (data.ORDERS.NotNull())
+            {
+                data.ORDERS.ForEach(order => this.ResultCollection.Add(order));
+            }
+            int total;
+            int.TryParse(data.TOTALNUM, out total);
+            TotalNum = total.ToString();
+            TotalPage = Math.Max(1, (total + MaxRows - 1) / MaxRows).ToString();
+            DownBtnVisibility = int.Parse(CurrentIndex) > 1;
+            UpBtnVisibility = int.Parse(CurrentIndex) < int.Parse(TotalPage);
+        }
+
+        /// <summary>
         /// 查询总记录数（五万笔截断）
         /// </summary>
         private string totalNum;
@@ -403,7 +423,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         }
 
         /// <summary>
-        /// 下一页按钮是否可用
+        /// 上一页按钮(DownCommand)是否可用
         /// </summary>
         private bool downBtnVisibility;
 
@@ -422,7 +442,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         }
 
         /// <summary>
-        /// 上一页按钮是否可用
+        /// 下一页按钮(UpCommand)是否可用
         /// </summary>
         private bool upBtnVisibility;
 
