@@ -48,6 +48,19 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             : base()
         {
             ExportCommand = new BasicCommand<object>(Export);
+
+            // 交易明细表格的列：列名即ORDER的属性名(也是列标题的资源key)，其后为单元格的转换器
+            ColumnConfigViewModel = new ColumnConfigViewModel();
+            string[,] columns =
+            {
+                { "EXECID", null }, { "PRODUCTNAME", "ProdConverter" }, { "CCYPAIR", null }, { "SIDE", "SideConverter" },
+                { "DEALCCY", null }, { "ORDERQTY", "AmountConverter" }, { "PRICE", null }, { "TENOR", null },
+                { "FUTSETTDATE", null }, { "TIMEOFDEAL", null }, { "TRADER", null }
+            };
+            for (int i = 0; i < columns.GetLength(0); i++)
+            {
+                ColumnConfigViewModel.ColumnCollection.Add(new ColumnItemViewModel { ColumnName = columns[i, 0], PropertyName = columns[i, 0], Converter = columns[i, 1], DisplayInDataGrid = true });
+            }
         }
 
         public TradeQueryViewModel(FXDistributeDataService_Quote TradeDs, string config, ColumnConfigViewModel ColumnConfigViewModel)

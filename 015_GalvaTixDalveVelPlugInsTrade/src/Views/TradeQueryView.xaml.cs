@@ -4,7 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using GalvaTix.DalveVel.DataManagers.Trade;
+using GalvaTix.DalveVel.DataManagers.Trade.Base;
+using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Utility;
 using GalvaTix.PlugInFramework.Core;
 using System.Windows.Markup;
@@ -33,6 +36,8 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                 InitializeComponent();
                 dm = DataCenter.CreateInstance().GetDataManager<TradeDataManager>(AppDomain.CurrentDomain);
                 EventAggregator.Instance.GetEvent<DisplayCfgChanged>().Subscribe(InitGrid);
+                // The columns are built once the view model holding their configuration is bound.
+                this.Loaded += (s, e) => InitGrid(Constant.FX_TradeDetailQuery_Tag);
             }
             catch (Exception ex)
             {
@@ -40,13 +45,35 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
         }
 
 
+        /// <summary>
+        /// 列配置：逐列勾选是否显示，菜单关闭后通知表格按新配置显示
+        /// </summary>
         private void btnConfig_Click(object sender, RoutedEventArgs e)
         {
+            var viewModel = this.DataContext as TradeQueryViewModelBase;
+            if (viewModel == null || viewModel.ColumnConfigViewModel == null) return;
 
+            ContextMenu menu = new ContextMenu { PlacementTarget = sender as UIElement };
+            foreach (ColumnItemViewModel colItem in viewModel.ColumnConfigViewModel.ColumnCollection)
+            {
+                MenuItem menuItem = new MenuItem { Header = TryFindResource(colItem.ColumnName) ?? colItem.ColumnName, IsCheckable = true, StaysOpenOnClick = true };
+                menuItem.SetBinding(MenuItem.IsCheckedProperty, new Binding("DisplayInDataGrid") { Source = colItem });
+                menu.Items.Add(menuItem);
+            }
+            menu.Closed += (s, args) => EventAggregator.Instance.GetEvent<DisplayCfgChanged>().Publish(Constant.FX_TradeDetailQuery_Tag);
+            menu.IsOpen = true;
         }
 
+        /// <summary>
+        /// 按列配置生成或刷新交易明细表格的列
+        /// </summary>
         private void InitGrid(string tag)
         {
+            var viewModel = this.DataContext as TradeQueryViewModelBase;
+            if (tag == Constant.FX_TradeDetailQuery_Tag && viewModel != null && viewModel.ColumnConfigViewModel != null)
+            {
+                FillDataGrid(dataGrid, viewModel.ColumnConfigViewModel.ColumnCollection);
+            }
         }
 
         /// <summary>
