@@ -30,7 +30,8 @@ namespace DalveVel.PlugIns.Quote
 
             Storyboard storyboard = this.Resources["HiddenViewStoryboard"] as Storyboard;
 
-            storyboard.Begin();
+            // The storyboard's animation names no target, so it hides this panel.
+            storyboard.Begin(this);
         }
 
     }
