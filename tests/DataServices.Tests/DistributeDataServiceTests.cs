@@ -364,6 +364,42 @@ namespace DataServices.Tests
         }
 
         [Fact]
+        public void TradeDetailQueryAnswersThePageAskedFor()
+        {
+            Catcher<FMTS_CAGOU> deals = new Catcher<FMTS_CAGOU>();
+            Catcher<FMTS_10019_RES> pages = new Catcher<FMTS_10019_RES>();
+            FXDistributeDataService_Quote channel = Open("T-trade-query");
+            try
+            {
+                string firstId = ReqIDGen.GenReqID();
+                channel.TradeQuery(new FMTS_10019 { REQID = firstId, QURUSER = "trader01", PROD = "203", QRYBEGINPOS = "1", QRYNUMS = "1" });
+                int before = int.Parse(pages.Take(m => m.REQID == firstId).TOTALNUM);
+                foreach (string amount in new[] { "100", "200", "300" })
+                {
+                    string dealReqId = ReqIDGen.GenReqID();
+                    channel.SendOrderRequest(new FMTS_CAGIN
+                    {
+                        PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = dealReqId, QURUSER = "trader01", QURUSERBRANCH = "0001" },
+                        PRIVATE = new FMTS_CAGIN_PRIVATE { PRODUCTID = "203", CURRPAIR = "EUR.USD", TENOR = "SPOT", DIRECTION = "0", DEALCCY = "EUR", DEALAMT = amount, PRICE = "1.0850" }
+                    });
+                    deals.Take(m => m.REQID == dealReqId);
+                }
+
+                string reqId = ReqIDGen.GenReqID();
+                channel.TradeQuery(new FMTS_10019 { REQID = reqId, QURUSER = "trader01", PROD = "203", QRYBEGINPOS = "2", QRYNUMS = "2" });
+
+                FMTS_10019_RES page = pages.Take(m => m.REQID == reqId);
+                Assert.Equal((before + 3).ToString(), page.TOTALNUM);
+                Assert.Equal(new[] { "200", "100" }, page.ORDERS.Select(o => o.ORDERQTY));
+                Assert.All(page.ORDERS, o => Assert.Equal("EUR.USD", o.CCYPAIR));
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
         public void DroppedLinkPublishesTheDisconnectAndTheReconnectLogsInAgain()
         {
             BlockingCollection<QuoteServerDisconnected> disconnected = Watch<QuoteServerDisconnectedEvent, QuoteServerDisconnected>(e => e.TEMPLATEID == "T-drop");
@@ -426,7 +462,7 @@ namespace DataServices.Tests
                 channel.SendOrderRequest(new FMTS_CAGIN
                 {
                     PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = reqId, QURUSER = "trader01", QURUSERBRANCH = "0001" },
-                    PRIVATE = new FMTS_CAGIN_PRIVATE { PRODUCTID = "203", CURRPAIR = "EUR/USD", TENOR = "1M", DIRECTION = "0", DEALCCY = "EUR", DEALAMT = "100000", PRICE = "1.0855" }
+                    PRIVATE = new FMTS_CAGIN_PRIVATE { PRODUCTID = "203", CURRPAIR = "EUR.USD", TENOR = "1M", DIRECTION = "0", DEALCCY = "EUR", DEALAMT = "100000", PRICE = "1.0855" }
                 });
                 FMTS_CAGOU deal = dataManager.Take(m => m.REQID == reqId);
                 // The address as TransactionConfirmationHandler.DoRequest downloads it.
@@ -436,7 +472,7 @@ namespace DataServices.Tests
                 string sheet = client.GetStringAsync(url + deal.TRADE_ID).Result;
                 HttpResponseMessage missing = client.GetAsync(url + "nosuchdeal").Result;
 
-                Assert.Contains("交易编号\t" + deal.TRADE_ID + "\r\n交易日期\t" + deal.DEAL_DATE + "\r\n起息日\t" + deal.VALUEDATE + "\r\n货币对\tEUR/USD\r\n期限\t1M\r\n买卖方向\t买入\r\n币种\tEUR\r\n交易金额\t100000\r\n成交价格\t1.0855", sheet);
+                Assert.Contains("交易编号\t" + deal.TRADE_ID + "\r\n交易日期\t" + deal.DEAL_DATE + "\r\n起息日\t" + deal.VALUEDATE + "\r\n货币对\tEUR.USD\r\n期限\t1M\r\n买卖方向\t买入\r\n币种\tEUR\r\n交易金额\t100000\r\n成交价格\t1.0855", sheet);
                 Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
             }
             finally

@@ -189,7 +189,7 @@ namespace DataServices.Tests
             channel.SendRequestForQuote(new FMTS_TRDIN
             {
                 PUBLIC = new FMTS_TRDIN_PUBLIC { REQID = reqId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now },
-                PRIVATE = new FMTS_TRDIN_PRIVATE { CURRPAIR = "EUR/USD", TRADECURRTYPE = "EUR", TRADEAMT = amount, PRODID = "203", DIRECTION = "0", TENOR = "SPOT" }
+                PRIVATE = new FMTS_TRDIN_PRIVATE { CURRPAIR = "EUR.USD", TRADECURRTYPE = "EUR", TRADEAMT = amount, PRODID = "203", DIRECTION = "0", TENOR = "SPOT" }
             });
             string tradeId = replies.Take(m => m.PUBLIC.REQID == reqId).PUBLIC.TRADEID;
             quotes.Take(m => m.PUBLIC.TRADEID == tradeId);
