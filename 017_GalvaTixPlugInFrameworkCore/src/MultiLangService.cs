@@ -40,7 +40,8 @@ namespace GalvaTix.PlugInFramework.Core
 
         /// <summary>
         /// Swaps the merged dictionary at resourceIndex for the language loaded from dir, remembers
-        /// dir for the logged-in user and publishes CultureChangedEvent with dir.
+        /// dir for the logged-in user and publishes CultureChangedEvent with the language's name, which
+        /// the dictionary holds under LanguageName (e.g. "简体中文").
         /// </summary>
         public void ChangeLanguage(string dir, int resourceIndex = 0)
         {
@@ -61,7 +62,7 @@ namespace GalvaTix.PlugInFramework.Core
                             ICustomSetting iniCustomSetting = CustomSettingFactory.GetCustomSettingObj();
                             iniCustomSetting.Save(userName, Resources.CurrentLangSettingKey, dir);
                         }
-                        EventAggregator.Instance.GetEvent<CultureChangedEvent>().Publish(dir);
+                        EventAggregator.Instance.GetEvent<CultureChangedEvent>().Publish(resourceDictionary["LanguageName"] as string);
                     }
                     catch (Exception)
                     {

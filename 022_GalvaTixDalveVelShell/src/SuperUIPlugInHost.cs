@@ -11,11 +11,12 @@ using GalvaTix.Framework.Core.Events;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
 using GalvaTix.TerminalFramework.Core;
+using GalvaTix.TerminalFramework.Toolkit.Events;
 
 namespace GalvaTix.DalveVel.Shell
 {
     /// <summary>
-    /// 顶级总线：每个打开的模板一个标签页，页内是模板的UI插件
+    /// 顶级总线：每个打开的模板一个标签页（页头有关闭按钮），页内是模板的UI插件，底色随皮肤
     /// </summary>
     public class SuperUIPlugInHost : UIPlugIn, ISuperUIPlugInHost
     {
@@ -59,9 +60,29 @@ namespace GalvaTix.DalveVel.Shell
         {
             if (FindTab(template.ID).IsNull())
             {
-                _tabs.Items.Add(new TabItem { Header = template.TemplateName, Tag = template.ID, Content = new UniformGrid() });
+                Button close = new Button { Content = "×", Margin = new Thickness(6, 0, 0, 0), Padding = new Thickness(3, 0, 3, 0) };
+                close.Click += (sender, e) => CloseTemplate(template.ID);
+                StackPanel header = new StackPanel { Orientation = Orientation.Horizontal };
+                header.Children.Add(new TextBlock { Text = template.TemplateName });
+                header.Children.Add(close);
+                UniformGrid content = new UniformGrid();
+                content.SetResourceReference(Panel.BackgroundProperty, "SkinBackgroundBrush");
+                _tabs.Items.Add(new TabItem { Header = header, Tag = template.ID, Content = content });
             }
             this.ActiveTemplate(template.ID);
+        }
+
+        /// <summary>
+        /// 关闭模板：模板中的交易界面收到以其类型全名发布的CloseTabEvent（取消行情通道、清空视图模型），
+        /// 模板记为未使用（下次启动不再打开，可从"模板"菜单重新打开），移除其标签页
+        /// </summary>
+        private void CloseTemplate(string templateID)
+        {
+            TemplateModel template = SystemTempalteManager.GetAllTempates().FirstOrDefault(t => t.ID == templateID);
+            if (template.NotNull())
+                template.PlugInList.ForEach(info => EventAggregator.Instance.GetEvent<CloseTabEvent>().Publish(info.PlugInTypeFullName));
+            SystemTempalteManager.MarkUnusedTemplate(templateID);
+            this.RemoveTemplate(templateID);
         }
 
         public void RemoveTemplate(string templateID)

@@ -121,7 +121,7 @@ namespace TradeServer
         {
             new KeyValuePair<string, int>("TOD", 0), new KeyValuePair<string, int>("TOM", 1), new KeyValuePair<string, int>("SPOT", 2),
             new KeyValuePair<string, int>("1W", 7), new KeyValuePair<string, int>("1M", 23), new KeyValuePair<string, int>("3M", 65),
-            new KeyValuePair<string, int>("6M", 132), new KeyValuePair<string, int>("1Y", 262)
+            new KeyValuePair<string, int>("6M", 132), new KeyValuePair<string, int>("12M", 262)
         };
 
         private readonly List<Record> records = new List<Record>();
@@ -198,6 +198,8 @@ namespace TradeServer
 
         public static int TenorDays(string tenor)
         {
+            // The terminal's tenor lists (SpotTenorConfig.xml, SwapTenorConfig.xml) send TOD, TOM and SPOT as 902, 900, 0.
+            tenor = tenor == "902" ? "TOD" : tenor == "900" ? "TOM" : tenor == "0" ? "SPOT" : tenor;
             KeyValuePair<string, int> found = Tenors.FirstOrDefault(t => t.Key == tenor);
             return found.Key == null ? 2 : found.Value;
         }

@@ -6,10 +6,15 @@ using System.Reflection;
 using System.Reflection.Metadata;
 using System.Reflection.PortableExecutable;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml.Linq;
 using GalvaTix.DalveVel.DataServices;
+using GalvaTix.DalveVel.Infrastructure.Entity.System;
+using GalvaTix.DalveVel.PlugIns.Helper;
 using GalvaTix.DalveVel.Shell;
+using GalvaTix.Framework.Core;
 using GalvaTix.PlugInFramework.Core;
+using Tests.Shared;
 using Xunit;
 
 namespace Shell.Tests
@@ -36,6 +41,8 @@ namespace Shell.Tests
     class Start : DalveVelBootstrapper
     {
         public void CreatePlugInsOf(ModuleCatalog catalog) { CreatePlugIns(catalog); }
+        public void CheckUpdateAsAtTheLogin() { CheckUpdateAtLogin(); }
+        public SoftwareUpdate Update { get { return softwareUpdate; } }
     }
 
     public class ShellTests
@@ -102,6 +109,63 @@ namespace Shell.Tests
             DistributeDataService service = DataCenter.Instance.GetDataService<DistributeDataService>();
             Assert.Same(catalog.GetPlugInInfo(typeof(DistributeDataService).FullName), service.Info);
             Assert.EndsWith(Path.Combine("CustConfig", "trader01", DistributeDataService.TraderFileName), service.userFilePath);
+        }
+
+        [Fact]
+        public void ShippedTenorListsDeserialiseAsTheTradeScreensReadThem()
+        {
+            // InitTenorList reads them from the program folder (the App's current directory), where the build puts them.
+            Func<string, List<ComboxItem>> read = name => XmlSerializerHelper.Deserialize<List<ComboxItem>>(Path.Combine(AppContext.BaseDirectory, name));
+            List<ComboxItem> spot = read("SpotTenorConfig.xml"), forward = read("ForwardTenorConfig.xml"), swap = read("SwapTenorConfig.xml");
+
+            // The spot cards start on key 0 (SPOT), which their RFQ windows look up in the list.
+            Assert.Contains(spot, tenor => tenor.showKey == "0" && tenor.showName == "SPOT");
+            // The forward cards take the first entry as their tenor.
+            Assert.NotEmpty(forward);
+            // The swap check refuses TOD and TOM (902, 900) for the near leg and SPOT too for the far leg.
+            Assert.Subset(new HashSet<string>(swap.Select(tenor => tenor.showKey)), new HashSet<string> { "902", "900", "0" });
+            Assert.Contains(swap, tenor => tenor.showKey != "902" && tenor.showKey != "900" && tenor.showKey != "0");
+        }
+
+        [Fact]
+        public void UpdateIsCheckedAtTheLoginOnlyWhenTheAutoUpdateSettingIsOn()
+        {
+            // Nothing listens at this port: the check's request fails and is only logged.
+            LoopbackServer.SetSettings("BaseUrl", "http://127.0.0.1:" + LoopbackServer.FreePortPair() + "/", "AutoUpdate", "False");
+            Start start = new Start();
+
+            start.CheckUpdateAsAtTheLogin();
+            Assert.False(SpinWait.SpinUntil(() => start.Update.Url != null, TimeSpan.FromSeconds(1)), "checked while off");
+
+            // The system settings' switch writes True.
+            LoopbackServer.SetSettings("AutoUpdate", "True");
+            start.CheckUpdateAsAtTheLogin();
+            Assert.True(SpinWait.SpinUntil(() => start.Update.Url != null, TimeSpan.FromSeconds(15)), "not checked while on");
+        }
+
+        [Fact]
+        public void SkinsTheTradeScreenOffersShipWithTheBrushesTheShellTakes()
+        {
+            // The skin names the spot screen hands to SkinChangeCommand.
+            string view = File.ReadAllText(Path.Combine(Root(), "015_GalvaTixDalveVelPlugInsTrade", "src", "TradeUIPlugIn.xaml"));
+            List<string> offered = Regex.Matches(view, @"Command=""\{Binding SkinChangeCommand\}"" CommandParameter=""(\w+)""").Select(m => m.Groups[1].Value).ToList();
+            XDocument config = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "DalveVel.exe.config"));
+            Func<string, string> setting = key => config.Descendants("add").Single(e => (string)e.Attribute("key") == key).Attribute("value").Value;
+            // The brushes the shell takes by DynamicResource in XAML or by resource reference in code.
+            List<string> taken = Directory.GetFiles(Shell).Where(f => f.EndsWith(".xaml") || f.EndsWith(".cs"))
+                .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"DynamicResource (\w+)|SetResourceReference\([\w.]+, ""(\w+)""\)")
+                .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value)).Distinct().ToList();
+            XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
+
+            Assert.NotEmpty(taken);
+            Assert.True(offered.Count > 1);
+            Assert.Contains(setting("DefaultSkin"), offered);
+            foreach (string skin in offered)
+            {
+                List<string> keys = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, setting("SkinDirConfigKey"), skin), "*.xaml")
+                    .SelectMany(f => XDocument.Load(f).Root.Elements().Select(e => (string)e.Attribute(x + "Key"))).ToList();
+                Assert.Empty(taken.Except(keys));
+            }
         }
 
         [Fact]
