@@ -237,6 +237,9 @@ namespace TradeServer
 
         public static int TenorDays(string tenor)
         {
+            // The terminal's tenor lists (SpotTenorConfig.xml, ForwardTenorConfig.xml, SwapTenorConfig.xml) send TOD, TOM
+            // and SPOT as 902, 900, 0, and one week as 1W: the board's ON, TN, SPOT and SW.
+            tenor = tenor == "902" ? "ON" : tenor == "900" ? "TN" : tenor == "0" ? "SPOT" : tenor == "1W" ? "SW" : tenor;
             KeyValuePair<string, int> found = Tenors.FirstOrDefault(t => t.Key == tenor);
             return found.Key == null ? 2 : found.Value;
         }
