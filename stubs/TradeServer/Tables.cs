@@ -288,11 +288,11 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// The dealing price for a direction ("1" buy takes the ask, otherwise the bid).
+        /// The dealing price for a direction ("0", the client's buy, takes the ask, otherwise the bid).
         /// </summary>
         public static decimal Price(string pair, string tenor, string direction, int tick)
         {
-            return direction == "1" ? Ask(pair, tenor, tick) : Bid(pair, tenor, tick);
+            return direction == "0" ? Ask(pair, tenor, tick) : Bid(pair, tenor, tick);
         }
 
         /// <summary>
