@@ -143,10 +143,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
 
 
                 }
-                else if (tradeViewModel is ComForwardTradeViewModel)
+                else if (tradeViewModel is ComTradeViewModelBase)
                 {
                     //初始化场外仅预约的交易对，期限；有预约会没有预约
-                    var comfVm = tradeViewModel as ComForwardTradeViewModel;
+                    var comfVm = tradeViewModel as ComTradeViewModelBase;
                     comfVm.InitParam(messageSro);
                 }
                 else if (tradeViewModel is TradeViewModel)

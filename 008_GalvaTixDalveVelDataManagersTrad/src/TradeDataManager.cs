@@ -43,6 +43,11 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
         public ComForwardTrade.ComForwardTradeViewModel ComForwardTradeViewModel { get; set; }
 
         /// <summary>
+        /// 大宗掉期交易界面ViewModel
+        /// </summary>
+        public ComSwapTrade.ComSwapTradeViewModel ComSwapTradeViewModel { get; set; }
+
+        /// <summary>
         /// 商品查询
         /// </summary>
         /// <param name="pdqou">商品查询参数</param>
@@ -64,7 +69,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             var res = Application.Current.Resources.MergedDictionaries[0];
 
             TradeViewModelBase tradeViewModel = GetTradeViewModelById(msg.REQID);
-            if (tradeViewModel.NotNull() && tradeViewModel is ComForwardTrade.ComForwardTradeViewModel) {
+            if (tradeViewModel.NotNull() && tradeViewModel is ComTradeViewModelBase) {
                 var comRfqItemViewModel = tradeViewModel.ComRfqItemCollection.Where(i => i.ClientID == msg.REQID).FirstOrDefault();
                 if (comRfqItemViewModel.NotNull()) {
                     if (msg.TS != "1") {
@@ -85,7 +90,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             var res = Application.Current.Resources.MergedDictionaries[0];
 
             TradeViewModelBase tradeViewModel = GetTradeViewModelById(msg.REQID);
-            if (tradeViewModel.NotNull() && tradeViewModel is ComForwardTrade.ComForwardTradeViewModel) {
+            if (tradeViewModel.NotNull() && tradeViewModel is ComTradeViewModelBase) {
                 if (msg.TS != "1") {
                     var productName = ProdConverterHandler.GetProductName(tradeViewModel.Product);
                     var comRfqItemViewModel = tradeViewModel.ComRfqItemCollection.Where(i => i.ClientID == msg.REQID).FirstOrDefault();
@@ -94,7 +99,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
                     RemoveReqID(msg.REQID);
                 }
                 else {
-                    ((ComForwardTradeViewModel)tradeViewModel).GetRfqPrice(msg);
+                    ((ComTradeViewModelBase)tradeViewModel).GetRfqPrice(msg);
                 }
             }
         }
@@ -108,8 +113,8 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
 
             var reqID = msg.REQID;
             var tradeViewModel = GetTradeViewModelById(reqID);
-            if (tradeViewModel.NotNull() && tradeViewModel is ComForwardTrade.ComForwardTradeViewModel) {
-                IComTradeViewModel comForward  =(ComForwardTrade.ComForwardTradeViewModel)tradeViewModel;
+            if (tradeViewModel.NotNull() && tradeViewModel is IComTradeViewModel) {
+                IComTradeViewModel comForward  =(IComTradeViewModel)tradeViewModel;
                 // FLAG "1" with TS "1" starts authorisation and keeps the REQID mapping for the
                 // follow-up. Every other combination is a final reply, so the mapping is released.
                 if (msg.FLAG == "1" && msg.TS == "1") {
@@ -774,6 +779,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             this.OffShoreRMBForwardTradeViewModel = new GFMMOSRMBTrade.OffShoreRMBForwardTradeViewModel();
             this.OffShoreRMBSwapTradeViewModel = new GFMMOSRMBTrade.OffShoreRMBSwapTradeViewModel();
             this.ComForwardTradeViewModel = new ComForwardTrade.ComForwardTradeViewModel();
+            this.ComSwapTradeViewModel = new ComSwapTrade.ComSwapTradeViewModel();
             this.QuoteCardViewModel = new ViewModels.QuoteCardViewModel();
 
             // Only these screens receive timeout sweeps and link-state resets. QuoteCardViewModel
@@ -791,6 +797,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             this.tradeViewModelList.Add(this.OffShoreRMBForwardTradeViewModel);
             this.tradeViewModelList.Add(this.OffShoreRMBSwapTradeViewModel);
             this.tradeViewModelList.Add(this.ComForwardTradeViewModel);
+            this.tradeViewModelList.Add(this.ComSwapTradeViewModel);
         }
 
         /// <summary>
@@ -1780,10 +1787,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             var res = Application.Current.Resources.MergedDictionaries[0];
 
             FMTS_AUTOU msg = data as FMTS_AUTOU;
-            // Messages with PRODID "222" go to the commodity forward view model. All other
-            // messages follow the FX quote path.
-            if (msg.PUBLIC.PRODID == "222") {
-                IComTradeViewModel viewModel = GetTradeViewModelById(msg.PUBLIC.REQID) as GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade.ComForwardTradeViewModel;
+            // Messages with PRODID "222" or "223" go to the commodity forward or swap view model.
+            // All other messages follow the FX quote path.
+            if (msg.PUBLIC.PRODID == "222" || msg.PUBLIC.PRODID == "223") {
+                IComTradeViewModel viewModel = GetTradeViewModelById(msg.PUBLIC.REQID) as IComTradeViewModel;
                 viewModel.GetAuthReturn(data as FMTS_AUTOU);
             } else {
                 string tradeId = msg.PUBLIC.TRADEID;

@@ -46,7 +46,7 @@ namespace LorroNo.PlugIns.OutrightTrade.Views
         /// <param name="e"></param>
         private void rfqButton_Click(object sender, RoutedEventArgs e)
         {
-            ComForwardRfqViewModel rfqViewModel = DataContext as ComForwardRfqViewModel;
+            ComRfqViewModelBase rfqViewModel = DataContext as ComRfqViewModelBase;
 
             // Checks run in field order and stop at the first missing value, so the user sees one
             // message at a time.
@@ -143,7 +143,7 @@ namespace LorroNo.PlugIns.OutrightTrade.Views
             // The window is hidden, not closed, and the view model is taken out of the parent's
             // ComForwardWinCollection so that collection stops tracking it.
             this.Hide();
-            ComForwardRfqViewModel rfqViewModel = DataContext as ComForwardRfqViewModel;
+            ComRfqViewModelBase rfqViewModel = DataContext as ComRfqViewModelBase;
             (rfqViewModel.ParentViewModel as TradeViewModelBase).ComForwardWinCollection.Remove(rfqViewModel);
         }
 
@@ -156,7 +156,7 @@ namespace LorroNo.PlugIns.OutrightTrade.Views
             // The event payload is expected to be TradeViewModelArgs; any other type gives null
             // here and the TradeId read below throws.
             TradeViewModelArgs tradeView = auth as TradeViewModelArgs;
-            ComForwardRfqViewModel orderWindow = DataContext as ComForwardRfqViewModel;
+            ComRfqViewModelBase orderWindow = DataContext as ComRfqViewModelBase;
             // Only the window whose view model TradeID matches the event's TradeId reacts; all
             // other windows ignore the event.
             if (orderWindow.TradeID == tradeView.TradeId)

@@ -4,13 +4,18 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using GalvaTix.Framework.Core;
+using GalvaTix.Framework.Core.Events;
 using GalvaTix.Framework.Practices.MVVM;
+using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade;
+using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
 using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
+using GalvaTix.DalveVel.Infrastructure.Log;
 using GalvaTix.PlugInFramework.Core;
+using GalvaTix.TerminalFramework.Toolkit.CustomWindow;
 using IShowTipService = GalvaTix.DalveVel.Infrastructure.Interfaces.IShowTipService;
 
 namespace GalvaTix.DalveVel.DataManagers.Trade.Base
@@ -407,7 +412,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
             }
         }
 
-        private string side;
+        private string side = "0";
 
         /// <summary>
         /// 买卖方向
@@ -971,10 +976,181 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         }
 
         /// <summary>
-        /// 发送询价(由各产品的窗口实现)
+        /// 询价列表中的一行(各产品的询价行类型)
+        /// </summary>
+        protected virtual ComRfqItemBase NewRfqItem()
+        {
+            return new ComForwardRfqItem();
+        }
+
+        /// <summary>
+        /// 发送询价
         /// </summary>
         protected virtual void SendRfq(object param)
         {
+            //判断交易数量
+            if (TradeNum=="0")
+            {
+                AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "交易数量不能为0");
+                return;
+            }
+            // Settlement date must come after the pricing date, and pricing after the trade date;
+            // the first failing rule stops the request before a client ID is generated.
+            if (Utility.Utility.DateCompare(SetDate, PriceDate))//结算日比较定价日
+            {
+                AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "结算日需大于定价日");
+                return;
+            }
+            if (Utility.Utility.DateCompare(PriceDate, TradeDate))//定价日比较交易日
+            {
+                AlertWindow.ShowDialog((string)Application.Current.Resources["Tip"], "定价日需大于交易日");
+                return;
+            }
+            // A new client ID per request ties the outgoing message, the list row and the later
+            // deal or reject to this quote.
+            ClientID = ReqIDGen.GenReqID();
+            var msg = new FMTS_CRFIN
+            {
+                PUBLIC = Util.GetCommonIn(ClientID),
+                PRIVATE = new CRFIN_PRIVATE
+                {
+                    CALID = Cal.CALID,
+                    CCYUNIT = CcyUnit,
+                    COMCODE = ComCode,
+                    DAYRULE = SelectedDayRule.RULECODE,
+                    DEALTAMT = DealtAmt.ToString(),
+                    NOTES = Note,
+                    PRICEDATE = PriceDate,
+                    PRICEFLAG = PriceFlag,
+                    PRODCODE = SelectedProduct.Name,
+                    PRODUCTID = ProductID,
+                    QUOTECCY = QuoteCCY,
+                    QUOTEUNIT = QuoteUnit,
+                    SETCCY = SetCCY,
+                    SETDATE = SetDate,
+                    TRADEDATE = TradeDate,
+                    TRADEDATEFLAG = TradeDateFlag,
+                    TRADEDIRT = Side,
+                    TENOR = Tenor,
+                    SETDATEFLAG = SetDateFlag,
+                    TRADENUM = TradeNum.Replace(",",""),
+                    TRADERATIO = TradeRatio
+                }
+            };
+            // The confirm button is disabled only after the request is handed off, so a second
+            // request cannot be sent for the same quote.
+            QuoteDs.SendRfqRequest(msg);
+            IsBtnConfirmEnable = false;
+            ComRfqItemBase rfqItem = NewRfqItem();
+            rfqItem.Target = SelectedTarget;
+            rfqItem.ClientID = ClientID;
+            rfqItem.ComCode = ComCode;
+            rfqItem.ComType = ComType;
+            rfqItem.ContractID = "";
+            rfqItem.DealtAmt = DealtAmt.ToString();
+            rfqItem.OrderStatus = "询价申请中";
+            rfqItem.ProdCode = SelectedProduct.Name;
+            rfqItem.QuoteUnit = QuoteUnit;
+            rfqItem.CcyUnit = CcyUnit;
+            rfqItem.SetCCY = SetCCY;
+            rfqItem.Tenor = Tenor;
+            rfqItem.TradeDate = TradeDate;
+            rfqItem.PriceDate = PriceDate;
+            rfqItem.SetDate = SetDate;
+            rfqItem.TradeDirection = Side;
+            rfqItem.TradeNum = TradeNum;
+            rfqItem.ComRfqViewModel = this;
+            // The row is added to the parent list with status "询价申请中" and a back reference to this
+            // view model, so later replies can update it through the list.
+            ParentViewModel.ComRfqItemCollection.Add(rfqItem);
+            // Registering the request ID routes the server reply back to the parent view model.
+            dataManager.SaveReqID(msg.PUBLIC.REQID, ParentViewModel);
+        }
+
+        /// <summary>
+        /// 成交。obj supplies the operation type; it must not be null because ToString is called on it.
+        /// </summary>
+        protected virtual void SendDealt(object obj)
+        {
+            var ccin = new FMTS_CODIN
+            {
+                PUBLIC = Util.GetCommonIn(ClientID),
+                PRIVATE = new FMTS_CODIN_PRIVATE
+                {
+                    PRODUCTID = ProductID,
+                    OPERTYPE = obj.ToString()
+                }
+            };
+            QuoteDs.SendDealRequest(ccin);
+            // Deal and reject are both disabled once an answer is sent, so only one reply goes out
+            // per price.
+            IsBtnDealEnable = false;
+            IsBtnRejectEnable = false;
+            dataManager.SaveReqID(ccin.PUBLIC.REQID, ParentViewModel);
+            // The row is looked up by ClientID; if it was already removed, only the flashing stop
+            // is skipped.
+            var rfqRow = ParentViewModel.ComRfqItemCollection.Where(item => item.ClientID == ClientID).FirstOrDefault();
+            if (rfqRow.NotNull())
+            {
+                rfqRow.Flash = false;
+            }
+        }
+
+        /// <summary>
+        /// 拒绝报价
+        /// </summary>
+        protected void SendReject(object obj)
+        {
+            FMTS_CODIN ccin = new FMTS_CODIN
+            {
+                PUBLIC = Util.GetCommonIn(ClientID),
+                PRIVATE = new FMTS_CODIN_PRIVATE
+                {
+                    PRODUCTID = ProductID,
+                    OPERTYPE = obj.ToString()
+                }
+            };
+
+            // A reject is sent only while connected; when offline nothing happens and the buttons
+            // stay enabled.
+            if (QuoteDs.State.ISCONNECTED)
+            {
+                QuoteDs.SendDealRequest(ccin);
+                IsBtnDealEnable = false;
+                IsBtnRejectEnable = false;
+                var rfqrow = ParentViewModel.ComRfqItemCollection.Where(item => item.ClientID == ClientID).FirstOrDefault();
+                if (rfqrow.NotNull())
+                {
+                    rfqrow.Flash = false;
+                    // A rejected quote is dropped from the list and its timer stopped, unlike an
+                    // accepted deal, which stays listed.
+                    ParentViewModel.ComRfqItemCollection.Remove(rfqrow);
+                    TerminateTimer();
+                }
+                string content = string.Format(ProdConverterHandler.GetProductName(ParentViewModel.PlugInInfoModel.Product) + "询价单号{0}：产品名称{1},商品名称{2},商品类型{3},期限{4},交易日{5},定价日{6}，结算日{7},买卖方向{8},交易数量（手）{9},交易数量{10}{11},价格{12}{13},结算币种{14},已拒绝该笔询价"
+         , TradeID, SelectedProduct.Name, ComCode, ComType, Tenor, TradeDate, PriceDate, SetDate, SideConverterHandler.ConverterSide(Side), TradeNum, DealtAmt, QuoteUnit, Price, CcyUnit, SetCCY);
+                service.RealData.Show(dic["Tip"].ToString(), content);
+                LogHelper.GetSystemLogger().Info(content);
+            }
+        }
+
+        /// <summary>
+        /// 报价返回(FMTS_CRFDT)
+        /// </summary>
+        public virtual void GetPrice(FMTS_CRFDT msg)
+        {
+            Price = msg.RATE;
+            MarketTime = msg.MARKETTIME;
+            ConfirmVisibility = Visibility.Collapsed;
+            // Receiving a price swaps the confirm area for the deal area and enables accept and
+            // reject.
+            DealVisibility = Visibility.Visible;
+            IsBtnDealEnable = true;
+            IsBtnRejectEnable = true;
+            TradeID = msg.TRADEID;
+            // MarketTime must parse as a long; a non-numeric value throws before the countdown
+            // starts.
+            Begin(long.Parse(MarketTime));
         }
 
         /// <summary>
@@ -982,7 +1158,21 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         /// </summary>
         protected virtual bool CanSendRfq()
         {
-            return false;
+            return SelectedProduct.NotNull() && SetCCY.NotNullAndEmpty() && TradeDate.NotNullAndEmpty()
+                && PriceDate.NotNullAndEmpty() &&
+               SetDate.NotNullAndEmpty() && TradeNum.NotNullAndEmpty()
+               && QuoteUnit.NotNullAndEmpty() && Cal.NotNull() && TradeRatio.NotNullAndEmpty() && SelectedDayRule.NotNull()
+               && ComCode.NotNullAndEmpty() && ComType.NotNullAndEmpty() && QuoteCCY.NotNullAndEmpty() && QuoteUnit.NotNullAndEmpty();
+
+        }
+
+        /// <summary>
+        /// 授权
+        /// </summary>
+        public void Auth(object param)
+        {
+            var args = new TradeViewModelArgs { TradeId = TradeID, TradeViewModel = ParentViewModel };
+            EventAggregator.Instance.GetEvent<AuthEvent>().Publish(args);
         }
 
         /// <summary>
@@ -1001,20 +1191,6 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
                     DealtAmt = null;
                 }
             }
-        }
-
-        /// <summary>
-        /// 成交(由各产品的窗口实现)
-        /// </summary>
-        protected virtual void SendDealt(object obj)
-        {
-        }
-
-        /// <summary>
-        /// 报价返回(FMTS_CRFDT)
-        /// </summary>
-        public virtual void GetPrice(FMTS_CRFDT msg)
-        {
         }
 
         /// <summary>

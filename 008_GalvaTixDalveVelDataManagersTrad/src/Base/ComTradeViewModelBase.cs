@@ -10,6 +10,7 @@ using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 
 
 using GalvaTix.DalveVel.Infrastructure.Communication;
+using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using System.Windows.Controls;
 
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
@@ -212,6 +213,27 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         #endregion
 
         #region 方法
+        /// <summary>
+        /// 初始化参数：交易对手与产品列表
+        /// </summary>
+        /// <param name="Parameter">返回参数信息</param>
+        public virtual void InitParam(FMTS_PAROU Parameter)
+        {
+            TotalProductList.Clear();
+            // PRODUCTNAMES and TARGETS must be non-null; each call rebuilds both lists, which the
+            // RFQ windows and search objects are given.
+            Parameter.PAROU_PRIVATE.PRODUCTNAMES.ForEach(product =>
+            {
+                TotalProductList.Add(new Commodity(product.NAME, product.TARGET));
+            });
+
+            TargetList.Clear();
+            Parameter.PAROU_PRIVATE.TARGETS.ForEach(target =>
+            {
+                TargetList.Add(target.NAME);
+            });
+        }
+
         /// <summary>
         /// 绑定询价界面
         /// </summary>

@@ -155,23 +155,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
         /// 初始化参数
         /// </summary>
         /// <param name="Parameter">返回参数信息</param>
-        public void InitParam(FMTS_PAROU Parameter)
+        public override void InitParam(FMTS_PAROU Parameter)
         {
             //初始化查询对象参数
-            TotalProductList.Clear();
-            // PRODUCTNAMES and TARGETS must be non-null; each call rebuilds both lists before
-            // every search object is given them.
-            Parameter.PAROU_PRIVATE.PRODUCTNAMES.ForEach(product =>
-            {
-                TotalProductList.Add(new Commodity(product.NAME, product.TARGET));
-            });
-
-            TargetList.Clear();
-            Parameter.PAROU_PRIVATE.TARGETS.ForEach(target =>
-            {
-                TargetList.Add(target.NAME);
-            });
-
+            base.InitParam(Parameter);
             ComForwardRfqApplyQuery.InitQueryParameter(TotalProductList, TargetList);
             ComForwardRfqDealQuery.InitQueryParameter(TotalProductList, TargetList);
             ComForwardOrderApplyQuery.InitQueryParameter(TotalProductList, TargetList);

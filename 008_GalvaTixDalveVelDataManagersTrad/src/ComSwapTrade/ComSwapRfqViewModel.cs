@@ -38,6 +38,8 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComSwapTrade
             SendRfqCommand = new BasicCommand<object>(SendRfq, param => CanSendRfq());
             NumChangedCommand = new BasicCommand<object>(NumChanged);
             SendDealCommand = new BasicCommand<object>(SendDealt);
+            SendRejectCommand = new BasicCommand<object>(SendReject);
+            AuthCommand = new BasicCommand<object>(Auth);
             QuoteDs = quoteDs;
             dataManager = DataCenter.Instance.GetDataManager<TradeDataManager>(AppDomain.CurrentDomain);
             this.ParentViewModel = parentViewModel;
@@ -61,6 +63,14 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComSwapTrade
                 // null selection sends nothing and clears nothing.
                 dataManager.SaveComRfqReqID(pdqin.PUBLIC.REQID, this);
             }
+        }
+
+        /// <summary>
+        /// 询价列表中的一行为大宗掉期询价行
+        /// </summary>
+        protected override ComRfqItemBase NewRfqItem()
+        {
+            return new ComSwapRfqItem();
         }
 
         /// <summary>

@@ -48,9 +48,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComSwapTrade
             var comRfqItem = ComRfqItemCollection.Where(item => item.ClientID == msg.REQID).FirstOrDefault();
             if (comRfqItem.NotNull())
             {
-                // The item is removed before the outcome is checked, so success and failure both
-                // drop it.
+                // The item is removed and its price countdown stopped before the outcome is
+                // checked, so success and failure both drop it.
                 ComRfqItemCollection.Remove(comRfqItem);
+                comRfqItem.ComRfqViewModel.TerminateTimer();
                 if (msg.TS != "1")
                 {
                     service.RealData.Show(dic["Tip"].ToString(), pName + "询价单号" + msg.REQID +
