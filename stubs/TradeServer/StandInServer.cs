@@ -598,6 +598,12 @@ namespace TradeServer
 
         private void CommodityQuote(IoSession session, string userId, FMTS_CRFIN crfin)
         {
+            // Only the commodity products (forward 222, swap 223) and the commodities of the table are priced.
+            if (!Tables.CommodityProds.Contains(crfin.PRIVATE.PRODUCTID) || !Tables.Commodities.Any(c => c.ProdCode == crfin.PRIVATE.PRODCODE))
+            {
+                Write(session, Wire.Fail(Wire.Reply<FMTS_CRFOU>(crfin), "RFQ-001", "产品未开通：" + crfin.PRIVATE.PRODUCTID + " " + crfin.PRIVATE.PRODCODE));
+                return;
+            }
             Commodity commodity = Tables.CommodityOf(crfin.PRIVATE.PRODCODE);
             Record rfq = tables.Add(new Record
             {

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using GalvaTix.DalveVel.DataServices;
 using GalvaTix.DalveVel.Infrastructure.Common;
+using GalvaTix.DalveVel.Infrastructure.Communication.Inquiry;
 using GalvaTix.DalveVel.Infrastructure.Communication.Quote;
 using GalvaTix.DalveVel.Infrastructure.Communication.System;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
@@ -121,6 +123,83 @@ namespace DataServices.Tests
             {
                 channel.CloseChannel();
             }
+        }
+
+        [Fact]
+        public void CommoditySwapRfqIsPricedAndDealtOrRefused()
+        {
+            Catcher<FMTS_PAROU> parameters = new Catcher<FMTS_PAROU>();
+            Catcher<FMTS_PDQOU> products = new Catcher<FMTS_PDQOU>();
+            Catcher<FMTS_CRFOU> acks = new Catcher<FMTS_CRFOU>();
+            Catcher<FMTS_CRFDT> prices = new Catcher<FMTS_CRFDT>();
+            Catcher<FMTS_CODOU> deals = new Catcher<FMTS_CODOU>();
+            FXDistributeDataService_Quote channel = fixture.Channel("T015");
+            try
+            {
+                channel.ConnectChannel();
+                channel.LoginChannel("223", "1");
+                string reqId = ReqIDGen.GenReqID();
+                channel.GetParameters(new FMTS_PARIN
+                {
+                    PARIN_PUBLIC = new FMTS_PARIN_PUBLIC { REQID = reqId, PROD = "223", TRADETYPE = "1", USERID = "trader01", BRANCH = "0001" },
+                    PARIN_PRIVATE = new FMTS_PARIN_PRIVATE()
+                });
+                PRODUCTNAME product = parameters.Take(m => m.PAROU_PUBLIC.REQID == reqId).PAROU_PRIVATE.PRODUCTNAMES.First();
+
+                // As the swap RFQ window asks for the chosen product and sends its RFQ from the reply.
+                reqId = ReqIDGen.GenReqID();
+                channel.SendProdInfo(new FMTS_PDQIN { PUBLIC = Common(reqId), PRIVATE = new PDQIN_PRIVATE { PRODCODE = product.NAME, PRODUCTID = "223" } });
+                FMTS_PDQOU info = products.Take(m => m.REQID == reqId);
+                string clientId = ReqIDGen.GenReqID();
+                channel.SendRfqRequest(Rfq(clientId, info));
+                FMTS_CRFDT price = prices.Take(m => m.REQID == clientId);
+                Assert.Equal("1", price.TS);
+                Assert.True(decimal.Parse(price.RATE) > 0);
+                Assert.True(long.Parse(price.MARKETTIME) > 0);
+
+                channel.SendDealRequest(new FMTS_CODIN { PUBLIC = Common(clientId), PRIVATE = new FMTS_CODIN_PRIVATE { PRODUCTID = "223", OPERTYPE = "1" } });
+                FMTS_CODOU deal = deals.Take(m => m.REQID == clientId);
+                Assert.Equal("1", deal.TS);
+                Assert.Equal("0", deal.FLAG);
+                Assert.NotEmpty(deal.CONTRACTID);
+
+                // A commodity the server does not serve is refused, and no price follows.
+                string refusedId = ReqIDGen.GenReqID();
+                FMTS_CRFIN unknown = Rfq(refusedId, info);
+                unknown.PRIVATE.PRODCODE = "XX";
+                channel.SendRfqRequest(unknown);
+                FMTS_CRFOU refused = acks.Take(m => m.REQID == refusedId);
+                Assert.Equal("0", refused.TS);
+                Assert.Equal("RFQ-001", refused.ERRCODE);
+                Assert.DoesNotContain(prices.Received, m => m.REQID == refusedId);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        private static FMTS_COMMONIN Common(string reqId)
+        {
+            return new FMTS_COMMONIN { REQID = reqId, USERID = "trader01", BRANCH = "0001", REQTIME = DateTime.Now.ToString() };
+        }
+
+        /// <summary>
+        /// A commodity swap RFQ filled from the product reply, as ComRfqViewModelBase.SendRfq fills it.
+        /// </summary>
+        private static FMTS_CRFIN Rfq(string clientId, FMTS_PDQOU info)
+        {
+            return new FMTS_CRFIN
+            {
+                PUBLIC = Common(clientId),
+                PRIVATE = new CRFIN_PRIVATE
+                {
+                    PRODUCTID = "223", PRODCODE = info.PRODCODE, COMCODE = info.COMCODE, CALID = info.CAL.CALID, DAYRULE = info.DAYRULES[0].RULECODE,
+                    TRADEDATE = info.TRADEDATE, PRICEDATE = info.PRICEDATE, SETDATE = info.SETDATE, TENOR = info.TENOR, SETCCY = info.SETCCY,
+                    QUOTECCY = info.QUOTECCY, QUOTEUNIT = info.QUOTEUNIT, CCYUNIT = info.CCYUNIT, TRADERATIO = info.TRADERATIO,
+                    TRADEDIRT = "0", TRADENUM = "2", DEALTAMT = (2 * decimal.Parse(info.TRADERATIO)).ToString()
+                }
+            };
         }
 
         [Fact]
