@@ -10,7 +10,7 @@ using GalvaTix.PlugInFramework.Core;
 namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
 {
     /// <summary>
-    /// 大宗商品询价超限报价授权(FMTS_AUTIN → FMTS_AUTOU，回复由ComForwardTradeViewModel.GetAuthReturn处理)
+    /// 大宗商品询价超限报价授权(FMTS_AUTIN → FMTS_AUTOU，回复由商品远期/掉期界面的GetAuthReturn处理)
     /// </summary>
     public class ComExcessQuoteAuthViewModel : ExcessQuoteAuthViewModelBase
     {
