@@ -197,11 +197,6 @@ namespace DataServices.Tests
             }
         }
 
-        private static FMTS_COMMONIN Common(string reqId)
-        {
-            return new FMTS_COMMONIN { REQID = reqId, USERID = "trader01", BRANCH = "0001", REQTIME = DateTime.Now.ToString() };
-        }
-
         /// <summary>
         /// A commodity swap RFQ filled from the product reply, as ComRfqViewModelBase.SendRfq fills it.
         /// </summary>
