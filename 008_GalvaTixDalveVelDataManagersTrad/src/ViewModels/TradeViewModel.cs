@@ -629,6 +629,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
                         REQTIME = DateTime.Now.ToString(),
                     }
                 };
+                // The pair settings and counterparty lists (with 全部 for the trade details) start
+                // anew before the reply fills them.
+                base.Dispatcher.Invoke(new Action(() => Init()));
                 var dm = DataCenter.Instance.GetDataManager<TradeDataManager>(AppDomain.CurrentDomain);
                 // The request ID is saved before the request is sent, so the reply cannot arrive
                 // before its ID is known.
