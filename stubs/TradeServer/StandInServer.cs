@@ -341,6 +341,7 @@ namespace TradeServer
         {
             SUBIN_PRIVATE request = subin.PRIVATE;
             string subscribeId = subin.PUBLIC.REQID;
+            Product product = Tables.ProductOf(request.CURRPAIR);
             FMTS_SUBOU subou = Wire.Reply<FMTS_SUBOU>(subin);
             subou.SUBSCRIBEID = subscribeId;
             subou.DEALDATE = Tables.Today();
@@ -348,21 +349,72 @@ namespace TradeServer
             subou.VALUEDATE = string.IsNullOrEmpty(request.VALUEDATE) ? Tables.ValueDate(request.TENOR) : request.VALUEDATE;
             subou.TENOR2 = request.TENOR2;
             subou.VALUEDATE2 = string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDATE2 : Tables.ValueDate(request.TENOR2);
-            subou.QUOTETIME = DateTime.Now.ToString("HHmmss");
-            subou.RATEDEC = Tables.ProductOf(request.CURRPAIR).Decimals.ToString();
-            subou.POINTDEC = subou.RATEDEC;
-            subou.POINTLIST = new[] { request.TENOR, request.TENOR2 }.Where(t => !string.IsNullOrEmpty(t)).Select(Tables.Points).ToList();
-            Write(session, subou);
-            StartFeed(session, subscribeId, MaxPushes, tick => Write(session, new FMTS_QUOPO
+            // The quote holds as long as its feed runs: the forward and swap cards count it down in seconds.
+            subou.QUOTETIME = (MaxPushes * PushInterval / 1000).ToString();
+            subou.RATEDEC = product.Decimals.ToString();
+            subou.POINTDEC = subou.SPOTRATEDEC = subou.SPOTPOINTDEC = subou.RATEDEC;
+            // The legs as the forward and swap cards read them (JYFLAG 1 near, 2 far), the near one with spot (tenor 0).
+            System.Collections.Generic.List<QUOTECOLL> near = Leg(request.TENOR, subou.VALUEDATE);
+            if (!near.Any(q => q.TENOR == "0"))
             {
-                REQID = subscribeId,
-                SUBSCRIBEID = subscribeId,
-                TENOR = request.TENOR,
-                BID = Tables.Bid(request.CURRPAIR, request.TENOR, tick).ToString(),
-                ASK = Tables.Ask(request.CURRPAIR, request.TENOR, tick).ToString(),
-                QUOTETIME = DateTime.Now.ToString("HHmmss"),
-                SCENE = Tables.Scene
-            }), null);
+                near.Insert(0, new QUOTECOLL { TENOR = "0", VALUEDATE = Tables.ValueDate("0"), LRFLAG = "1" });
+            }
+            subou.TENORLIST = new System.Collections.Generic.List<TENORCOLL> { new TENORCOLL { JYFLAG = "1", QUOTELIST = near } };
+            if (!string.IsNullOrEmpty(subou.VALUEDATE2))
+            {
+                subou.TENORLIST.Add(new TENORCOLL { JYFLAG = "2", QUOTELIST = Leg(request.TENOR2, subou.VALUEDATE2) });
+            }
+            string[] quoted = subou.TENORLIST.SelectMany(l => l.QUOTELIST).Select(q => q.TENOR).Distinct().ToArray();
+            subou.POINTLIST = new[] { request.TENOR, request.TENOR2 }.Where(t => !string.IsNullOrEmpty(t)).Union(quoted).Select(Tables.Points).ToList();
+            // A leg at a date without a tenor has the points of the tenor to its right, under the leg's tenor.
+            foreach (TENORCOLL leg in subou.TENORLIST.Where(l => l.QUOTELIST.Last().LRFLAG == "2"))
+            {
+                POINTCOLL points = Tables.Points(leg.QUOTELIST.Last().TENOR);
+                points.TENOR = leg.JYFLAG == "1" ? request.TENOR : request.TENOR2;
+                subou.POINTLIST.Add(points);
+            }
+            Write(session, subou);
+
+            // A spot card takes its tenor's rates; a forward or swap card takes spot's rates (tenor 0) and, for each
+            // other quoted tenor, its swap points over spot in 10^-POINTDEC.
+            bool swapPoints = Array.IndexOf(product.Prods, request.PRODUCTID) > 0;
+            string Quote(Func<string, string, int, decimal> side, string tenor, int tick)
+            {
+                return swapPoints && tenor != "0"
+                    ? ((side(request.CURRPAIR, tenor, tick) - side(request.CURRPAIR, "0", tick)) * (decimal)Math.Pow(10, product.Decimals)).ToString("0")
+                    : side(request.CURRPAIR, tenor, tick).ToString();
+            }
+            StartFeed(session, subscribeId, MaxPushes, tick =>
+            {
+                foreach (string tenor in swapPoints ? quoted : new[] { request.TENOR })
+                {
+                    Write(session, new FMTS_QUOPO
+                    {
+                        REQID = subscribeId,
+                        SUBSCRIBEID = subscribeId,
+                        TENOR = tenor,
+                        BID = Quote(Tables.Bid, tenor, tick),
+                        ASK = Quote(Tables.Ask, tenor, tick),
+                        QUOTETIME = DateTime.Now.ToString("HHmmss"),
+                        SCENE = Tables.Scene
+                    });
+                }
+            }, null);
+        }
+
+        /// <summary>
+        /// One leg of a subscribe reply's TENORLIST: its tenor (LRFLAG 0), or for a value date without a tenor
+        /// the table's tenors either side of it (1 left, 2 right), under the terminal's codes.
+        /// </summary>
+        private static System.Collections.Generic.List<QUOTECOLL> Leg(string tenor, string valueDate)
+        {
+            if (!string.IsNullOrEmpty(tenor))
+            {
+                return new System.Collections.Generic.List<QUOTECOLL> { new QUOTECOLL { TENOR = tenor, VALUEDATE = valueDate, LRFLAG = "0" } };
+            }
+            int right = Array.FindIndex(Tables.Tenors, t => string.CompareOrdinal(Tables.ValueDate(t.Key), valueDate) >= 0);
+            right = right < 0 ? Tables.Tenors.Length - 1 : Math.Max(right, 1);
+            return new[] { right - 1, right }.Select(i => new QUOTECOLL { TENOR = Tables.TenorCode(Tables.Tenors[i].Key), VALUEDATE = Tables.ValueDate(Tables.Tenors[i].Key), LRFLAG = i < right ? "1" : "2" }).ToList();
         }
 
         private void SubscribeBoard(IoSession session, FMTS_SQTIN sqtin)

@@ -42,6 +42,10 @@ namespace TradeServer
         public string Pair;
         public decimal Spot;
         public int Decimals;
+
+        /// <summary>
+        /// The pair's spot, forward and swap product codes, in this order.
+        /// </summary>
         public string[] Prods;
     }
 
@@ -235,13 +239,26 @@ namespace TradeServer
             return Commodities.FirstOrDefault(c => c.ProdCode == prodCode) ?? Commodities[0];
         }
 
+        /// <summary>
+        /// The terminal's tenor lists (SpotTenorConfig.xml, ForwardTenorConfig.xml, SwapTenorConfig.xml) send TOD, TOM
+        /// and SPOT as 902, 900, 0, and one week as 1W: the board's ON, TN, SPOT and SW.
+        /// </summary>
+        private static readonly Dictionary<string, string> TenorCodes = new Dictionary<string, string> { { "902", "ON" }, { "900", "TN" }, { "0", "SPOT" }, { "1W", "SW" } };
+
         public static int TenorDays(string tenor)
         {
-            // The terminal's tenor lists (SpotTenorConfig.xml, ForwardTenorConfig.xml, SwapTenorConfig.xml) send TOD, TOM
-            // and SPOT as 902, 900, 0, and one week as 1W: the board's ON, TN, SPOT and SW.
-            tenor = tenor == "902" ? "ON" : tenor == "900" ? "TN" : tenor == "0" ? "SPOT" : tenor == "1W" ? "SW" : tenor;
+            string name;
+            tenor = tenor != null && TenorCodes.TryGetValue(tenor, out name) ? name : tenor;
             KeyValuePair<string, int> found = Tenors.FirstOrDefault(t => t.Key == tenor);
             return found.Key == null ? 2 : found.Value;
+        }
+
+        /// <summary>
+        /// A tenor of the table under the terminal's code (SPOT as 0), as the quote cards' tenor lists send it.
+        /// </summary>
+        public static string TenorCode(string tenor)
+        {
+            return TenorCodes.Where(c => c.Value == tenor).Select(c => c.Key).FirstOrDefault() ?? tenor;
         }
 
         /// <summary>

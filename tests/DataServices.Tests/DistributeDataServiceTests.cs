@@ -409,6 +409,67 @@ namespace DataServices.Tests
         }
 
         [Fact]
+        public void ForwardCardSubscribesShowsTheTenorsRateAndDealsAtItOrInterpolatesADate()
+        {
+            Catcher<FMTS_QUOPO> prices = new Catcher<FMTS_QUOPO>();
+            Catcher<FMTS_CAGOU> dealt = new Catcher<FMTS_CAGOU>();
+            FXDistributeDataService_Quote channel = Open("T-forward");
+            try
+            {
+                // As ForwardFIQuoteCardSingleItemViewModel.GetSubou reads the reply: the near group (JYFLAG 1)
+                // holds spot (tenor 0) and the tenor itself (LRFLAG 0), each with its points.
+                FMTS_SUBOU subou = SubscribeCard(channel, "EUR.USD", "209", "1M");
+                List<QUOTECOLL> near = subou.TENORLIST.Where(s => s.JYFLAG == "1").SelectMany(s => s.QUOTELIST).ToList();
+                QUOTECOLL forward = near.Single(q => q.LRFLAG == "0");
+                Assert.Equal("1M", forward.TENOR);
+                Assert.Equal(subou.VALUEDATE, forward.VALUEDATE);
+                Assert.True(Date(forward.VALUEDATE) > Date(near.Single(q => q.TENOR == "0").VALUEDATE));
+                POINTCOLL spotPoints = subou.POINTLIST.First(p => p.TENOR == "0");
+                POINTCOLL points = subou.POINTLIST.First(p => p.TENOR == subou.TENOR);
+                Assert.True(int.Parse(subou.QUOTETIME) > 0);
+
+                // RefreshPrice: tenor 0 brings spot's all-in rates, the tenor its swap points; the shown ask is spot's
+                // ask plus its margin in 10^-SPOTPOINTDEC, plus the swap points and their margin in 10^-POINTDEC.
+                FMTS_QUOPO spot = prices.Take(q => q.REQID == subou.REQID && q.TENOR == "0");
+                FMTS_QUOPO swap = prices.Take(q => q.REQID == subou.REQID && q.TENOR == "1M");
+                decimal spotAsk = decimal.Parse((decimal.Parse(spot.ASK) + (decimal.Parse(spotPoints.ASKPOINT) * decimal.Parse(spot.SCENE) + decimal.Parse(spotPoints.ASKFEEPT)) / (decimal)Math.Pow(10, double.Parse(subou.SPOTPOINTDEC))).ToString("f" + subou.SPOTRATEDEC));
+                string swapAsk = (decimal.Parse(swap.ASK) + decimal.Parse(points.ASKPOINT) * decimal.Parse(swap.SCENE) + decimal.Parse(points.ASKFEEPT)).ToString("f" + (int.Parse(subou.RATEDEC) - int.Parse(subou.POINTDEC)));
+                string shownAsk = (spotAsk + decimal.Parse(swapAsk) / (decimal)Math.Pow(10, double.Parse(subou.POINTDEC))).ToString("f" + subou.RATEDEC);
+                Assert.Equal("5", swap.ASK);
+
+                // Order: a buy of the base currency at the shown ask, for the tenor and value date of the reply.
+                string orderId = ReqIDGen.GenReqID();
+                channel.SendOrderRequest(new FMTS_CAGIN
+                {
+                    PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = orderId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now.ToString() },
+                    PRIVATE = new FMTS_CAGIN_PRIVATE { CURRPAIR = "EUR.USD", DEALAMT = "1000000", DEALCCY = "EUR", DIRECTION = "0", PRICE = shownAsk, SALEPOINT = points.ASKFEEPT, SWAPPOINT = swapAsk, PRODUCTID = "209", SUBSCRIBEID = subou.SUBSCRIBEID, TENOR = subou.TENOR, TRADEDATE = subou.DEALDATE, VALUEDATE = subou.VALUEDATE, SPOTRATE = spotAsk.ToString(), QUOTETIME = swap.QUOTETIME }
+                });
+                FMTS_CAGOU cagou = dealt.Take(m => m.REQID == orderId);
+                Assert.Equal("1", cagou.TS);
+                Assert.Equal(shownAsk, cagou.DEAL_RATE);
+                Assert.Equal(forward.VALUEDATE, cagou.VALUEDATE);
+
+                // A date (TenorType 2) is priced between the tenors either side of it (LRFLAG 1, then any other),
+                // with points under the reply's empty tenor, and both neighbours are pushed.
+                string date = Date(forward.VALUEDATE).AddDays(-3).ToString("yyyyMMdd");
+                FMTS_SUBOU broken = SubscribeCard(channel, "EUR.USD", "209", string.Empty, date);
+                List<QUOTECOLL> quotes = broken.TENORLIST.Where(s => s.JYFLAG == "1").SelectMany(s => s.QUOTELIST).ToList();
+                QUOTECOLL left = quotes.Last(q => q.LRFLAG == "1");
+                QUOTECOLL right = quotes.Last(q => q.LRFLAG != "0" && q.LRFLAG != "1");
+                Assert.DoesNotContain(quotes, q => q.LRFLAG == "0");
+                Assert.Equal(date, broken.VALUEDATE);
+                Assert.True(Date(left.VALUEDATE) < Date(date) && Date(date) <= Date(right.VALUEDATE));
+                Assert.NotNull(broken.POINTLIST.FirstOrDefault(p => p.TENOR == broken.TENOR));
+                prices.Take(q => q.REQID == broken.REQID && q.TENOR == left.TENOR);
+                prices.Take(q => q.REQID == broken.REQID && q.TENOR == right.TENOR);
+            }
+            finally
+            {
+                channel.CloseChannel();
+            }
+        }
+
+        [Fact]
         public void ASecondLogInOfTheUserLogsTheEarlierSessionOutWithAReasonTheTerminalShows()
         {
             Catcher<FMTS_10004> loggedOut = new Catcher<FMTS_10004>();
@@ -583,7 +644,7 @@ namespace DataServices.Tests
         /// Subscribes a spot card as FIQuoteCardSingleItemViewModel does: the value date first,
         /// then the subscription with it.
         /// </summary>
-        private static FMTS_SUBOU SubscribeCard(FXDistributeDataService_Quote channel, string pair)
+        private static FMTS_SUBOU SubscribeCard(FXDistributeDataService_Quote channel, string pair, string prod = "203", string tenor = "0", string valueDate = null)
         {
             Catcher<FMTS_VALOU> valueDates = new Catcher<FMTS_VALOU>();
             Catcher<FMTS_SUBOU> subscribed = new Catcher<FMTS_SUBOU>();
@@ -591,7 +652,7 @@ namespace DataServices.Tests
             channel.SendRequestForVauleTradeDate(new FMTS_VALIN
             {
                 PUBLIC = new FMTS_VALIN_PUBLIC { REQID = valueDateId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now },
-                PRIVATE = new FMTS_VALIN_PRIVATE { CURRPAIR = pair, PROD = "203", TENOR = "0", BUSITYPE = "1", DEALTYPE = "1" }
+                PRIVATE = new FMTS_VALIN_PRIVATE { CURRPAIR = pair, PROD = prod, TENOR = tenor, VALUEDATE = valueDate, BUSITYPE = "1", DEALTYPE = "1" }
             });
             FMTS_VALOU valou = valueDates.Take(m => m.PUBLIC.REQID == valueDateId);
             Assert.Equal("1", valou.PUBLIC.TS);
@@ -600,7 +661,7 @@ namespace DataServices.Tests
             channel.SubscribeQuote(new FMTS_SUBIN
             {
                 PUBLIC = new SUBIN_PUBLIC { REQID = quoteId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now.ToString() },
-                PRIVATE = new SUBIN_PRIVATE { CURRPAIR = pair, DEALAMT = "1000000", DEALCCY = pair.Split('.')[0], PRODUCTID = "203", TENOR = "0", TRADEDATE = valou.PUBLIC.DEALDATE, VALUEDATE = valou.PUBLIC.VALUEDATE, BUSITYPE = valou.PUBLIC.BUSITYPE }
+                PRIVATE = new SUBIN_PRIVATE { CURRPAIR = pair, DEALAMT = "1000000", DEALCCY = pair.Split('.')[0], PRODUCTID = prod, TENOR = valou.PUBLIC.TENOR, TRADEDATE = valou.PUBLIC.DEALDATE, VALUEDATE = valou.PUBLIC.VALUEDATE, BUSITYPE = valou.PUBLIC.BUSITYPE }
             });
             FMTS_SUBOU subou = subscribed.Take(m => m.REQID == quoteId);
             Assert.Equal("1", subou.TS);
