@@ -35,6 +35,8 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComSwapTrade
             window.DataContext = viewModel;
             // The window reference is kept so the view model can act on its own window.
             viewModel.RfqWindow = window;
+            // The tips of this RFQ's replies read the language dictionary in force now.
+            dic = Application.Current.Resources.MergedDictionaries[0];
         }
 
         /// <summary>
