@@ -753,7 +753,7 @@ namespace TradeServer
             pdqou.PRICEDATEEND = Tables.ValueDate("1M");
             pdqou.SETDATE = Tables.ValueDate("3M");
             pdqou.CAL = new CAL { CALID = "CN", CALNAME = "中国" };
-            pdqou.DAYRULES = new System.Collections.Generic.List<DAYRULE> { new DAYRULE { RULECODE = "F", SELECTFLAG = "1" } };
+            pdqou.DAYRULES = new System.Collections.Generic.List<DAYRULE> { new DAYRULE { RULECODE = "F", SELECTFLAG = "0" } };
             pdqou.AUTODEALFLAG = "0";
             return pdqou;
         }

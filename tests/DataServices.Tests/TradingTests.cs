@@ -157,6 +157,44 @@ namespace DataServices.Tests
         }
 
         [Fact]
+        public void SuspectStatusOfARowOfEachCommodityListComesBackForItsList()
+        {
+            Catcher<FMTS_CODOU> comDeals = new Catcher<FMTS_CODOU>();
+            Catcher<FMTS_21002> orders = new Catcher<FMTS_21002>();
+            Catcher<FMTS_ENDOU> terminations = new Catcher<FMTS_ENDOU>();
+            Catcher<FMTS_TIQOU> statuses = new Catcher<FMTS_TIQOU>();
+            FMTS_CRFDT rfq = ComRfq("2");
+            string contract = ComDeal(comDeals, rfq.REQID, "1").CONTRACTID;
+            string order = PlaceOrder(orders, "9000");
+            FMTS_ENDIN terminate = new FMTS_ENDIN
+            {
+                PUBLIC = Util.GetCommonIn(ReqIDGen.GenReqID()),
+                PRIVATE = new FMTS_ENDIN_PRIVATE { PRODUCTID = "222", PRODCODE = "CU", TRADEIDLIST = new List<TERMINATIONTRADE> { new TERMINATIONTRADE { CONTRACTID = contract } } }
+            };
+            channel.SendTerminationRequest(terminate);
+            string termination = terminations.Take(m => m.REQID == terminate.PUBLIC.REQID).TRADEID;
+
+            // The rows of the RFQ, resting-order and termination history grids (TradeID is the list's APPLYSEQ),
+            // asked as their 疑单查询 button asks; GetSuspectedStatusResult finds the row by ACTTYPE and TRADEID.
+            var rows = new Dictionary<ComRfqItemBase, string>
+            {
+                { new ComRfqItemBase { ProductID = "222", TradeID = rfq.TRADEID }, "8" },
+                { new ComForwardRfqOrderItem { ProductID = "222", TradeID = order }, "挂单未成交" },
+                { new ComForwardRfqTerminationItem { ProductID = "222", TradeID = termination }, "1" },
+                { new ComForwardRfqTerminationItem { ProductID = "222", TradeID = order }, null }
+            };
+            foreach (var row in rows)
+            {
+                FMTS_TIQIN request = row.Key.GenTIQIN(ReqIDGen.GenReqID());
+                channel.SendComSuspectedStatusQueryRequest(request);
+                FMTS_TIQOU reply = statuses.Take(m => m.REQID == request.PUBLIC.REQID);
+                Assert.Equal(new[] { row.Key.ActType, row.Key.TradeID }, new[] { reply.ACTTYPE, reply.TRADEID });
+                Assert.Equal(row.Value == null ? "0" : "1", reply.TS);
+                Assert.Equal(row.Value, reply.STATUS);
+            }
+        }
+
+        [Fact]
         public void FxDealRecordsExportWithTradeModeBranchAndRfqTime()
         {
             Catcher<FMTS_AGRRT> results = new Catcher<FMTS_AGRRT>();
