@@ -218,19 +218,19 @@ namespace TradeServer
                 case FMTS_OQRIN oqrin:
                     FMTS_OQROU oqrou = Wire.Reply<FMTS_OQROU>(oqrin);
                     int rfqs;
-                    oqrou.PRIVATE = new FMTS_OQROU_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.Rfq, userId, null, null, out rfqs).Select(ToOrderRecord).ToList() };
+                    oqrou.PRIVATE = new FMTS_OQROU_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.Rfq, userId, null, null, out rfqs, oqrin.PRIVATE.PRODID).Where(r => new[] { null, "All" }.Contains(oqrin.PRIVATE.STATUS) || r.Status == oqrin.PRIVATE.STATUS).Select(ToOrderRecord).ToList() };
                     Write(session, oqrou);
                     break;
                 case FMTS_TQRIN tqrin:
                     FMTS_TQROU tqrou = Wire.Reply<FMTS_TQROU>(tqrin);
                     int deals;
-                    tqrou.PRIVATE = new FMTS_TQROU_PRIVATE { TRADERECORDS = tables.Page(RecordKind.Deal, userId, null, null, out deals).Select(ToTradeRecord).ToList() };
+                    tqrou.PRIVATE = new FMTS_TQROU_PRIVATE { TRADERECORDS = tables.Page(RecordKind.Deal, userId, null, null, out deals, tqrin.PRIVATE.PRODID).Where(r => (new[] { null, "0" }.Contains(tqrin.PRIVATE.TRDMODE) || r.TrdMode == tqrin.PRIVATE.TRDMODE) && (new[] { null, "All" }.Contains(tqrin.PRIVATE.CURRPAIR) || r.Pair == tqrin.PRIVATE.CURRPAIR)).Select(ToTradeRecord).ToList() };
                     Write(session, tqrou);
                     break;
                 case FMTS_10019 tradeQuery:
                     FMTS_10019_RES tradePage = Wire.Reply<FMTS_10019_RES>(tradeQuery);
                     int trades;
-                    tradePage.ORDERS = tables.Page(RecordKind.Deal, userId, tradeQuery.QRYBEGINPOS, tradeQuery.QRYNUMS, out trades).Select(ToOrder).ToList();
+                    tradePage.ORDERS = tables.Page(RecordKind.Deal, userId, tradeQuery.QRYBEGINPOS, tradeQuery.QRYNUMS, out trades, tradeQuery.PROD).Select(ToOrder).ToList();
                     tradePage.TOTALNUM = trades.ToString();
                     Write(session, tradePage);
                     break;
@@ -669,7 +669,8 @@ namespace TradeServer
                 StatusName = "新建",
                 TradeDate = Tables.Today(),
                 ValueDate = Tables.ValueDate(order.PRIVATE.TENOR),
-                OrderTime = Now()
+                OrderTime = Now(),
+                Inquiry = order.PRIVATE
             });
             FMTS_10021 reply = Wire.Reply<FMTS_10021>(order);
             reply.TRADEID = record.TradeId;
@@ -968,9 +969,10 @@ namespace TradeServer
             switch (query)
             {
                 case FMTS_10050 inquiry:
-                    string qryFlag = page is GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE ? ((GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE)page).QRYFLAG : null;
+                    GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE inquiryPage = page as GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE;
+                    string qryFlag = inquiryPage?.QRYFLAG;
                     FMTS_10051 orders = Wire.Reply<FMTS_10051>(query);
-                    orders.PRIVATE = new FMTS_10051_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.InquiryOrder, userId, page.BEGINNUM, page.FETCHNUM, out total).Where(r => qryFlag != "1" || !r.IsFinal).Select(ToInquiryOrder).ToList() };
+                    orders.PRIVATE = new FMTS_10051_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.InquiryOrder, userId, page.BEGINNUM, page.FETCHNUM, out total, page.PRODUCTID).Where(r => (qryFlag != "1" || !r.IsFinal) && (new[] { null, "all" }.Contains(inquiryPage?.STATUS) || r.Status == inquiryPage.STATUS)).Select(ToInquiryOrder).ToList() };
                     orders.PUBLIC.TOTALNUM = total.ToString();
                     orders.PUBLIC.QRYFLAG = qryFlag;
                     Write(session, orders);
@@ -1029,7 +1031,14 @@ namespace TradeServer
 
         private static INQUIRYORDER ToInquiryOrder(Record r)
         {
-            return new INQUIRYORDER { CLIENTID = r.TradeId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, TRADEDATE = r.TradeDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, STATUS = r.Status, STATUSNAME = r.StatusName, DIRECTION1 = r.Direction, TRUSTRATE1 = r.Rate };
+            // The order's types go by the names the client's order-type lists show, its sides as 买入/卖出.
+            GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10020_PRIVATE order = r.Inquiry ?? new GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10020_PRIVATE();
+            string[] types = { "", "获利挂单", "止损挂单", "OCO挂单" };
+            Func<string, string> type = key => key == "1" || key == "2" || key == "3" ? types[int.Parse(key)] : key;
+            Func<string, string> side = d => d == null ? null : d == "0" ? "买入" : "卖出";
+            return new INQUIRYORDER { TRADEID = r.TradeId, CLIENTID = r.ReqId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, TRADEDATE = r.TradeDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, STATUS = r.Status, STATUSNAME = r.StatusName,
+                TRUSTTYPE = type(order.TRUSTTYPE), TRUSTTYPE1 = type(order.TRUSTTYPE1), DIRECTION1 = r.Direction, DIRECTIONNAME1 = side(r.Direction), TRUSTRATE1 = r.Rate, TRUSTTYPE2 = type(order.TRUSTTYPE2), DIRECTION2 = order.DIRECTION2, DIRECTIONNAME2 = side(order.DIRECTION2), TRUSTRATE2 = order.TRUSTRATE2,
+                TRUSTVALIDDATE = order.TRUSTVALIDDATE, AUTODEALFLAG = order.AUTODEALFLAG, AUTODEALWAITTIME = order.AUTODEALWAITTIME };
         }
 
         /// <summary>

@@ -101,6 +101,11 @@ namespace TradeServer
         /// The request of a commodity resting order, kept for its list rows.
         /// </summary>
         public CRFOIN_PRIVATE Order;
+
+        /// <summary>
+        /// The request of an FX inquiry order, kept for its list rows.
+        /// </summary>
+        public GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10020_PRIVATE Inquiry;
     }
 
     internal class Tables
@@ -350,13 +355,13 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// One page of a kind of record, newest first; BEGINNUM is 1-based.
+        /// One page of a kind of record (of the product asked for, if any), newest first; BEGINNUM is 1-based.
         /// </summary>
-        public List<Record> Page(RecordKind kind, string userId, string beginNum, string fetchNum, out int total)
+        public List<Record> Page(RecordKind kind, string userId, string beginNum, string fetchNum, out int total, string prodId = null)
         {
             lock (records)
             {
-                List<Record> all = records.Where(r => r.Kind == kind && r.UserId == userId).Reverse().ToList();
+                List<Record> all = records.Where(r => r.Kind == kind && r.UserId == userId && (string.IsNullOrEmpty(prodId) || r.ProdId == prodId)).Reverse().ToList();
                 total = all.Count;
                 int begin;
                 int fetch;

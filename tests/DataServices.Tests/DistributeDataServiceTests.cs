@@ -309,11 +309,17 @@ namespace DataServices.Tests
                 string reqId = ReqIDGen.GenReqID();
                 channel.SendRequestForTradeMsg(new FMTS_10020
                 {
-                    PRIVATE = new FMTS_10020_PRIVATE { PROD = "203", CURRPAIR = "USD.CNY", TRDMODE = "3", TENOR = "0", TRADECURRTYPE = "USD", TRADEAMT = "1000000", TRUSTTYPE = "1", TRUSTTYPE1 = "1", DIRECTION1 = "0", TRUSTRATE1 = "7.05" },
+                    PRIVATE = new FMTS_10020_PRIVATE { PROD = "203", CURRPAIR = "USD.CNY", TRDMODE = "3", TENOR = "0", TRADECURRTYPE = "USD", TRADEAMT = "1000000", TRUSTTYPE = "1", TRUSTVALIDDATE = "2030-01-02 15:00:00", TRUSTTYPE1 = "1", DIRECTION1 = "0", TRUSTRATE1 = "7.05" },
                     PUBLIC = Common(reqId)
                 });
                 FMTS_10021 order = placed.Take(m => m.REQID == reqId);
                 Assert.Equal("1", order.TS);
+
+                // The 询价挂单 list (QRYFLAG 1) holds the open order as InquiryOrderItem.Init and
+                // FxInquiryOrderViewModel.InitData read it: by TRADEID, its type by name, a parseable validity.
+                INQUIRYORDER row = InquiryOrders(channel, "1", "all").Single(r => r.TRADEID == order.TRADEID);
+                Assert.Equal(new[] { "获利挂单", "获利挂单", "买入", "7.05" }, new[] { row.TRUSTTYPE, row.TRUSTTYPE1, row.DIRECTIONNAME1, row.TRUSTRATE1 });
+                Assert.Equal(new DateTime(2030, 1, 2, 15, 0, 0), DateTime.Parse(row.TRUSTVALIDDATE));
 
                 channel.SendFxSuspectedStatusQueryRequest(new FMTS_10060 { PRIVATE = new FMTS_10060_PRIVATE { TRADEID = order.TRADEID, PRODID = "203" }, PUBLIC = Common(ReqIDGen.GenReqID()) });
                 FMTS_10061 open = status.Take(m => m.TRADEID == order.TRADEID);
@@ -330,11 +336,30 @@ namespace DataServices.Tests
 
                 channel.SendFxSuspectedStatusQueryRequest(new FMTS_10060 { PRIVATE = new FMTS_10060_PRIVATE { TRADEID = order.TRADEID, PRODID = "203" }, PUBLIC = Common(ReqIDGen.GenReqID()) });
                 Assert.Equal("终态", status.Take(m => m.TRADEID == order.TRADEID).ISENDSTATUS);
+
+                // A cancelled order leaves the open list and is found among the orders (QRYFLAG 2) by its status.
+                Assert.DoesNotContain(InquiryOrders(channel, "1", "all"), r => r.TRADEID == order.TRADEID);
+                Assert.Contains(InquiryOrders(channel, "2", cancel.STATUS), r => r.TRADEID == order.TRADEID);
+                Assert.DoesNotContain(InquiryOrders(channel, "2", "30"), r => r.TRADEID == order.TRADEID);
             }
             finally
             {
                 channel.CloseChannel();
             }
+        }
+
+        private static List<INQUIRYORDER> InquiryOrders(FXDistributeDataService_Quote channel, string qryFlag, string status)
+        {
+            Catcher<FMTS_10051> replies = new Catcher<FMTS_10051>();
+            string reqId = ReqIDGen.GenReqID();
+            channel.SendRequestForQueryMsg(new FMTS_10050
+            {
+                PagedQueryPrivate = new FMTS_10050_PRIVATE { PRODUCTID = "203", TRDMODE = "3", QRYFLAG = qryFlag, STATUS = status, BEGINNUM = "1", FETCHNUM = "20" },
+                PagedQueryPublic = new PagedQueryRequestPublic { REQID = reqId, USERID = "trader01", BRANCH = "0001", REQTIME = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }
+            });
+            FMTS_10051 reply = replies.Take(m => m.PUBLIC.REQID == reqId);
+            Assert.Equal(qryFlag, reply.PUBLIC.QRYFLAG);
+            return reply.PRIVATE.ORDERRECORDS;
         }
 
         private static FMTS_COMMONIN Common(string reqId)
