@@ -181,6 +181,38 @@ namespace DataServices.Tests
             Assert.Matches(@"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}$", row[11]);
         }
 
+        [Fact]
+        public void RfqHistoryListsTheScreensProductByTheChosenStatus()
+        {
+            Catcher<FMTS_AGRRT> results = new Catcher<FMTS_AGRRT>();
+            string dealt = QuotedRfq("1000000");
+            Agree(dealt);
+            results.Take(m => m.FMTSTRADE_ID == dealt);
+            string open = QuotedRfq("1000000");
+
+            // As TradeViewModel.RfqQuery asks (its status list: All, 3, 5, 6, 8); RfqItem.init reads the rows.
+            Assert.Contains(RfqHistory("203", "All"), r => r.TRADEID == open);
+            List<ORDERRECORD> deals = RfqHistory("203", "6");
+            ORDERRECORD row = deals.Single(r => r.TRADEID == dealt);
+            Assert.Equal(new[] { "EUR.USD", "EUR", "0", "1000000", "6" }, new[] { row.CURRPAIR, row.DEALCCY, row.BASEDIRECTION, row.DEALAMT, row.STATUS });
+            Assert.DoesNotContain(deals, r => r.TRADEID == open);
+            // The forward screen (209) sees none of the spot screen's RFQs.
+            Assert.DoesNotContain(RfqHistory("209", "All"), r => r.TRADEID == dealt || r.TRADEID == open);
+        }
+
+        private List<ORDERRECORD> RfqHistory(string prodId, string status)
+        {
+            Catcher<FMTS_OQROU> replies = new Catcher<FMTS_OQROU>();
+            string reqId = ReqIDGen.GenReqID();
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            channel.SendOrderListQuery(new FMTS_OQRIN
+            {
+                PRIVATE = new FMTS_OQRIN_PRIVATE { PRODID = prodId, STARTDATE = today, ENDDATE = today, ISTODAY = "1", STATUS = status },
+                PUBLIC = new FMTS_OQRIN_PUBLIC { REQID = reqId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now }
+            });
+            return replies.Take(m => m.PUBLIC.REQID == reqId).PRIVATE.ORDERRECORDS;
+        }
+
         private string QuotedRfq(string amount)
         {
             Catcher<FMTS_TRDOU> replies = new Catcher<FMTS_TRDOU>();

@@ -101,6 +101,16 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
             }
 
         }
+
+        // 切换期限：按新期限重新查询起息日（打开窗口时的首次选中已随询价按钮查询过）
+        private void cbTenor_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            FxFrqViewModel handler = this.DataContext as FxFrqViewModel;
+            if (e.RemovedItems.Count > 0 && handler != null && handler.SelectedTenor != null)
+            {
+                handler.TenorSelectChangedCommand.Execute(null);
+            }
+        }
         #endregion
 
 
