@@ -218,19 +218,19 @@ namespace TradeServer
                 case FMTS_OQRIN oqrin:
                     FMTS_OQROU oqrou = Wire.Reply<FMTS_OQROU>(oqrin);
                     int rfqs;
-                    oqrou.PRIVATE = new FMTS_OQROU_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.Rfq, userId, null, null, out rfqs, oqrin.PRIVATE.PRODID).Where(r => new[] { null, "All" }.Contains(oqrin.PRIVATE.STATUS) || r.Status == oqrin.PRIVATE.STATUS).Select(ToOrderRecord).ToList() };
+                    oqrou.PRIVATE = new FMTS_OQROU_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.Rfq, userId, null, null, out rfqs, r => Asked(oqrin.PRIVATE.PRODID, r.ProdId, null) && Asked(oqrin.PRIVATE.STATUS, r.Status, "All")).Select(ToOrderRecord).ToList() };
                     Write(session, oqrou);
                     break;
                 case FMTS_TQRIN tqrin:
                     FMTS_TQROU tqrou = Wire.Reply<FMTS_TQROU>(tqrin);
                     int deals;
-                    tqrou.PRIVATE = new FMTS_TQROU_PRIVATE { TRADERECORDS = tables.Page(RecordKind.Deal, userId, null, null, out deals, tqrin.PRIVATE.PRODID).Where(r => (new[] { null, "0" }.Contains(tqrin.PRIVATE.TRDMODE) || r.TrdMode == tqrin.PRIVATE.TRDMODE) && (new[] { null, "All" }.Contains(tqrin.PRIVATE.CURRPAIR) || r.Pair == tqrin.PRIVATE.CURRPAIR)).Select(ToTradeRecord).ToList() };
+                    tqrou.PRIVATE = new FMTS_TQROU_PRIVATE { TRADERECORDS = tables.Page(RecordKind.Deal, userId, null, null, out deals, r => Asked(tqrin.PRIVATE.PRODID, r.ProdId, null) && Asked(tqrin.PRIVATE.TRDMODE, r.TrdMode, "0") && Asked(tqrin.PRIVATE.CURRPAIR, r.Pair, "All")).Select(ToTradeRecord).ToList() };
                     Write(session, tqrou);
                     break;
                 case FMTS_10019 tradeQuery:
                     FMTS_10019_RES tradePage = Wire.Reply<FMTS_10019_RES>(tradeQuery);
                     int trades;
-                    tradePage.ORDERS = tables.Page(RecordKind.Deal, userId, tradeQuery.QRYBEGINPOS, tradeQuery.QRYNUMS, out trades, tradeQuery.PROD).Select(ToOrder).ToList();
+                    tradePage.ORDERS = tables.Page(RecordKind.Deal, userId, tradeQuery.QRYBEGINPOS, tradeQuery.QRYNUMS, out trades, r => Asked(tradeQuery.PROD, r.ProdId, null)).Select(ToOrder).ToList();
                     tradePage.TOTALNUM = trades.ToString();
                     Write(session, tradePage);
                     break;
@@ -972,7 +972,7 @@ namespace TradeServer
                     GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE inquiryPage = page as GalvaTix.DalveVel.Infrastructure.Entity.Trade.FMTS_10050_PRIVATE;
                     string qryFlag = inquiryPage?.QRYFLAG;
                     FMTS_10051 orders = Wire.Reply<FMTS_10051>(query);
-                    orders.PRIVATE = new FMTS_10051_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.InquiryOrder, userId, page.BEGINNUM, page.FETCHNUM, out total, page.PRODUCTID).Where(r => (qryFlag != "1" || !r.IsFinal) && (new[] { null, "all" }.Contains(inquiryPage?.STATUS) || r.Status == inquiryPage.STATUS)).Select(ToInquiryOrder).ToList() };
+                    orders.PRIVATE = new FMTS_10051_PRIVATE { ORDERRECORDS = tables.Page(RecordKind.InquiryOrder, userId, page.BEGINNUM, page.FETCHNUM, out total, r => Asked(page.PRODUCTID, r.ProdId, null) && (qryFlag != "1" || !r.IsFinal) && Asked(inquiryPage?.STATUS, r.Status, "all")).Select(ToInquiryOrder).ToList() };
                     orders.PUBLIC.TOTALNUM = total.ToString();
                     orders.PUBLIC.QRYFLAG = qryFlag;
                     Write(session, orders);
@@ -1012,6 +1012,14 @@ namespace TradeServer
                     Log("no answer for {0}", query.GetType().Name);
                     break;
             }
+        }
+
+        /// <summary>
+        /// A query condition: unasked (empty) or the client's "all" value matches every record.
+        /// </summary>
+        private static bool Asked(string asked, string value, string all)
+        {
+            return string.IsNullOrEmpty(asked) || asked == all || asked == value;
         }
 
         private static ORDERRECORD ToOrderRecord(Record r)

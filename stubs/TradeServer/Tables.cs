@@ -355,13 +355,13 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// One page of a kind of record (of the product asked for, if any), newest first; BEGINNUM is 1-based.
+        /// One page of a kind of record (those matching the query's conditions, if any), newest first; BEGINNUM is 1-based.
         /// </summary>
-        public List<Record> Page(RecordKind kind, string userId, string beginNum, string fetchNum, out int total, string prodId = null)
+        public List<Record> Page(RecordKind kind, string userId, string beginNum, string fetchNum, out int total, Func<Record, bool> match = null)
         {
             lock (records)
             {
-                List<Record> all = records.Where(r => r.Kind == kind && r.UserId == userId && (string.IsNullOrEmpty(prodId) || r.ProdId == prodId)).Reverse().ToList();
+                List<Record> all = records.Where(r => r.Kind == kind && r.UserId == userId && (match == null || match(r))).Reverse().ToList();
                 total = all.Count;
                 int begin;
                 int fetch;
