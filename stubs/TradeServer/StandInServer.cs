@@ -31,7 +31,7 @@ namespace TradeServer
         /// <summary>
         /// Seconds an RFQ price stays valid before the RFQ times out.
         /// </summary>
-        public const int PriceTimeout = 10;
+        public const int PriceTimeout = 30;
 
         /// <summary>
         /// Reason of a forced log-out: a key of the terminal's language dictionary.
@@ -475,16 +475,26 @@ namespace TradeServer
                 Status = "2",
                 TradeDate = Tables.Today(),
                 ValueDate = string.IsNullOrEmpty(request.TENOR) ? request.VALUEDAY : Tables.ValueDate(request.TENOR),
-                OrderTime = Now()
+                OrderTime = Now(),
+                Direction2 = request.DIRECTION2,
+                Tenor2 = request.TENOR2,
+                ValueDate2 = string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDAY2 : Tables.ValueDate(request.TENOR2)
             });
             FMTS_TRDOU trdou = Wire.Reply<FMTS_TRDOU>(trdin);
             trdou.PUBLIC.TRADEID = rfq.TradeId;
             Write(session, trdou);
 
             int pushes = PriceTimeout * 1000 / PushInterval;
+            // One price per RFQ: the client counts its life down from PRICETIMEOUT; the RFQ times out at the feed's end.
             StartFeed(session, "QUOOU:" + rfq.TradeId, pushes, tick =>
             {
+                if (tick > 1)
+                {
+                    return;
+                }
                 rfq.Rate = Tables.Price(rfq.Pair, rfq.Tenor, rfq.Direction, tick).ToString();
+                // A swap's far leg (DIRECTION2) is priced at its own tenor and side.
+                rfq.Rate2 = string.IsNullOrEmpty(rfq.Direction2) ? null : Tables.Price(rfq.Pair, rfq.Tenor2, rfq.Direction2, tick).ToString();
                 Write(session, new FMTS_QUOOU
                 {
                     PUBLIC = new FMTS_QUOOU_PUBLIC
@@ -493,6 +503,7 @@ namespace TradeServer
                         STATUS = "2",
                         ORDERFLAG = "1",
                         PRICE = rfq.Rate,
+                        PRICE2 = rfq.Rate2,
                         PRICETIMEOUT = ((pushes - tick) * PushInterval / 1000).ToString()
                     }
                 });
@@ -538,7 +549,7 @@ namespace TradeServer
             {
                 return;
             }
-            Record deal = AddDeal(userId, rfq.ProdId, rfq.Pair, rfq.Tenor, rfq.Direction, rfq.Ccy, rfq.Amount, rfq.Rate, rfq.ValueDate, rfq.Branch, "2", rfq.OrderTime);
+            Record deal = FarLeg(AddDeal(userId, rfq.ProdId, rfq.Pair, rfq.Tenor, rfq.Direction, rfq.Ccy, rfq.Amount, rfq.Rate, rfq.ValueDate, rfq.Branch, "2", rfq.OrderTime), rfq.Direction2, rfq.Tenor2, rfq.ValueDate2, rfq.Rate2);
             FMTS_AGRRT agrrt = Wire.Reply<FMTS_AGRRT>(agrin);
             agrrt.FMTSTRADE_ID = rfq.TradeId;
             agrrt.TRADE_ID = deal.TradeId;
@@ -555,6 +566,10 @@ namespace TradeServer
             agrrt.BRANCH_ID = deal.Branch;
             agrrt.ORDERTIME = deal.OrderTime;
             agrrt.STATUS = deal.Status;
+            agrrt.BASEDIRECTION2 = deal.Direction2;
+            agrrt.TENOR2 = deal.Tenor2;
+            agrrt.VALUE_DATE2 = deal.ValueDate2;
+            agrrt.DEAL_RATE2 = deal.Rate2;
             Write(session, agrrt);
         }
 
@@ -562,6 +577,11 @@ namespace TradeServer
         {
             FMTS_CAGIN_PRIVATE request = cagin.PRIVATE;
             Record deal = AddDeal(userId, request.PRODUCTID, request.CURRPAIR, request.TENOR, request.DIRECTION, request.DEALCCY, request.DEALAMT, request.PRICE, string.IsNullOrEmpty(request.TENOR) ? request.VALUEDATE : Tables.ValueDate(request.TENOR), cagin.PUBLIC.QURUSERBRANCH, "1", Now());
+            if (!string.IsNullOrEmpty(request.PRICE2))
+            {
+                // A swap card deals both legs, the far one the other way at PRICE2 ("0" is B/S).
+                FarLeg(deal, request.DIRECTION == "0" ? "1" : "0", request.TENOR2, string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDATE2 : Tables.ValueDate(request.TENOR2), request.PRICE2);
+            }
             FMTS_CAGOU cagou = Wire.Reply<FMTS_CAGOU>(cagin);
             cagou.FMTSTRADE_ID = deal.TradeId;
             cagou.TRADE_ID = deal.TradeId;
@@ -576,6 +596,9 @@ namespace TradeServer
             cagou.DEAL_DATE = deal.TradeDate;
             cagou.DEAL_USER = userId;
             cagou.STATUS = deal.Status;
+            cagou.TENOR2 = deal.Tenor2;
+            cagou.VALUEDATE2 = deal.ValueDate2;
+            cagou.DEAL_RATE2 = deal.Rate2;
             Write(session, cagou);
         }
 
@@ -602,6 +625,15 @@ namespace TradeServer
                 TrdMode = trdMode,
                 OrderTime = orderTime
             });
+        }
+
+        private static Record FarLeg(Record record, string direction2, string tenor2, string valueDate2, string rate2)
+        {
+            record.Direction2 = direction2;
+            record.Tenor2 = tenor2;
+            record.ValueDate2 = valueDate2;
+            record.Rate2 = rate2;
+            return record;
         }
 
         /// <summary>
@@ -1014,12 +1046,14 @@ namespace TradeServer
 
         private static ORDERRECORD ToOrderRecord(Record r)
         {
-            return new ORDERRECORD { TRADEID = r.TradeId, CLIENTID = r.ReqId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, DEALRATE = r.Rate, STATUS = r.Status, TRADEDATE = r.TradeDate };
+            return new ORDERRECORD { TRADEID = r.TradeId, CLIENTID = r.ReqId, BRANCH = r.Branch, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, ORDERDATE = r.TradeDate, TENOR = r.Tenor, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, BASEDIRECTION = r.Direction, DEALAMT = r.Amount, DEALRATE = r.Rate, STATUS = r.Status, TRADEDATE = r.TradeDate,
+                BASEDIRECTION2 = r.Direction2, TENOR2 = r.Tenor2, VALUEDATE2 = r.ValueDate2, DEALRATE2 = r.Rate2 };
         }
 
         private static TRADERECORD ToTradeRecord(Record r)
         {
-            return new TRADERECORD { TRADEID = r.TradeId, DEALID = r.TradeId, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, TENOR = r.Tenor, TRADEDATE = r.TradeDate, BASEDIRECTION = r.Direction, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, DEALAMT = r.Amount, DEALRATE = r.Rate, DEALUSERID = r.UserId, RECORDSTATUS = r.Status, TRDMODE = r.TrdMode, BRANCH = r.Branch, ORDERTIME = r.OrderTime };
+            return new TRADERECORD { TRADEID = r.TradeId, DEALID = r.TradeId, TRADER = r.UserId, PRODID = r.ProdId, CURRPAIR = r.Pair, TENOR = r.Tenor, TRADEDATE = r.TradeDate, BASEDIRECTION = r.Direction, VALUEDATE = r.ValueDate, DEALCCY = r.Ccy, DEALAMT = r.Amount, DEALRATE = r.Rate, DEALUSERID = r.UserId, RECORDSTATUS = r.Status, TRDMODE = r.TrdMode, BRANCH = r.Branch, ORDERTIME = r.OrderTime,
+                BASEDIRECTION2 = r.Direction2, TENOR2 = r.Tenor2, VALUEDATE2 = r.ValueDate2, DEALRATE2 = r.Rate2 };
         }
 
         private static ORDER ToOrder(Record r)

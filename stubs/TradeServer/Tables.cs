@@ -98,6 +98,14 @@ namespace TradeServer
         public string OrderTime;
 
         /// <summary>
+        /// The far leg of a swap; empty for a single-leg record.
+        /// </summary>
+        public string Direction2;
+        public string Tenor2;
+        public string ValueDate2;
+        public string Rate2;
+
+        /// <summary>
         /// The request of a commodity resting order, kept for its list rows.
         /// </summary>
         public CRFOIN_PRIVATE Order;

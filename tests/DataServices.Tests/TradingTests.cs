@@ -181,6 +181,55 @@ namespace DataServices.Tests
             Assert.Matches(@"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}$", row[11]);
         }
 
+        [Fact]
+        public void SwapDealsCarryTheFarLegToTheCardTheRfqWindowAndTheDealList()
+        {
+            Catcher<FMTS_CAGOU> cardDeals = new Catcher<FMTS_CAGOU>();
+            Catcher<FMTS_TRDOU> rfqs = new Catcher<FMTS_TRDOU>();
+            Catcher<FMTS_QUOOU> quotes = new Catcher<FMTS_QUOOU>();
+            Catcher<FMTS_AGRRT> results = new Catcher<FMTS_AGRRT>();
+            Catcher<FMTS_TQROU> records = new Catcher<FMTS_TQROU>();
+
+            // The swap card's click (SwapFIQuoteCardSingleItemViewModel.GenerateCAGIN): Deal shows DEAL_RATE2.
+            string orderId = ReqIDGen.GenReqID();
+            channel.SendOrderRequest(new FMTS_CAGIN
+            {
+                PUBLIC = new FMTS_CAGIN_PUBLIC { REQID = orderId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now.ToString() },
+                PRIVATE = new FMTS_CAGIN_PRIVATE { CURRPAIR = "EUR.USD", DEALAMT = "1000000", DEALCCY = "EUR", DIRECTION = "0", PRICE = "1.0862", PRICE2 = "1.0871", PRODUCTID = "215", TENOR = "1M", TENOR2 = "3M" }
+            });
+            FMTS_CAGOU cagou = cardDeals.Take(m => m.REQID == orderId);
+            Assert.Equal(new[] { "1", "1.0871", "3M" }, new[] { cagou.TS, cagou.DEAL_RATE2, cagou.TENOR2 });
+
+            // The swap RFQ window (SwapFrqViewModel.GenerateFMTS_TRDIN): the quote's PRICE2 is the far price
+            // the fill summary and the RFQ list show.
+            string reqId = ReqIDGen.GenReqID();
+            channel.SendRequestForQuote(new FMTS_TRDIN
+            {
+                PUBLIC = new FMTS_TRDIN_PUBLIC { REQID = reqId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now },
+                PRIVATE = new FMTS_TRDIN_PRIVATE { CURRPAIR = "EUR.USD", TRADECURRTYPE = "EUR", TRADEAMT = "1000000", PRODID = "215", DIRECTION = "1", DIRECTION2 = "0", TENOR = "1M", TENOR2 = "3M" }
+            });
+            string tradeId = rfqs.Take(m => m.PUBLIC.REQID == reqId).PUBLIC.TRADEID;
+            FMTS_QUOOU quote = quotes.Take(m => m.PUBLIC.TRADEID == tradeId);
+            Assert.True(decimal.Parse(quote.PUBLIC.PRICE2) > decimal.Parse(quote.PUBLIC.PRICE));
+            // dealFmtsQuoou starts a countdown per quote and a deal stops only the last: one quote per RFQ.
+            System.Threading.Thread.Sleep(3 * TradeServer.StandInServer.PushInterval);
+            Assert.DoesNotContain(quotes.Received, m => m.PUBLIC.TRADEID == tradeId);
+            Agree(tradeId);
+            Assert.Equal(quote.PUBLIC.PRICE2, results.Take(m => m.FMTSTRADE_ID == tradeId).DEAL_RATE2);
+
+            // Both deals list with their far legs (DealItem.init).
+            string listId = ReqIDGen.GenReqID();
+            channel.SendDealListQuery(new FMTS_TQRIN { PUBLIC = new FMTS_TQRIN_PUBLIC { REQID = listId, QURUSER = "trader01", QURUSERBRANCH = "0001", REQTIME = DateTime.Now }, PRIVATE = new FMTS_TQRIN_PRIVATE() });
+            List<DealItem> deals = records.Take(m => m.PUBLIC.REQID == listId).PRIVATE.TRADERECORDS.Where(r => r.PRODID == "215").Take(2).Select(r =>
+            {
+                DealItem item = new DealItem();
+                item.init(r);
+                return item;
+            }).ToList();
+            Assert.Equal(new[] { "买", quote.PUBLIC.PRICE2, "3M" }, new[] { deals[0].TradeDirection2, deals[0].Price2, deals[0].Tenor2 });
+            Assert.Equal(new[] { "卖", "1.0871", "3M" }, new[] { deals[1].TradeDirection2, deals[1].Price2, deals[1].Tenor2 });
+        }
+
         private string QuotedRfq(string amount)
         {
             Catcher<FMTS_TRDOU> replies = new Catcher<FMTS_TRDOU>();
