@@ -192,7 +192,8 @@ namespace TradeServer
             // The client's direction "0" is buy.
             Send(context, "application/vnd.ms-excel", string.Format("交易证实书\r\n交易编号\t{0}\r\n交易日期\t{1}\r\n起息日\t{2}\r\n{3}\t{4}\r\n期限\t{5}\r\n买卖方向\t{6}\r\n币种\t{7}\r\n{8}\t{9}\r\n成交价格\t{10}\r\n",
                 deal.TradeId, deal.TradeDate, deal.ValueDate, kind == RecordKind.Deal ? "货币对" : "商品", deal.Pair, deal.Tenor, deal.Direction == "0" ? "买入" : "卖出",
-                deal.Ccy, kind == RecordKind.Deal ? "交易金额" : "交易数量", deal.Amount, deal.Rate));
+                deal.Ccy, kind == RecordKind.Deal ? "交易金额" : "交易数量", deal.Amount, deal.Rate)
+                + (deal.Rate2 == null ? "" : string.Format("远端起息日\t{0}\r\n远端期限\t{1}\r\n远端买卖方向\t{2}\r\n远端成交价格\t{3}\r\n", deal.ValueDate2, deal.Tenor2, deal.Direction2 == "0" ? "买入" : "卖出", deal.Rate2)));
         }
 
         /// <summary>

@@ -199,6 +199,10 @@ namespace DataServices.Tests
             });
             FMTS_CAGOU cagou = cardDeals.Take(m => m.REQID == orderId);
             Assert.Equal(new[] { "1", "1.0871", "3M" }, new[] { cagou.TS, cagou.DEAL_RATE2, cagou.TENOR2 });
+            // Its confirmation (TransactionConfirmationHandler.DoRequest) holds the far leg too.
+            string sheet = new System.Net.Http.HttpClient().GetStringAsync(GalvaTix.Framework.Core.ConfigFactory.GetConfigManager().GetValue("BaseUrl")
+                + "servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet?action=dealconfirmation.flowc&flowActionName=exportexcel&tradeId=" + cagou.TRADE_ID).Result;
+            Assert.Contains("远端期限\t3M\r\n远端买卖方向\t卖出\r\n远端成交价格\t1.0871", sheet);
 
             // The swap RFQ window (SwapFrqViewModel.GenerateFMTS_TRDIN): the quote's PRICE2 is the far price
             // the fill summary and the RFQ list show.
