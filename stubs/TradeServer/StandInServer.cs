@@ -1074,7 +1074,7 @@ namespace TradeServer
         {
             Commodity commodity = Tables.CommodityOf(r.Pair);
             CRFOIN_PRIVATE order = r.Order ?? new CRFOIN_PRIVATE();
-            return new TRANSACTION { TERMINATEID = r.Kind == RecordKind.Termination ? r.TradeId : null, CLR_PROFIT = r.Kind == RecordKind.Termination ? r.Rate : null, PRODUCTID = r.ProdId, PRODCODE = r.Pair, TRADEDATE = r.TradeDate, SETDATE = r.ValueDate, TENOR = r.Tenor, DIRECTION = r.Direction, TRADENUM = r.Amount, PRICE = r.Rate, SETCCY = r.Ccy, TRADERUSERID = r.UserId, STATUS = r.Status, CLIENTID = r.ReqId, CONTRACTID = r.TradeId, APPLYSEQ = r.TradeId,
+            return new TRANSACTION { TERMINATEID = r.Kind == RecordKind.Termination ? r.TradeId : null, CLR_PROFIT = r.Kind == RecordKind.Termination ? r.Rate : null, PRODUCTID = r.ProdId, PRODCODE = r.Pair, TRADEDATE = r.TradeDate, SETDATE = r.ValueDate, TENOR = r.Tenor, DIRECTION = r.Direction, TRADENUM = r.Amount, PRICE = r.Rate, SETCCY = r.Ccy, TRADERUSERID = r.UserId, TRADER = r.UserId, STATUS = r.Status, CLIENTID = r.ReqId, CONTRACTID = r.TradeId, APPLYSEQ = r.TradeId,
                 MARKET = Tables.Targets[0], COMCODE = commodity.ComCode, COMTYPE = commodity.ComType, TRADERATIO = commodity.TradeRatio, QUOTEUNIT = commodity.QuoteUnit, QUOTECCY = commodity.Ccy, CCYUNIT = commodity.Ccy, TRDMODE = r.TrdMode,
                 DEALTAMT = r.Kind == RecordKind.Termination ? null : Quantity(r).ToString(), PRICEDATE = order.PRICEDATE, DEALSUM = order.DEALSUM, ORDERLIMITDT = order.ORDERLIMITDT, AUTODEALFLAG = order.AUTODEALFLAG, AUTODEALWAITTIME = order.AUTODEALWAITTIME };
         }

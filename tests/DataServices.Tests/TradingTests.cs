@@ -134,7 +134,7 @@ namespace DataServices.Tests
 
             // Bought 2 lots at 9600, market 9500, ratio 25: (9500 - 9600) × 2 × 25.
             FMTS_ENDDT result = terminations.Take(m => m.REQID == terminate.PUBLIC.REQID);
-            Assert.Equal("买", viewModel.DealList[0].TradeDirection);
+            Assert.Equal(new[] { "买", "trader01" }, new[] { viewModel.DealList[0].TradeDirection, viewModel.DealList[0].UserId });
             Assert.Equal("-5000.00", result.PROAMT);
         }
 
