@@ -67,7 +67,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
                             {
                                 var prop = row.GetType().GetProperty(binding.Path.Path);
                                 if (prop != null)
-                                    filedValue = prop.GetValue(row, null).ToString();
+                                    filedValue = (prop.GetValue(row, null) ?? "").ToString();
                             }
                             if (binding.Converter != null)
                             {
