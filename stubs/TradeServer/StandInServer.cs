@@ -1012,7 +1012,7 @@ namespace TradeServer
                 case FMTS_21004 comOrders:
                     FMTS_21005 comOrderPage = Wire.Reply<FMTS_21005>(query);
                     comOrderPage.QRYFLAG = page is FMTS_21004_PRIVATE ? ((FMTS_21004_PRIVATE)page).QRYFLAG : null;
-                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total).Where(r => comOrderPage.QRYFLAG != "0" || !r.IsFinal).Select(ToTransaction).ToList();
+                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total, r => comOrderPage.QRYFLAG != "0" || !r.IsFinal).Select(ToTransaction).ToList();
                     comOrderPage.TOTALNUM = total.ToString();
                     Write(session, comOrderPage);
                     break;
