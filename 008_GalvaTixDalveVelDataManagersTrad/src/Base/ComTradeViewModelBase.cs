@@ -21,6 +21,11 @@ using GalvaTix.DalveVel.DataManagers.Trade.Handler;
 
 using System.Windows.Interop;
 using GalvaTix.DalveVel.DataManagers.Trade;
+using GalvaTix.DalveVel.DataManagers.Trade.CustomEventArgs;
+using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
+using GalvaTix.DalveVel.Infrastructure.Entity.System;
+using GalvaTix.DalveVel.Infrastructure.Log;
+using GalvaTix.Framework.Core.Events;
 
 
 
@@ -388,6 +393,72 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
                 window.Activate();
             }
         }
+
+        #region 获取授权
+
+        /// <summary>
+        /// 授权处理
+        /// </summary>
+        /// <param name="msg">待处理消息</param>
+        public void DoAuth(FMTS_CODOU msg)
+        {
+            // Approval requests are matched by client id (REQID), while approval results in
+            // GetAuthReturn are matched by trade id; a message with no matching open request is
+            // ignored.
+            ComRfqItemBase item = ComRfqItemCollection.Where(qi => qi.ClientID == msg.REQID).FirstOrDefault();
+            if (item.NotNull())
+            {   
+                //将界面中授权按钮开放，在询价单的行情界面有授权提示
+                ComRfqViewModelBase comRfqViewModel = item.ComRfqViewModel;
+                comRfqViewModel.AuthVisibility = Visibility.Visible;
+                comRfqViewModel.IsAuthEnable = true;
+                // While approval is pending the deal button is disabled and reject stays
+                // available, so the trade cannot be dealt before approval returns.
+                comRfqViewModel.IsBtnDealEnable = false;
+                comRfqViewModel.IsBtnRejectEnable = true;
+
+                string pro = ProdConverterHandler.GetProductName(this.Product);
+                string Suspect = pro + "询价单号" + comRfqViewModel.TradeID + "需要进行授权：" + msg.FLAGMSG;
+                service.RealData.Show(Application.Current.Resources["Tip"].ToString(), Suspect);
+                LogHelper.GetSystemLogger().Info(Suspect);
+    
+                var tradeViewModelArgs = new TradeViewModelArgs() { TradeId = comRfqViewModel.TradeID, TradeViewModel = this };
+                //此处需要进行授权后发送获利反馈
+                EventAggregator.Instance.GetEvent<AuthEvent>().Publish(tradeViewModelArgs);
+            }
+        }
+
+        /// <summary>
+        /// 授权获取
+        /// </summary>
+        /// <param name="msg">待处理消息</param>
+        public void GetAuthReturn(FMTS_AUTOU msg)
+        {
+            ComRfqItemBase item = ComRfqItemCollection.Where(qi => qi.TradeID == msg.PUBLIC.TRADEID).FirstOrDefault();
+            if (item.NotNull())
+            {
+                string ts = msg.PUBLIC.TS;
+                ComRfqViewModelBase comRfqViewModel = item.ComRfqViewModel;
+                // Any TS other than "1" counts as a failed approval and keeps the approval button
+                // shown so it can be retried; on success only the button is hidden.
+                if (!"1".Equals(ts))
+                {
+                    comRfqViewModel.AuthVisibility = Visibility.Visible;
+                    comRfqViewModel.IsAuthEnable = true;
+                    string pro = ProdConverterHandler.GetProductName(this.Product);
+                    string Suspect = pro + "询价单号" + comRfqViewModel.TradeID + "授权失败：错误代码" + msg.PUBLIC.ERRCODE + "错误信息" + msg.PUBLIC.ERRMSG;
+                    service.RealData.Show(Application.Current.Resources["Tip"].ToString(), Suspect);
+                    LogHelper.GetSystemLogger().Info(Suspect);
+
+                }
+                else
+                {
+                    comRfqViewModel.AuthVisibility = Visibility.Collapsed;
+                }
+            }
+        }
+
+        #endregion 
         #endregion
     }
 }

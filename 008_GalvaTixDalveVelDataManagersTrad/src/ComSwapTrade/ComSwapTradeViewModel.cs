@@ -76,50 +76,5 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComSwapTrade
                 }
             }
         }
-
-        /// <summary>
-        /// 授权处理
-        /// </summary>
-        public void DoAuth(FMTS_CODOU msg)
-        {
-            ComRfqItemBase item = ComRfqItemCollection.Where(qi => qi.ClientID == msg.REQID).FirstOrDefault();
-            if (item.NotNull())
-            {
-                ComRfqViewModelBase comRfqViewModel = item.ComRfqViewModel;
-                comRfqViewModel.AuthVisibility = Visibility.Visible;
-                comRfqViewModel.IsAuthEnable = true;
-                comRfqViewModel.IsBtnDealEnable = false;
-                comRfqViewModel.IsBtnRejectEnable = true;
-
-                string tip = ProdConverterHandler.GetProductName(Product) + "询价单号" + comRfqViewModel.TradeID + "需要进行授权：" + msg.FLAGMSG;
-                service.RealData.Show(dic["Tip"].ToString(), tip);
-                LogHelper.GetSystemLogger().Info(tip);
-                EventAggregator.Instance.GetEvent<AuthEvent>().Publish(new TradeViewModelArgs() { TradeId = comRfqViewModel.TradeID, TradeViewModel = this });
-            }
-        }
-
-        /// <summary>
-        /// 授权获取
-        /// </summary>
-        public void GetAuthReturn(FMTS_AUTOU msg)
-        {
-            ComRfqItemBase item = ComRfqItemCollection.Where(qi => qi.TradeID == msg.PUBLIC.TRADEID).FirstOrDefault();
-            if (item.NotNull())
-            {
-                ComRfqViewModelBase comRfqViewModel = item.ComRfqViewModel;
-                if (!"1".Equals(msg.PUBLIC.TS))
-                {
-                    comRfqViewModel.AuthVisibility = Visibility.Visible;
-                    comRfqViewModel.IsAuthEnable = true;
-                    string tip = ProdConverterHandler.GetProductName(Product) + "询价单号" + comRfqViewModel.TradeID + "授权失败：错误代码" + msg.PUBLIC.ERRCODE + "错误信息" + msg.PUBLIC.ERRMSG;
-                    service.RealData.Show(dic["Tip"].ToString(), tip);
-                    LogHelper.GetSystemLogger().Info(tip);
-                }
-                else
-                {
-                    comRfqViewModel.AuthVisibility = Visibility.Collapsed;
-                }
-            }
-        }
     }
 }
