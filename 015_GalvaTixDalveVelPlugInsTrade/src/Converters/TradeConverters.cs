@@ -42,22 +42,6 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Converters
         }
     }
 
-    public class TradeModeConverter : IValueConverter
-    {
-        /// <summary>
-        /// 交易模式："1" 点击成交，"2" 询价
-        /// </summary>
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value == null ? null : TradeModeConverterHandler.GetTradeMode(value.ToString());
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
-    }
-
     public class AmountConverter : IValueConverter
     {
         /// <summary>
