@@ -36,7 +36,7 @@ namespace GalvaTix.TerminalFramework.Core
         private const string Tail = "Tail";
 
         // 界面的Dispatcher，用于加载菜单
-        Dispatcher _dispatcher { get { return _menu.Dispatcher; } } // 菜单视图模型构造时记下的Dispatcher
+        Dispatcher _dispatcher = Dispatcher.CurrentDispatcher;
 
         #endregion
 
@@ -254,7 +254,7 @@ namespace GalvaTix.TerminalFramework.Core
         /// <summary>
         /// 添加菜单项
         /// </summary>
-        internal void AddMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
+        private void AddMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
         {
             // 预处理头部和尾部节点
             PreProcess(items, menuNode);
@@ -471,7 +471,7 @@ namespace GalvaTix.TerminalFramework.Core
         /// <summary>
         /// 移除菜单项
         /// </summary>
-        internal bool RemoveMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
+        private bool RemoveMenuItem(ObservableCollection<MenuItemViewModel> items, MenuNode menuNode)
         {
             bool menuItemAlreadyExisted = false;
 

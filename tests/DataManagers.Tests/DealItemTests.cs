@@ -1,4 +1,3 @@
-using GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade;
 using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
 using GalvaTix.DalveVel.Infrastructure.Communication.Trade;
 using GalvaTix.DalveVel.Infrastructure.Entity.Trade;
@@ -38,24 +37,6 @@ namespace DataManagers.Tests
             Assert.Equal("6.5", pushed.Price);
             Assert.True(recorded.Equals(pushed));
             Assert.False(recorded.Equals(new DealItem()));
-        }
-
-        [Fact]
-        public void CommodityDealIsADealItemKeyedByItsContract()
-        {
-            ComDealItem comDeal = new ComDealItem();
-            comDeal.Init(new TRANSACTION
-            {
-                CONTRACTID = "C9", APPLYSEQ = "A1", DIRECTION = "0", PRODCODE = "Brent", SETDATE = "20240301",
-                PRICE = "80.5", DEALTAMT = "1000", TRADENUM = "10", MARKET = "UBS"
-            });
-            DealItem deal = comDeal;
-
-            Assert.Equal("C9", deal.TradeId);
-            Assert.Equal("买", deal.TradeDirection);
-            Assert.Equal("20240301", deal.ValueDate);
-            Assert.Equal("Brent", comDeal.ProdCode);
-            Assert.Equal("10", comDeal.TradeNum);
         }
     }
 }

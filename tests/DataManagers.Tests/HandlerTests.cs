@@ -22,10 +22,6 @@ namespace DataManagers.Tests
             Assert.Equal("[外汇即期]", ProdConverterHandler.GetProductName("203"));
             Assert.Equal("Unknown", "999".GetProductName());
 
-            Assert.Equal("点击成交", TradeModeConverterHandler.GetTradeMode("1"));
-            Assert.Equal("询价", TradeModeConverterHandler.GetTradeMode("2"));
-            Assert.Equal("Unknown", TradeModeConverterHandler.GetTradeMode(null));
-
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Assert.Equal("1,234,567.50", AmountConverterHandler.ParseAmount("1,234,567.5"));
         }

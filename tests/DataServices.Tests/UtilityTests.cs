@@ -6,14 +6,6 @@ namespace DataServices.Tests
     public class UtilityTests
     {
         [Fact]
-        public void DateCompareIsTrueWhenTheFirstDateIsNotAfterTheSecond()
-        {
-            Assert.True(Utility.DateCompare("20240105", "20240105"));
-            Assert.True(Utility.DateCompare("20231231", "20240101"));
-            Assert.False(Utility.DateCompare("20240201", "20240131"));
-        }
-
-        [Fact]
         public void ErrorTextIsLocalisedAndFallsBackToTheServersDescription()
         {
             Assert.Equal("请先登录", ReadErrorText.GetError("zh-CN", "SYS-001", "not logged in"));

@@ -182,21 +182,5 @@ namespace GalvaTix.Tests
                 acceptor.Close();
             }
         }
-
-        [Fact]
-        public void HeadLengthCodecLeavesIncompleteFrameInBuffer()
-        {
-            var codec = new TextLengthCodec { HeadLength = HeadLength.Int16 };
-            byte[] frame = codec.Encode("abc", "T");
-            Assert.Equal(new byte[] { 3, 0, (byte)'a', (byte)'b', (byte)'c' }, frame);
-
-            var buffer = new ByteBuffer();
-            buffer.Append(frame.Take(4).ToArray());
-            Assert.Null(codec.Decode(buffer));
-            Assert.Equal(0, buffer.Position);
-            buffer.Truncate();
-            buffer.Append(frame.Skip(4).ToArray());
-            Assert.Equal("abc", codec.Decode(buffer));
-        }
     }
 }

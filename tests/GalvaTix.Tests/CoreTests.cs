@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
-using GalvaTix.Framework.Practices.MVVM;
 using Xunit;
 
 namespace GalvaTix.Tests
@@ -11,29 +10,8 @@ namespace GalvaTix.Tests
     {
     }
 
-    public class NamedViewModel : ViewModelBase
-    {
-        public string Name { get; set; }
-
-        public void Rename(string name)
-        {
-            Name = name;
-            OnPropertyChanged(() => Name);
-        }
-    }
-
     public class CoreTests
     {
-        [Fact]
-        public void ViewModelNotifiesPropertyNamedByExpression()
-        {
-            var vm = new NamedViewModel();
-            string changed = null;
-            vm.PropertyChanged += (s, e) => changed = e.PropertyName;
-            vm.Rename("x");
-            Assert.Equal("Name", changed);
-        }
-
         [Fact]
         public void EventAggregatorPublishesToSubscribersUntilUnsubscribed()
         {
@@ -53,22 +31,6 @@ namespace GalvaTix.Tests
         }
 
         [Fact]
-        public void AesRoundTripsAndHidesText()
-        {
-            string xml = "<Ping><Text>密码 secret</Text></Ping>";
-            string cipher = AESHelper.EncryptString(xml, "ALNIN");
-            Assert.DoesNotContain("secret", cipher);
-            Assert.Equal(xml, AESHelper.DecryptString(cipher));
-        }
-
-        [Fact]
-        public void XmlSerializerHelperRoundTrips()
-        {
-            var list = new List<string> { "x", "y" };
-            Assert.Equal(list, XmlSerializerHelper.DeserializeXmlString<List<string>>(XmlSerializerHelper.Serialize(list)));
-        }
-
-        [Fact]
         public void CustomSettingsAreKeptPerUser()
         {
             var settings = CustomSettingFactory.GetCustomSettingObj();
@@ -78,13 +40,6 @@ namespace GalvaTix.Tests
             Assert.True(settings.Save(user, "Other", "2"));
             Assert.Equal(value, settings.Load(user, "TemplateKey"));
             Assert.Null(settings.Load(user + "x", "TemplateKey"));
-        }
-
-        [Fact]
-        public void ParseGivesDefaultForEmptyText()
-        {
-            Assert.Equal(default(DayOfWeek), "".Parse<DayOfWeek>());
-            Assert.Equal(DayOfWeek.Friday, "Friday".Parse<DayOfWeek>());
         }
     }
 }

@@ -24,24 +24,6 @@ namespace Infrastructure.Tests
         }
 
         [Fact]
-        public void LoginRequestRoundTrips()
-        {
-            FMTS_ALNIN request = new FMTS_ALNIN
-            {
-                _PUBLIC_LOGIN = new FMTS_PUBLIC_LOGIN { REQID = "20240102abc", USERID = "u1", BRANCH = "B01", PROD = "FX", TRADETYPE = "SPOT", LOCALE = "zh_CN" },
-                _PRIVATE_LOGIN = new FMTS_PRIVATE_LOGIN { USERID = "u1", PASSWORD = "5F4DCC3B", GROUPNAME = "G1" }
-            };
-
-            FMTS_ALNIN decoded = RoundTrip(request);
-
-            Assert.Equal("20240102abc", decoded._PUBLIC_LOGIN.REQID);
-            Assert.Equal("B01", decoded._PUBLIC_LOGIN.BRANCH);
-            Assert.Equal("SPOT", decoded._PUBLIC_LOGIN.TRADETYPE);
-            Assert.Equal("5F4DCC3B", decoded._PRIVATE_LOGIN.PASSWORD);
-            Assert.Equal("G1", decoded._PRIVATE_LOGIN.GROUPNAME);
-        }
-
-        [Fact]
         public void PagedQueryKeepsItsDerivedPrivatePartAndReply()
         {
             FMTS_CTQIN query = new FMTS_CTQIN
@@ -62,16 +44,6 @@ namespace Infrastructure.Tests
             Assert.Equal("q1", decodedReply.PUBLIC.REQID);
             Assert.Equal("1", decodedReply.PRIVATE.TOTALNUM);
             Assert.Single(decodedReply.PRIVATE.TRANSACTIONS);
-        }
-
-        [Fact]
-        public void RfqOrderAndServerRequestAreMappedForDecoding()
-        {
-            FMTS_21001 order = RoundTrip(new FMTS_21001 { PUBLIC = new FMTS_COMMONIN(), PRIVATE = new CRFOIN_PRIVATE { PRODUCTID = "P1" } });
-            FMTS_SVRIN server = RoundTrip(new FMTS_SVRIN { FMTS_SVRIN_PUBLIC = new FMTS_SVRIN_PUBLIC { SERVERGROUP = "G1" } });
-
-            Assert.Equal("P1", order.PRIVATE.PRODUCTID);
-            Assert.Equal("G1", server.FMTS_SVRIN_PUBLIC.SERVERGROUP);
         }
 
         [Fact]

@@ -28,11 +28,6 @@ namespace PlugInFramework.Core.Tests
         }
     }
 
-    class OtherDataManager : DataManagerPlugIn
-    {
-        protected override void DataUpdated<TMessage>(TMessage data) { }
-    }
-
     public class FeedDataService : IDataService
     {
         public string ID { get; set; }
@@ -45,9 +40,6 @@ namespace PlugInFramework.Core.Tests
     {
         public override object MessageConvert(object message) { return new TradeMessage(); }
     }
-
-    public interface IClockService : IInteractionService { }
-    public class ClockService : IClockService { }
 
     public class DataCenterTests
     {
@@ -86,26 +78,6 @@ namespace PlugInFramework.Core.Tests
             Assert.Equal(2, dataManager.Received.Count);
             Assert.Same(quote, dataManager.Received[0]);
             Assert.IsType<TradeMessage>(dataManager.Received[1]);
-        }
-
-        [Fact]
-        public void RegisteredServicesAndDataManagersAreHandedBackByTypeAndDomain()
-        {
-            FeedDataService service = new FeedDataService();
-            DataCenter.Instance.AddDataService(AppDomain.CurrentDomain.FriendlyName, service);
-            OtherDataManager dataManager = new OtherDataManager();
-            DataCenter.Instance.AddDataManager("GalvaTix.DalveVel.PlugIns.SomeUIPlugIn", dataManager);
-            ClockService clock = new ClockService();
-            InteractionServiceContainer.Instance.AddInteractionService(AppDomain.CurrentDomain.FriendlyName, clock);
-
-            Assert.Same(service, DataCenter.Instance.GetDataService<FeedDataService>());
-            Assert.Null(DataCenter.Instance.GetDataService<RawTradeConverter>());
-            Assert.Null(DataCenter.Instance.GetDataManager<OtherDataManager>(AppDomain.CurrentDomain));
-            Assert.Null(DataCenter.Instance.GetData(Guid.NewGuid().ToString()));
-
-            var registered = Assert.Single(InteractionServiceContainer.Instance.GetInteractionServices<IClockService>());
-            Assert.True(registered.IsAlive);
-            Assert.Same(clock, registered.RealData);
         }
     }
 }

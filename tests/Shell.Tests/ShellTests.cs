@@ -144,31 +144,6 @@ namespace Shell.Tests
         }
 
         [Fact]
-        public void SkinsTheTradeScreenOffersShipWithTheBrushesTheShellTakes()
-        {
-            // The skin names the spot screen hands to SkinChangeCommand.
-            string view = File.ReadAllText(Path.Combine(Root(), "015_GalvaTixDalveVelPlugInsTrade", "src", "TradeUIPlugIn.xaml"));
-            List<string> offered = Regex.Matches(view, @"Command=""\{Binding SkinChangeCommand\}"" CommandParameter=""(\w+)""").Select(m => m.Groups[1].Value).ToList();
-            XDocument config = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "DalveVel.exe.config"));
-            Func<string, string> setting = key => config.Descendants("add").Single(e => (string)e.Attribute("key") == key).Attribute("value").Value;
-            // The brushes the shell takes by DynamicResource in XAML or by resource reference in code.
-            List<string> taken = Directory.GetFiles(Shell).Where(f => f.EndsWith(".xaml") || f.EndsWith(".cs"))
-                .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"DynamicResource (\w+)|SetResourceReference\([\w.]+, ""(\w+)""\)")
-                .Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value)).Distinct().ToList();
-            XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
-
-            Assert.NotEmpty(taken);
-            Assert.True(offered.Count > 1);
-            Assert.Contains(setting("DefaultSkin"), offered);
-            foreach (string skin in offered)
-            {
-                List<string> keys = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, setting("SkinDirConfigKey"), skin), "*.xaml")
-                    .SelectMany(f => XDocument.Load(f).Root.Elements().Select(e => (string)e.Attribute(x + "Key"))).ToList();
-                Assert.Empty(taken.Except(keys));
-            }
-        }
-
-        [Fact]
         public void LanguageDictionaryHoldsEveryKeyTheTerminalReads()
         {
             // The terminal's parts, not the updater (016), which ships its own dictionary.

@@ -14,7 +14,8 @@ namespace TerminalFramework.Core.Tests
             DataCenter.Instance.SetData("LoginUserID", "user" + Guid.NewGuid().ToString("N"));
             var service = new UIPlugInHostService();
             InteractionServiceContainer.Instance.AddInteractionService(AppDomain.CurrentDomain.FriendlyName, service);
-            var processor = new UIPlugInHostProcessor();
+            // The bootstrapper's own processor, as the framework hands it each plug-in it builds.
+            var processor = (IPlugInProcessor)Activator.CreateInstance(typeof(UIPlugInHostService).Assembly.GetType("GalvaTix.TerminalFramework.Core.UIPlugInHostProcessor"));
 
             var firstSuper = new SuperHost { ID = "framework-1" };
             var host = new Host { ID = "plain" };
