@@ -23,6 +23,30 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade.Views
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// 近端、远端标准期限："1" 按所选期限，"2" 按所选日期
+        /// </summary>
+        private void standardTenorCb_Checked(object sender, RoutedEventArgs e)
+        {
+            (DataContext as SwapFIQuoteCardMultiItemViewModel).TenorType = "1";
+        }
+
+        private void standardTenorCb_Unchecked(object sender, RoutedEventArgs e)
+        {
+            (DataContext as SwapFIQuoteCardMultiItemViewModel).TenorType = "2";
+        }
+
+        private void farStandardTenorCb_Checked(object sender, RoutedEventArgs e)
+        {
+            (DataContext as SwapFIQuoteCardMultiItemViewModel).TenorType2 = "1";
+        }
+
+        private void farStandardTenorCb_Unchecked(object sender, RoutedEventArgs e)
+        {
+            (DataContext as SwapFIQuoteCardMultiItemViewModel).TenorType2 = "2";
+        }
+
         private void addButton_Click(object sender, RoutedEventArgs e)
         {
             // The group check runs before any tenor validation, so a user without a group never
