@@ -5,7 +5,6 @@ namespace GalvaTix.DalveVel.PlugIns.OutrightTrade
     using GalvaTix.DalveVel.DataManagers.Trade.Handler;
     using GalvaTix.DalveVel.DataManagers.Trade.ViewModels;
     using GalvaTix.DalveVel.DataServices;
-    using GalvaTix.DalveVel.PlugIns.Trade.Views;
     using GalvaTix.PlugInFramework.Core;
     using GalvaTix.TerminalFramework.Toolkit.Events;
     using System;
@@ -96,15 +95,11 @@ namespace GalvaTix.DalveVel.PlugIns.OutrightTrade
         }
 
         /// <summary>
-        /// 外汇远期配置：小数位配置，先保存当前设置以便取消时恢复
+        /// 外汇远期配置
         /// </summary>
         private void configButton_Click(object sender, RoutedEventArgs e)
         {
-            var decimalConfigViewModel = (this.DataContext as ForwardTradeViewModel).DecimalConfigViewModel;
-            decimalConfigViewModel.SavePreList();
-            DecimalConfigWindow window = new DecimalConfigWindow();
-            window.DataContext = decimalConfigViewModel;
-            window.ShowDialog();
+
         }
 
         private void OrderQueryButton_Click(object sender, RoutedEventArgs e)
