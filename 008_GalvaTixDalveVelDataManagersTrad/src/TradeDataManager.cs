@@ -1288,7 +1288,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
                         fxFrqViewModel.TradeStatus = msg.STATUS;
                         fxFrqViewModel.TradeStatusName = msg.STATUSNAME;
                         fxFrqViewModel.TrustDate = msg.TRUSTDATE;
-                        this.tradeidTofxInquiryOrderViewModel.Add(fxFrqViewModel.TradeId, fxFrqViewModel);
+                        this.tradeidTofxInquiryOrderViewModel[fxFrqViewModel.TradeId] = fxFrqViewModel;
 
                         //生成rfqItem
                         InquiryOrderItem rfqItem = new InquiryOrderItem();

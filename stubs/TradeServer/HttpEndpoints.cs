@@ -32,15 +32,11 @@ namespace TradeServer
         /// </summary>
         public const string LogonPath = "/logon.jsp";
 
-        /// <summary>
-        /// Version the update check reports when the served package names none.
-        /// </summary>
-        public const string Version = "1.0.0.0";
-
         private readonly Tables tables;
         private readonly int socketPort;
         private readonly Action<string> loggedIn;
         private readonly HttpListener listener = new HttpListener();
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<string, bool> loggedInUsers = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
         private Thread thread;
 
         /// <param name="loggedIn">told the user id of each successful log-in</param>
@@ -99,7 +95,15 @@ namespace TradeServer
             StandInServer.Log("HTTP {0} {1}", request.HttpMethod, request.Url.PathAndQuery);
             if (request.Url.AbsolutePath == UpdatePath)
             {
-                Send(context, "application/zip", UpdatePackage());
+                // The setup.zip made by DalveVel.Package in the server's working folder; without one, 404.
+                if (File.Exists("setup.zip"))
+                {
+                    Send(context, "application/zip", File.ReadAllBytes("setup.zip"));
+                }
+                else
+                {
+                    context.Response.StatusCode = 404;
+                }
                 return;
             }
             if (request.Url.AbsolutePath == LogonPath)
@@ -126,10 +130,24 @@ namespace TradeServer
                     Send(context, "text/xml", XmlSerializerHelper.Serialize(ChangePassword(XmlSerializerHelper.DeserializeXmlString<FMTS_PSDIN>(body))));
                     break;
                 case "sessionkeep.flowc":
-                    Send(context, "text/plain", "OK " + request.QueryString["userId"]);
+                    string userId = request.QueryString["userId"] ?? "";
+                    if (loggedInUsers.ContainsKey(userId))
+                    {
+                        Send(context, "text/plain", "OK " + userId);
+                    }
+                    else
+                    {
+                        context.Response.StatusCode = 403;
+                    }
                     break;
                 case "updatecheck.flowc":
-                    Send(context, "text/xml", "<UPDATEINFO><TS>1</TS><VERSION>" + PackageVersion() + "</VERSION></UPDATEINFO>");
+                    string version = PackageVersion();
+                    if (version == null)
+                    {
+                        context.Response.StatusCode = 404;
+                        break;
+                    }
+                    Send(context, "text/xml", "<UPDATEINFO><TS>1</TS><VERSION>" + version + "</VERSION></UPDATEINFO>");
                     break;
                 case "dealconfirmation.flowc":
                     Confirmation(context, RecordKind.Deal, request.QueryString["tradeId"]);
@@ -158,6 +176,7 @@ namespace TradeServer
             aglou._PUBLIC_LOGIN.BRANCH = user.Branch;
             aglou._PRIVATE_LOGIN = Tables.LoginPrivate(user, null, socketPort);
             loggedIn(user.UserId);
+            loggedInUsers[user.UserId] = true;
             return aglou;
         }
 
@@ -221,8 +240,7 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// The Version appSetting of DalveVel.exe.config in the served setup.zip; the constant when
-        /// there is none.
+        /// The Version appSetting of DalveVel.exe.config in the served setup.zip; null when there is none.
         /// </summary>
         private static string PackageVersion()
         {
@@ -244,30 +262,7 @@ namespace TradeServer
                     }
                 }
             }
-            return Version;
-        }
-
-        /// <summary>
-        /// The setup.zip made by DalveVel.Package in the server's working folder; without one, a zip holding
-        /// the version the update check reports.
-        /// </summary>
-        private static byte[] UpdatePackage()
-        {
-            if (File.Exists("setup.zip"))
-            {
-                return File.ReadAllBytes("setup.zip");
-            }
-            using (MemoryStream stream = new MemoryStream())
-            {
-                using (ZipArchive zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
-                {
-                    using (StreamWriter writer = new StreamWriter(zip.CreateEntry("version.txt").Open()))
-                    {
-                        writer.Write(Version);
-                    }
-                }
-                return stream.ToArray();
-            }
+            return null;
         }
 
         private static void Send(HttpListenerContext context, string contentType, string text)

@@ -44,8 +44,8 @@ namespace TradeServer
         private readonly Tables tables = new Tables();
 
         /// <summary>
-        /// Deal requests over the user's limit (FMTS_AGRIN or FMTS_CODIN) by trade id, waiting
-        /// for an authorisation.
+        /// Deal and order requests over the user's limit (FMTS_AGRIN, FMTS_CODIN, FMTS_10020,
+        /// FMTS_21001) by trade id, waiting for an authorisation.
         /// </summary>
         private readonly ConcurrentDictionary<string, object> held = new ConcurrentDictionary<string, object>();
         private SocketAcceptor acceptor;
@@ -177,6 +177,10 @@ namespace TradeServer
                     Write(session, ValueDates(valin));
                     break;
                 case FMTS_10010 check:
+                    if (RefusedPair<FMTS_10011>(session, check, check.PRIVATE.CURRPAIR))
+                    {
+                        break;
+                    }
                     FMTS_10011 valid = Wire.Reply<FMTS_10011>(check);
                     valid.CURRPAIR = check.PRIVATE.CURRPAIR;
                     valid.RATEDECIMAL = Tables.ProductOf(check.PRIVATE.CURRPAIR).Decimals.ToString();
@@ -197,11 +201,7 @@ namespace TradeServer
                     Authorise(session, userId, autin);
                     break;
                 case FMTS_90010 auth:
-                    FMTS_90011 authReply = Wire.Reply<FMTS_90011>(auth);
-                    authReply.TRADEID = auth.PRIVATE.TRADEID;
-                    authReply.PROD = auth.PRIVATE.PROD;
-                    authReply.FLAG = auth.PRIVATE.FLAG;
-                    Write(session, tables.CheckUser(auth.PRIVATE.AUTHUSER, auth.PRIVATE.AUTHPASSWORD) == null ? Wire.Fail(authReply, "AUTH-001", "授权用户或密码错误") : authReply);
+                    AuthoriseOrder(session, userId, auth);
                     break;
                 case FMTS_10020 order:
                     InquiryOrder(session, userId, order);
@@ -255,7 +255,8 @@ namespace TradeServer
                 case FMTS_EDQIN edqin:
                     FMTS_EDQOU edqou = Wire.Reply<FMTS_EDQOU>(edqin);
                     int terminatable;
-                    edqou.TRANSACTIONS = tables.Page(RecordKind.ComDeal, userId, null, null, out terminatable).Where(r => !r.IsTerminated).Select(ToTransaction).ToList();
+                    Func<Record, bool> asked = Conditions(edqin.EDQIN_PRIVATE, "DEAL");
+                    edqou.TRANSACTIONS = tables.Page(RecordKind.ComDeal, userId, null, null, out terminatable, r => !r.IsTerminated && asked(r)).Select(ToTransaction).ToList();
                     Write(session, edqou);
                     break;
                 case FMTS_ENDIN endin:
@@ -341,14 +342,19 @@ namespace TradeServer
         {
             SUBIN_PRIVATE request = subin.PRIVATE;
             string subscribeId = subin.PUBLIC.REQID;
+            if (RefusedPair<FMTS_SUBOU>(session, subin, request.CURRPAIR))
+            {
+                return;
+            }
             Product product = Tables.ProductOf(request.CURRPAIR);
             FMTS_SUBOU subou = Wire.Reply<FMTS_SUBOU>(subin);
             subou.SUBSCRIBEID = subscribeId;
             subou.DEALDATE = Tables.Today();
-            subou.TENOR = request.TENOR;
             subou.VALUEDATE = string.IsNullOrEmpty(request.VALUEDATE) ? Tables.ValueDate(request.TENOR) : request.VALUEDATE;
-            subou.TENOR2 = request.TENOR2;
             subou.VALUEDATE2 = string.IsNullOrEmpty(request.TENOR2) ? request.VALUEDATE2 : Tables.ValueDate(request.TENOR2);
+            // A leg at a date without a tenor goes by its date: the cards look each leg's points up by TENOR and TENOR2.
+            subou.TENOR = string.IsNullOrEmpty(request.TENOR) ? subou.VALUEDATE : request.TENOR;
+            subou.TENOR2 = string.IsNullOrEmpty(request.TENOR2) ? subou.VALUEDATE2 : request.TENOR2;
             // The quote holds as long as its feed runs: the forward and swap cards count it down in seconds.
             subou.QUOTETIME = (MaxPushes * PushInterval / 1000).ToString();
             subou.RATEDEC = product.Decimals.ToString();
@@ -366,11 +372,11 @@ namespace TradeServer
             }
             string[] quoted = subou.TENORLIST.SelectMany(l => l.QUOTELIST).Select(q => q.TENOR).Distinct().ToArray();
             subou.POINTLIST = new[] { request.TENOR, request.TENOR2 }.Where(t => !string.IsNullOrEmpty(t)).Union(quoted).Select(Tables.Points).ToList();
-            // A leg at a date without a tenor has the points of the tenor to its right, under the leg's tenor.
+            // A leg at a date without a tenor has the points of the tenor to its right, under the leg's date.
             foreach (TENORCOLL leg in subou.TENORLIST.Where(l => l.QUOTELIST.Last().LRFLAG == "2"))
             {
                 POINTCOLL points = Tables.Points(leg.QUOTELIST.Last().TENOR);
-                points.TENOR = leg.JYFLAG == "1" ? request.TENOR : request.TENOR2;
+                points.TENOR = leg.JYFLAG == "1" ? subou.TENOR : subou.TENOR2;
                 subou.POINTLIST.Add(points);
             }
             Write(session, subou);
@@ -419,8 +425,13 @@ namespace TradeServer
 
         private void SubscribeBoard(IoSession session, FMTS_SQTIN sqtin)
         {
+            System.Collections.Generic.List<CURRPAIR> pairs = sqtin.CURRPAIRLIST ?? new System.Collections.Generic.List<CURRPAIR>();
+            if (pairs.Any(p => RefusedPair<FMTS_SQTOU>(session, sqtin, p.SHORTNAME)))
+            {
+                return;
+            }
             Write(session, Wire.Reply<FMTS_SQTOU>(sqtin));
-            foreach (CURRPAIR pair in sqtin.CURRPAIRLIST ?? new System.Collections.Generic.List<CURRPAIR>())
+            foreach (CURRPAIR pair in pairs)
             {
                 string name = pair.SHORTNAME;
                 StartFeed(session, "QTRFS:" + name, MaxPushes, tick =>
@@ -459,6 +470,10 @@ namespace TradeServer
         private void RequestForQuote(IoSession session, string userId, FMTS_TRDIN trdin)
         {
             FMTS_TRDIN_PRIVATE request = trdin.PRIVATE;
+            if (RefusedPair<FMTS_TRDOU>(session, trdin, request.CURRPAIR))
+            {
+                return;
+            }
             Record rfq = tables.Add(new Record
             {
                 Kind = RecordKind.Rfq,
@@ -576,6 +591,10 @@ namespace TradeServer
         private void QuoteOrder(IoSession session, string userId, FMTS_CAGIN cagin)
         {
             FMTS_CAGIN_PRIVATE request = cagin.PRIVATE;
+            if (RefusedPair<FMTS_CAGOU>(session, cagin, request.CURRPAIR))
+            {
+                return;
+            }
             Record deal = AddDeal(userId, request.PRODUCTID, request.CURRPAIR, request.TENOR, request.DIRECTION, request.DEALCCY, request.DEALAMT, request.PRICE, string.IsNullOrEmpty(request.TENOR) ? request.VALUEDATE : Tables.ValueDate(request.TENOR), cagin.PUBLIC.QURUSERBRANCH, "1", Now());
             if (!string.IsNullOrEmpty(request.PRICE2))
             {
@@ -637,7 +656,7 @@ namespace TradeServer
         }
 
         /// <summary>
-        /// Holds a deal request whose amount is over its user's limit until it is authorised.
+        /// Holds a deal or order request whose amount is over its user's limit until it is authorised.
         /// </summary>
         /// <returns>the reason for the hold; null when the amount is within the limit</returns>
         private string Hold(object request, Record record, decimal amount)
@@ -665,7 +684,7 @@ namespace TradeServer
                 Write(session, Wire.Fail(autou, "AUTH-001", "授权用户或密码错误，或该用户无授权权限"));
                 return;
             }
-            if (!held.TryRemove(autin.PUBLIC.TRADEID ?? "", out request))
+            if ((request = Release(autin.PUBLIC.TRADEID, typeof(FMTS_AGRIN), typeof(FMTS_CODIN))) == null)
             {
                 Write(session, Wire.Fail(autou, "AUTH-002", "没有待授权的交易：" + autin.PUBLIC.TRADEID));
                 return;
@@ -681,9 +700,66 @@ namespace TradeServer
             }
         }
 
-        private void InquiryOrder(IoSession session, string userId, FMTS_10020 order)
+        /// <summary>
+        /// Takes a held request of one of the kinds out of the held ones; null when there is none.
+        /// </summary>
+        private object Release(string tradeId, params Type[] kinds)
         {
-            Record record = tables.Add(new Record
+            object request;
+            return held.TryGetValue(tradeId ?? "", out request) && kinds.Contains(request.GetType()) && held.TryRemove(tradeId, out request) ? request : null;
+        }
+
+        /// <summary>
+        /// An authorisation of a held order (FX inquiry order, commodity resting order) by a user
+        /// allowed to authorise: the reply, then the order goes on the book as any order, its reply
+        /// on its own request id; a refused one leaves the order held.
+        /// </summary>
+        private void AuthoriseOrder(IoSession session, string userId, FMTS_90010 auth)
+        {
+            FMTS_90011 reply = Wire.Reply<FMTS_90011>(auth);
+            reply.TRADEID = auth.PRIVATE.TRADEID;
+            reply.PROD = auth.PRIVATE.PROD;
+            reply.FLAG = auth.PRIVATE.FLAG;
+            User authoriser = tables.CheckUser(auth.PRIVATE.AUTHUSER, auth.PRIVATE.AUTHPASSWORD);
+            object request;
+            if (authoriser == null || !authoriser.Authoriser)
+            {
+                Write(session, Wire.Fail(reply, "AUTH-001", "授权用户或密码错误，或该用户无授权权限"));
+                return;
+            }
+            if ((request = Release(auth.PRIVATE.TRADEID, typeof(FMTS_10020), typeof(FMTS_21001))) == null)
+            {
+                Write(session, Wire.Fail(reply, "AUTH-002", "没有待授权的挂单：" + auth.PRIVATE.TRADEID));
+                return;
+            }
+            Write(session, reply);
+            if (request is FMTS_10020)
+            {
+                InquiryOrder(session, userId, (FMTS_10020)request, tables.Find(RecordKind.InquiryOrder, r => r.TradeId == auth.PRIVATE.TRADEID));
+            }
+            else
+            {
+                CommodityOrder(session, userId, (FMTS_21001)request, tables.Find(RecordKind.ComOrder, r => r.TradeId == auth.PRIVATE.TRADEID));
+            }
+        }
+
+        /// <summary>
+        /// A held request's reply: TS "-1" (authorisation needed) with the reason in ERRMSG.
+        /// </summary>
+        private static T Held<T>(T reply, string reason)
+        {
+            Wire.Set(Wire.Header(Wire.Fail(reply, "LIMIT-001", reason)), "TS", "-1");
+            return reply;
+        }
+
+        /// <param name="authorised">the held order's record, once authorised</param>
+        private void InquiryOrder(IoSession session, string userId, FMTS_10020 order, Record authorised = null)
+        {
+            if (RefusedPair<FMTS_10021>(session, order, order.PRIVATE.CURRPAIR))
+            {
+                return;
+            }
+            Record record = authorised ?? tables.Add(new Record
             {
                 Kind = RecordKind.InquiryOrder,
                 TradeId = tables.NextTradeId(),
@@ -709,7 +785,14 @@ namespace TradeServer
             reply.STATUS = record.Status;
             reply.STATUSNAME = record.StatusName;
             reply.TRUSTDATE = record.TradeDate;
-            Write(session, reply);
+            decimal amount;
+            decimal.TryParse(order.PRIVATE.TRADEAMT, out amount);
+            string reason = authorised == null ? Hold(order, record, amount) : null;
+            Write(session, reason == null ? reply : Held(reply, reason));
+            if (reason != null)
+            {
+                return;
+            }
 
             // Once the order is on the book it waits for the trader's confirmation.
             StartFeed(session, "10041:" + record.TradeId, 1, tick =>
@@ -732,8 +815,10 @@ namespace TradeServer
                 return;
             }
             StopFeeds(session, key => key == "10041:" + record.TradeId);
+            Release(record.TradeId, typeof(FMTS_10020));
             bool confirmed = cancel.PRIVATE.OPERTYPE == "2";
-            record.Status = confirmed ? "28" : "24";
+            // The client's order statuses: 30 挂单已成交, 24 挂单已撤单.
+            record.Status = confirmed ? "30" : "24";
             record.StatusName = confirmed ? "已成交" : "已撤销";
             record.IsFinal = true;
             if (confirmed)
@@ -772,6 +857,10 @@ namespace TradeServer
         {
             Commodity commodity = Tables.CommodityOf(pdqin.PRIVATE.PRODCODE);
             FMTS_PDQOU pdqou = Wire.Reply<FMTS_PDQOU>(pdqin);
+            if (commodity == null)
+            {
+                return Wire.Fail(pdqou, "RFQ-001", "产品未开通：" + pdqin.PRIVATE.PRODCODE);
+            }
             pdqou.PRODCODE = commodity.ProdCode;
             pdqou.COMCODE = commodity.ComCode;
             pdqou.COMTYPE = commodity.ComType;
@@ -815,7 +904,8 @@ namespace TradeServer
                 Rate = commodity.Price.ToString(),
                 Status = "2",
                 TradeDate = Tables.Today(),
-                ValueDate = crfin.PRIVATE.SETDATE
+                ValueDate = crfin.PRIVATE.SETDATE,
+                PriceDate = crfin.PRIVATE.PRICEDATE
             });
             Write(session, Wire.Reply<FMTS_CRFOU>(crfin));
             FMTS_CRFDT crfdt = Wire.Reply<FMTS_CRFDT>(crfin);
@@ -852,16 +942,21 @@ namespace TradeServer
             codou.FLAG = "0";
             if (dealt)
             {
-                Record deal = tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = rfq.ProdId, Pair = rfq.Pair, Tenor = rfq.Tenor, Direction = rfq.Direction, Ccy = rfq.Ccy, Amount = rfq.Amount, Rate = rfq.Rate, Status = "6", IsFinal = true, TradeDate = rfq.TradeDate, ValueDate = rfq.ValueDate, TrdMode = "2" });
+                Record deal = tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = rfq.ProdId, Pair = rfq.Pair, Tenor = rfq.Tenor, Direction = rfq.Direction, Ccy = rfq.Ccy, Amount = rfq.Amount, Rate = rfq.Rate, Status = "6", IsFinal = true, TradeDate = rfq.TradeDate, ValueDate = rfq.ValueDate, PriceDate = rfq.PriceDate, TrdMode = "2" });
                 codou.CONTRACTID = deal.TradeId;
             }
             Write(session, codou);
         }
 
-        private void CommodityOrder(IoSession session, string userId, FMTS_21001 order)
+        /// <param name="authorised">the held order's record, once authorised</param>
+        private void CommodityOrder(IoSession session, string userId, FMTS_21001 order, Record authorised = null)
         {
             CRFOIN_PRIVATE request = order.PRIVATE;
-            Record record = tables.Add(new Record
+            if (RefusedCommodity<FMTS_21002>(session, order, request.PRODCODE))
+            {
+                return;
+            }
+            Record record = authorised ?? tables.Add(new Record
             {
                 Kind = RecordKind.ComOrder,
                 TradeId = tables.NextTradeId(),
@@ -874,17 +969,25 @@ namespace TradeServer
                 Ccy = request.SETCCY,
                 Amount = request.TRADENUM,
                 Rate = request.PRICE,
-                Status = "挂单未成交",
                 TradeDate = Tables.Today(),
+                OrderTime = Now(),
                 ValueDate = request.SETDATE,
+                PriceDate = request.PRICEDATE,
                 Order = request
             });
+            // Lots × trade ratio × price against the limit; a held order waits as 挂单待确认.
+            string reason = authorised == null ? Hold(order, record, Quantity(record) * decimal.Parse(record.Rate)) : null;
+            record.Status = reason == null ? "挂单未成交" : "挂单待确认";
             FMTS_21002 reply = Wire.Reply<FMTS_21002>(order);
             reply.TRADEID = record.TradeId;
             reply.ORDERSTATUS = record.Status;
             reply.APPLYDATE = record.TradeDate;
             reply.OPERATIONFLAG = "0";
-            Write(session, reply);
+            Write(session, reason == null ? reply : Held(reply, reason));
+            if (reason != null)
+            {
+                return;
+            }
 
             // The order rests until its price meets the market (the commodity's price): a buy ("0")
             // at or above it, a sell at or below it. Then it waits for the trader's confirmation.
@@ -897,12 +1000,17 @@ namespace TradeServer
                     return;
                 }
                 record.Status = "挂单成交待确认";
+                record.TransactionAmt = (Quantity(record) * price).ToString("0.00");
+                int wait;
+                // An order that deals by itself (AUTODEALFLAG 1) does so within its wait, in seconds, once met.
+                record.AutoDealLimitTime = request.AUTODEALFLAG == "1" && int.TryParse(request.AUTODEALWAITTIME, out wait) ? DateTime.Now.AddSeconds(wait).ToString("yyyy-MM-dd HH:mm:ss") : null;
                 FMTS_21003 push = Wire.Reply<FMTS_21003>(order);
                 push.TRADEID = record.TradeId;
                 push.ORDERSTATUS = record.Status;
                 push.ACTTYPE = "2";
                 push.TRADEDEALDATE = Tables.Today();
-                push.TRANSACTIONAMT = (Quantity(record) * price).ToString("0.00");
+                push.TRANSACTIONAMT = record.TransactionAmt;
+                push.AUTODEALLIMITTIME = record.AutoDealLimitTime;
                 Write(session, push);
             }, null);
         }
@@ -925,14 +1033,16 @@ namespace TradeServer
                 return;
             }
             StopFeeds(session, key => key == "21003:" + record.TradeId);
+            Release(record.TradeId, typeof(FMTS_21001));
             record.IsFinal = true;
             record.Status = dealt ? "挂单已成交" : "挂单已撤单";
+            record.ConfirmUserName = tables.NameOf(userId);
             if (dealt)
             {
-                tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = record.ProdId, Pair = record.Pair, Tenor = record.Tenor, Direction = record.Direction, Ccy = record.Ccy, Amount = record.Amount, Rate = record.Rate, Status = "6", IsFinal = true, TradeDate = Tables.Today(), ValueDate = record.ValueDate, TrdMode = "3", Order = record.Order });
+                tables.Add(new Record { Kind = RecordKind.ComDeal, TradeId = tables.NextTradeId(), UserId = userId, ProdId = record.ProdId, Pair = record.Pair, Tenor = record.Tenor, Direction = record.Direction, Ccy = record.Ccy, Amount = record.Amount, Rate = record.Rate, Status = "6", IsFinal = true, TradeDate = Tables.Today(), ValueDate = record.ValueDate, PriceDate = record.PriceDate, TrdMode = "3", Order = record.Order });
             }
             reply.ORDERSTATUS = record.Status;
-            reply.CONFIRMUSERNAME = userId;
+            reply.CONFIRMUSERNAME = record.ConfirmUserName;
             Write(session, reply);
         }
         private void CommodityStatus(IoSession session, FMTS_TIQIN tiqin)
@@ -980,7 +1090,7 @@ namespace TradeServer
                 deal.IsTerminated = true;
             }
             // Status "1" is 已成交 in the client's termination list.
-            Record termination = tables.Add(new Record { Kind = RecordKind.Termination, TradeId = tables.NextTradeId(), ReqId = endin.PUBLIC.REQID, UserId = userId, ProdId = request.PRODUCTID, Pair = request.PRODCODE, Ccy = deals[0].Ccy, Amount = deals.Length.ToString(), Rate = profit.ToString("0.00"), Status = "1", IsFinal = true, TradeDate = Tables.Today(), ValueDate = request.TERMEFFDATE });
+            Record termination = tables.Add(new Record { Kind = RecordKind.Termination, TradeId = tables.NextTradeId(), ReqId = endin.PUBLIC.REQID, UserId = userId, ProdId = request.PRODUCTID, Pair = request.PRODCODE, Ccy = deals[0].Ccy, Amount = deals.Length.ToString(), Rate = profit.ToString("0.00"), Status = "1", IsFinal = true, TradeDate = Tables.Today(), ValueDate = request.TERMEFFDATE, PriceDate = deals[0].PriceDate });
             endou.TRADEID = termination.TradeId;
             Write(session, endou);
             FMTS_ENDDT enddt = Wire.Reply<FMTS_ENDDT>(endin);
@@ -1012,31 +1122,32 @@ namespace TradeServer
                 case FMTS_21004 comOrders:
                     FMTS_21005 comOrderPage = Wire.Reply<FMTS_21005>(query);
                     comOrderPage.QRYFLAG = page is FMTS_21004_PRIVATE ? ((FMTS_21004_PRIVATE)page).QRYFLAG : null;
-                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total, r => comOrderPage.QRYFLAG != "0" || !r.IsFinal).Select(ToTransaction).ToList();
+                    Func<Record, bool> asked = Conditions(page, "APPLY");
+                    comOrderPage.TRANSACTIONS = tables.Page(RecordKind.ComOrder, userId, page.BEGINNUM, page.FETCHNUM, out total, r => (comOrderPage.QRYFLAG != "0" || !r.IsFinal) && asked(r)).Select(ToTransaction).ToList();
                     comOrderPage.TOTALNUM = total.ToString();
                     Write(session, comOrderPage);
                     break;
                 case FMTS_CTQIN comDeals:
                     FMTS_CTQOU comDealPage = Wire.Reply<FMTS_CTQOU>(query);
-                    comDealPage.PRIVATE = new PagedQueryResponsePrivate { TRANSACTIONS = tables.Page(RecordKind.ComDeal, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList() };
+                    comDealPage.PRIVATE = new PagedQueryResponsePrivate { TRANSACTIONS = tables.Page(RecordKind.ComDeal, userId, page.BEGINNUM, page.FETCHNUM, out total, Conditions(page, "")).Select(ToTransaction).ToList() };
                     comDealPage.PRIVATE.TOTALNUM = total.ToString();
                     Write(session, comDealPage);
                     break;
                 case FMTS_CAQIN comRfqs:
                     FMTS_CAQOU comRfqPage = Wire.Reply<FMTS_CAQOU>(query);
-                    comRfqPage.TRANSACTIONS = tables.Page(RecordKind.ComRfq, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    comRfqPage.TRANSACTIONS = tables.Page(RecordKind.ComRfq, userId, page.BEGINNUM, page.FETCHNUM, out total, Conditions(page, "APPLY")).Select(ToTransaction).ToList();
                     comRfqPage.TOTALNUM = total.ToString();
                     Write(session, comRfqPage);
                     break;
                 case FMTS_TEQIN terminationApplies:
                     FMTS_TEQOU teqou = Wire.Reply<FMTS_TEQOU>(query);
-                    teqou.TRANSACTIONS = tables.Page(RecordKind.Termination, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    teqou.TRANSACTIONS = tables.Page(RecordKind.Termination, userId, page.BEGINNUM, page.FETCHNUM, out total, Conditions(page, "APPLY")).Select(ToTransaction).ToList();
                     teqou.TOTALNUM = total.ToString();
                     Write(session, teqou);
                     break;
                 case FMTS_TDQIN terminationDeals:
                     FMTS_TDQOU tdqou = Wire.Reply<FMTS_TDQOU>(query);
-                    tdqou.TRANSACTIONS = tables.Page(RecordKind.Termination, userId, page.BEGINNUM, page.FETCHNUM, out total).Select(ToTransaction).ToList();
+                    tdqou.TRANSACTIONS = tables.Page(RecordKind.Termination, userId, page.BEGINNUM, page.FETCHNUM, out total, Conditions(page, "TRADE")).Select(ToTransaction).ToList();
                     tdqou.TOTALNUM = total.ToString();
                     Write(session, tdqou);
                     break;
@@ -1052,6 +1163,26 @@ namespace TradeServer
         private static bool Asked(string asked, string value, string all)
         {
             return string.IsNullOrEmpty(asked) || asked == all || asked == value;
+        }
+
+        /// <summary>
+        /// A commodity list's conditions, as far as its request sends them: product, commodity, status,
+        /// trade mode ("All" for any) and the price, settlement and apply (or trade, deal) date ranges.
+        /// </summary>
+        private static Func<Record, bool> Conditions(object asked, string day)
+        {
+            Func<string, string> get = name => Wire.Get(asked, name);
+            return r => Asked(get("PRODUCTID"), r.ProdId, null) && Asked(get("PRODCODE"), r.Pair, "All") && Asked(get("STATUS"), r.Status, "All") && Asked(get("TRDMODE"), r.TrdMode, "All")
+                && Within(r.PriceDate, get("PRICESTARTDATE"), get("PRICEENDDATE")) && Within(r.ValueDate, get("SETSTARTDATE"), get("SETENDDATE")) && Within(r.TradeDate, get(day + "STARTDATE"), get(day + "ENDDATE"));
+        }
+
+        /// <summary>
+        /// Whether a date lies in a range sent as yyyyMMdd; an unsent bound holds any date.
+        /// </summary>
+        private static bool Within(string date, string start, string end)
+        {
+            date = (date ?? "").Replace("-", "").Replace("/", "");
+            return (string.IsNullOrEmpty(start) || string.CompareOrdinal(date, start) >= 0) && (string.IsNullOrEmpty(end) || string.CompareOrdinal(date, end) <= 0);
         }
 
         private static ORDERRECORD ToOrderRecord(Record r)
@@ -1085,15 +1216,16 @@ namespace TradeServer
 
         /// <summary>
         /// A commodity record as a list row: the commodity's own fields from the table, a resting
-        /// order's from its request.
+        /// order's from its request and its record.
         /// </summary>
-        private static TRANSACTION ToTransaction(Record r)
+        private TRANSACTION ToTransaction(Record r)
         {
             Commodity commodity = Tables.CommodityOf(r.Pair);
             CRFOIN_PRIVATE order = r.Order ?? new CRFOIN_PRIVATE();
             return new TRANSACTION { TERMINATEID = r.Kind == RecordKind.Termination ? r.TradeId : null, CLR_PROFIT = r.Kind == RecordKind.Termination ? r.Rate : null, PRODUCTID = r.ProdId, PRODCODE = r.Pair, TRADEDATE = r.TradeDate, SETDATE = r.ValueDate, TENOR = r.Tenor, DIRECTION = r.Direction, TRADENUM = r.Amount, PRICE = r.Rate, SETCCY = r.Ccy, TRADERUSERID = r.UserId, TRADER = r.UserId, STATUS = r.Status, CLIENTID = r.ReqId, CONTRACTID = r.TradeId, APPLYSEQ = r.TradeId,
                 MARKET = Tables.Targets[0], COMCODE = commodity.ComCode, COMTYPE = commodity.ComType, TRADERATIO = commodity.TradeRatio, QUOTEUNIT = commodity.QuoteUnit, QUOTECCY = commodity.Ccy, CCYUNIT = commodity.Ccy, TRDMODE = r.TrdMode,
-                DEALTAMT = r.Kind == RecordKind.Termination ? null : Quantity(r).ToString(), PRICEDATE = order.PRICEDATE, DEALSUM = order.DEALSUM, ORDERLIMITDT = order.ORDERLIMITDT, AUTODEALFLAG = order.AUTODEALFLAG, AUTODEALWAITTIME = order.AUTODEALWAITTIME };
+                DEALTAMT = r.Kind == RecordKind.Termination ? null : Quantity(r).ToString(), PRICEDATE = r.PriceDate, DEALSUM = order.DEALSUM, ORDERLIMITDT = order.ORDERLIMITDT, AUTODEALFLAG = order.AUTODEALFLAG, AUTODEALWAITTIME = order.AUTODEALWAITTIME,
+                APPLYDATE = r.TradeDate, APPLYTIME = r.OrderTime, APPLYUSERNAME = tables.NameOf(r.UserId), TRANSACTIONAMT = r.TransactionAmt, CONFIRMUSERNAME = r.ConfirmUserName, AUTODEALLIMITTIME = r.AutoDealLimitTime };
         }
 
         /// <summary>
@@ -1104,6 +1236,32 @@ namespace TradeServer
             decimal lots;
             decimal.TryParse(r.Amount, out lots);
             return lots * decimal.Parse(Tables.CommodityOf(r.Pair).TradeRatio);
+        }
+
+        /// <summary>
+        /// Refuses a request for a pair the tables don't hold (PAIR-001); true when refused.
+        /// </summary>
+        private static bool RefusedPair<T>(IoSession session, object request, string pair) where T : new()
+        {
+            if (Tables.ProductOf(pair) != null)
+            {
+                return false;
+            }
+            Write(session, Wire.Fail(Wire.Reply<T>(request), "PAIR-001", "货币对未开通：" + pair));
+            return true;
+        }
+
+        /// <summary>
+        /// Refuses a request for a commodity the tables don't hold (RFQ-001, as the commodity RFQ); true when refused.
+        /// </summary>
+        private static bool RefusedCommodity<T>(IoSession session, object request, string prodCode) where T : new()
+        {
+            if (Tables.CommodityOf(prodCode) != null)
+            {
+                return false;
+            }
+            Write(session, Wire.Fail(Wire.Reply<T>(request), "RFQ-001", "产品未开通：" + prodCode));
+            return true;
         }
 
         private static string Now()

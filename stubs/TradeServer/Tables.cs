@@ -96,6 +96,15 @@ namespace TradeServer
         public string ValueDate;
         public string TrdMode;
         public string OrderTime;
+        public string PriceDate;
+
+        /// <summary>
+        /// A resting order's amount when met, the name of whoever dealt it and, when it deals by
+        /// itself, until when.
+        /// </summary>
+        public string TransactionAmt;
+        public string ConfirmUserName;
+        public string AutoDealLimitTime;
 
         /// <summary>
         /// The far leg of a swap; empty for a single-leg record.
@@ -183,6 +192,14 @@ namespace TradeServer
         }
 
         /// <summary>
+        /// The user's name as the terminal shows it after the log-in (its USERNAME).
+        /// </summary>
+        public string NameOf(string userId)
+        {
+            return users.First(u => u.UserId == userId).NameZh;
+        }
+
+        /// <summary>
         /// The user's deal limit; none for an unknown user.
         /// </summary>
         public decimal Limit(string userId)
@@ -244,12 +261,12 @@ namespace TradeServer
 
         public static Product ProductOf(string pair)
         {
-            return Products.FirstOrDefault(p => p.Pair == pair) ?? Products[0];
+            return Products.FirstOrDefault(p => p.Pair == pair);
         }
 
         public static Commodity CommodityOf(string prodCode)
         {
-            return Commodities.FirstOrDefault(c => c.ProdCode == prodCode) ?? Commodities[0];
+            return Commodities.FirstOrDefault(c => c.ProdCode == prodCode);
         }
 
         /// <summary>
