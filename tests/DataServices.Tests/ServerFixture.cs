@@ -57,10 +57,10 @@ namespace DataServices.Tests
         /// <summary>
         /// Logs in as trader01 over HTTP and returns the reply.
         /// </summary>
-        public FMTS_AGLOU LogIn(string password = "123456")
+        public FMTS_AGLOU LogIn()
         {
             BlockingCollection<FMTS_AGLOU> replies = new BlockingCollection<FMTS_AGLOU>();
-            Login.Login("trader01", password, replies.Add);
+            Login.Login("trader01", "123456", replies.Add);
             FMTS_AGLOU reply;
             Assert.True(replies.TryTake(out reply, Wait), "no login reply");
             return reply;
