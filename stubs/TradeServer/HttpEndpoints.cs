@@ -23,7 +23,7 @@ namespace TradeServer
         public const string ServletPath = "/servlet/com.obdevan.cte.cs.servlet.WithoutSessionReqServlet";
 
         /// <summary>
-        /// Path of the update package (the client's UpdateSoftIp setting).
+        /// Path of the update package (the client's UpdateSoftIP setting).
         /// </summary>
         public const string UpdatePath = "/update/DalveVel.zip";
 
