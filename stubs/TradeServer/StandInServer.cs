@@ -676,20 +676,11 @@ namespace TradeServer
         /// </summary>
         private void Authorise(IoSession session, string userId, FMTS_AUTIN autin)
         {
-            FMTS_AUTOU autou = Wire.Reply<FMTS_AUTOU>(autin);
-            User authoriser = tables.CheckUser(autin.PUBLIC.AUTHUSER, autin.PUBLIC.AUTHPASSWORD);
-            object request;
-            if (authoriser == null || !authoriser.Authoriser)
+            object request = Release(session, Wire.Reply<FMTS_AUTOU>(autin), autin.PUBLIC.AUTHUSER, autin.PUBLIC.AUTHPASSWORD, autin.PUBLIC.TRADEID, typeof(FMTS_AGRIN), typeof(FMTS_CODIN));
+            if (request == null)
             {
-                Write(session, Wire.Fail(autou, "AUTH-001", "授权用户或密码错误，或该用户无授权权限"));
                 return;
             }
-            if ((request = Release(autin.PUBLIC.TRADEID, typeof(FMTS_AGRIN), typeof(FMTS_CODIN))) == null)
-            {
-                Write(session, Wire.Fail(autou, "AUTH-002", "没有待授权的交易：" + autin.PUBLIC.TRADEID));
-                return;
-            }
-            Write(session, autou);
             if (request is FMTS_AGRIN)
             {
                 Agreement(session, userId, (FMTS_AGRIN)request, true);
@@ -710,6 +701,28 @@ namespace TradeServer
         }
 
         /// <summary>
+        /// An authorisation's answer: refused (AUTH-001) unless the user may authorise, refused (AUTH-002)
+        /// when nothing of the kinds is held under the trade id; else the reply, and the held request released.
+        /// </summary>
+        private object Release<T>(IoSession session, T reply, string user, string password, string tradeId, params Type[] kinds)
+        {
+            User authoriser = tables.CheckUser(user, password);
+            object request;
+            if (authoriser == null || !authoriser.Authoriser)
+            {
+                Write(session, Wire.Fail(reply, "AUTH-001", "授权用户或密码错误，或该用户无授权权限"));
+                return null;
+            }
+            if ((request = Release(tradeId, kinds)) == null)
+            {
+                Write(session, Wire.Fail(reply, "AUTH-002", "没有待授权的交易：" + tradeId));
+                return null;
+            }
+            Write(session, reply);
+            return request;
+        }
+
+        /// <summary>
         /// An authorisation of a held order (FX inquiry order, commodity resting order) by a user
         /// allowed to authorise: the reply, then the order goes on the book as any order, its reply
         /// on its own request id; a refused one leaves the order held.
@@ -720,19 +733,11 @@ namespace TradeServer
             reply.TRADEID = auth.PRIVATE.TRADEID;
             reply.PROD = auth.PRIVATE.PROD;
             reply.FLAG = auth.PRIVATE.FLAG;
-            User authoriser = tables.CheckUser(auth.PRIVATE.AUTHUSER, auth.PRIVATE.AUTHPASSWORD);
-            object request;
-            if (authoriser == null || !authoriser.Authoriser)
+            object request = Release(session, reply, auth.PRIVATE.AUTHUSER, auth.PRIVATE.AUTHPASSWORD, auth.PRIVATE.TRADEID, typeof(FMTS_10020), typeof(FMTS_21001));
+            if (request == null)
             {
-                Write(session, Wire.Fail(reply, "AUTH-001", "授权用户或密码错误，或该用户无授权权限"));
                 return;
             }
-            if ((request = Release(auth.PRIVATE.TRADEID, typeof(FMTS_10020), typeof(FMTS_21001))) == null)
-            {
-                Write(session, Wire.Fail(reply, "AUTH-002", "没有待授权的挂单：" + auth.PRIVATE.TRADEID));
-                return;
-            }
-            Write(session, reply);
             if (request is FMTS_10020)
             {
                 InquiryOrder(session, userId, (FMTS_10020)request, tables.Find(RecordKind.InquiryOrder, r => r.TradeId == auth.PRIVATE.TRADEID));
