@@ -260,6 +260,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
             this.ComRfqItemQueryCollection.Clear();
             this.timer.Stop();
             this.BusyIndicatorVisibility = Visibility.Collapsed;
+            this.QueryBtnEnabled = true;
             int num = data.TRANSACTIONS.Count;
             // The "Tip" caption comes from the first merged dictionary, and indexing [0] throws if
             // there are no merged dictionaries.

@@ -295,6 +295,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
             this.timer.Stop();
             this.DealItemCollection.Clear();
             this.BusyIndicatorVisibility = Visibility.Collapsed;
+            this.QueryBtnEnabled = true;
             int num = data.PRIVATE.TRANSACTIONS.Count;
             ResourceDictionary mr = Application.Current.Resources.MergedDictionaries[0];
             if (num <= 0)
@@ -340,6 +341,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
             this.timer.Stop();
             this.DealItemCollection.Clear();
             this.BusyIndicatorVisibility = Visibility.Collapsed;
+            this.QueryBtnEnabled = true;
 
             int num = data.PRIVATE.TRANSACTIONS.Count;
             ResourceDictionary mr = Application.Current.Resources.MergedDictionaries[0];

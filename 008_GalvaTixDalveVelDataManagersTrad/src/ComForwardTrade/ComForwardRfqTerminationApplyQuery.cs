@@ -240,6 +240,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
         public void GetResult(FMTS_TEQOU data)
         {
             BusyIndicatorVisibility = Visibility.Collapsed;
+            QueryBtnEnabled = true;
             timer.Stop();
             // The list is emptied before refilling, so rows from the previous page or query do not
             // stay on screen.

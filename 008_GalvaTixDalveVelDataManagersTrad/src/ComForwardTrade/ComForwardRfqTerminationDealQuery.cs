@@ -173,6 +173,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ComForwardTrade
         public void GetResult(FMTS_TDQOU data)
         {
             BusyIndicatorVisibility = Visibility.Collapsed;
+            QueryBtnEnabled = true;
             // The timer is stopped before the rows are handled, so the timeout alert in
             // RfqTimer_Elapsed cannot appear after a reply has arrived.
             timer.Stop();
