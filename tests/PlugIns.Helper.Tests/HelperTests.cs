@@ -6,8 +6,10 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using GalvaTix.DalveVel.DataManagers.SystemConfig.ViewModels;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
 using GalvaTix.DalveVel.PlugIns.Helper;
+using GalvaTix.Framework.Core;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.Framework.Practices.MVVM;
 using GalvaTix.PlugInFramework.Core;
@@ -21,8 +23,8 @@ using Xunit;
 namespace PlugIns.Helper.Tests
 {
     /// <summary>
-    /// The helper plug-ins' WPF-free jobs: their menus, the update check against the stand-in
-    /// server's HTTP endpoint, and the hand-over to the updater.
+    /// The helper plug-ins' WPF-free jobs: their menus, the system settings' save, the update check
+    /// against the stand-in server's HTTP endpoint, and the hand-over to the updater.
     /// </summary>
     public class HelperTests
     {
@@ -53,6 +55,19 @@ namespace PlugIns.Helper.Tests
             Assert.Equal(new[] { "SystemConfig", "TradeParamSettings", "TraderConfig" }, menu.Added.Select(node => node.Nodes.Single().Name));
             Assert.Equal("ParameterCfg", menu.Added[0].Nodes[0].DisplayName);
             Assert.All(menu.Added, node => Assert.Single(node.Nodes[0].Commands));
+        }
+
+        [Fact]
+        public void SystemSettingsSaveWritesTheProgramsConfigFileAndIsReadBack()
+        {
+            // As the settings window reads a key, then SystemMenuViewModel.Save writes it through the same manager.
+            LoopbackServer.SetSettings("Timeout", "30");
+            IConfigManager config = ConfigFactory.GetConfigManager();
+            Assert.Equal("30", config.GetValue("Timeout"));
+
+            config.SetConfigValue("Timeout", "45");
+
+            Assert.Equal("45", config.GetValue("Timeout"));
         }
 
         [Fact]
