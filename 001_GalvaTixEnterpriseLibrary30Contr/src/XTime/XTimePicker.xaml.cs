@@ -134,8 +134,8 @@ namespace GalvaTix.Enterprise.Library_30.Controls.XTime
                         return;
                     }
                     // Hours above 23 are rejected. A leading "-" or "+" is accepted by TryParse,
-                    // so "-1" passes this check.
-                    if (tmpOut > 23)
+                    // so negative values are rejected here as well.
+                    if (tmpOut > 23 || tmpOut < 0)
                     {
                         txt.Text = preHourText;
                         txt.Select(i, 0);
@@ -173,7 +173,7 @@ namespace GalvaTix.Enterprise.Library_30.Controls.XTime
                         return;
                     }
                     // Minutes above 59 are rejected, keeping the previous text.
-                    if (tmpOut > 59)
+                    if (tmpOut > 59 || tmpOut < 0)
                     {
                         txt.Text = preMinuteText;
                         txt.Select(i, 0);
@@ -210,7 +210,7 @@ namespace GalvaTix.Enterprise.Library_30.Controls.XTime
                         return;
                     }
                     // Seconds above 59 are rejected, keeping the previous text.
-                    if (tmpOut > 59)
+                    if (tmpOut > 59 || tmpOut < 0)
                     {
                         txt.Text = preSecondText;
                         txt.Select(i, 0);
