@@ -62,10 +62,13 @@ namespace GalvaTix.Framework.Communication
             // bytes arrive.
             var start = buffer.Position;
             var sb = new StringBuilder();
+            var decoder = Encoding.GetDecoder();
+            var chars = new char[Encoding.GetMaxCharCount(1)];
             while (buffer.Available > 0)
             {
-                var data = buffer.ReadChar();
-                sb.Append(data);
+                var data = (byte) buffer.ReadByte();
+                var count = decoder.GetChars(new[] { data }, 0, 1, chars, 0);
+                sb.Append(chars, 0, count);
                 // The whole text is rebuilt and checked after every character, so longer messages
                 // cost more to decode.
                 var dataString = sb.ToString();
