@@ -74,7 +74,7 @@ namespace GalvaTix.DalveVel.CommonControl
                     Text = Text.Remove(nValidCursorPosi, arryTextChanges[0].AddedLength);
                     Select(nValidCursorPosi, 0);
                 }
-                else if (!double.TryParse(sTextTemp, out nTextValue) || nTextValue >= 1e15 || !bTextChanged)
+                else if (!double.TryParse(sTextTemp, out nTextValue) || Math.Abs(nTextValue) >= 1e15 || !bTextChanged)
                 {
                     //如果不合法，恢复Text为之前的值
                     //To avoid triggering an endless loop
@@ -96,15 +96,15 @@ namespace GalvaTix.DalveVel.CommonControl
                         string strTextDecmalPart = sTextTemp.Substring(nSepaIndex);
                         sTextTemp = sTextTemp.Substring(0, nSepaIndex);
 
-                        if (string.IsNullOrEmpty(sTextTemp))
+                        if (string.IsNullOrEmpty(sTextTemp) || sTextTemp == "-")
                         {
-                            Text = "0" + strTextDecmalPart;
+                            Text = sTextTemp + "0" + strTextDecmalPart;
                         }
                         else
                         {
                             // The integer part goes through long so grouping keeps all digits
                             // below 1e15; the fraction is kept as typed.
-                            Text = long.Parse(sTextTemp).ToString("N0") + strTextDecmalPart;
+                            Text = (sTextTemp.StartsWith("-") ? "-" : "") + Math.Abs(long.Parse(sTextTemp)).ToString("N0") + strTextDecmalPart;
                         }
                     }
                     else
