@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -127,13 +128,13 @@ namespace GalvaTix.DalveVel.CommonControl
                         }
                         else
                         {
-                            this.Text = double.Parse(text).ToString("N0") + pointString;
+                            this.Text = double.Parse(text).ToString("N0", CultureInfo.InvariantCulture) + pointString;
                         }
 
                     }
                     else
                     {
-                        this.Text = value.ToString("N0");
+                        this.Text = value.ToString("N0", CultureInfo.InvariantCulture);
                     }
 
                     this.TextChanged += TextBox_TextChanged;
@@ -195,12 +196,12 @@ namespace GalvaTix.DalveVel.CommonControl
                         }
                         else
                         {
-                            this.Text = double.Parse(text).ToString("N0") + pointString;
+                            this.Text = double.Parse(text).ToString("N0", CultureInfo.InvariantCulture) + pointString;
                         }
                     }
                     else
                     {
-                        this.Text = value.ToString("N0");
+                        this.Text = value.ToString("N0", CultureInfo.InvariantCulture);
                     }
 
                     this.TextChanged += TextBox_TextChanged;
