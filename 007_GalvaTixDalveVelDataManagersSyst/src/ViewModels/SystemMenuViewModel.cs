@@ -866,8 +866,8 @@ namespace GalvaTix.DalveVel.DataManagers.SystemConfig.ViewModels
             ReconnectInterval = int.Parse(configManager.GetValue("ReconnectInterval"));
             SSICFLAG = configManager.GetValue("SSICFLAG");
             CounterParty = configManager.GetValue("CounterParty");
-            // MaxSubNum, WarnSubNum and the crude-oil pair are loaded here, but Save does not
-            // write these four keys back.
+            // MaxSubNum, WarnSubNum and the crude-oil pair are loaded here, and Save writes
+            // these four keys back.
             MaxRows = int.Parse(configManager.GetValue("MaxRows"));
             MaxSubNum = int.Parse(configManager.GetValue("MaxSubNum"));
             WarnSubNum = int.Parse(configManager.GetValue("WarnSubNum"));
@@ -908,6 +908,10 @@ namespace GalvaTix.DalveVel.DataManagers.SystemConfig.ViewModels
                 ConfigManager.SetConfigValue("SSICFLAG", SSICFLAG);
                 ConfigManager.SetConfigValue("CounterParty", CounterParty);
                 ConfigManager.SetConfigValue("MaxRows", MaxRows.ToString());
+                ConfigManager.SetConfigValue("MaxSubNum", MaxSubNum.ToString());
+                ConfigManager.SetConfigValue("WarnSubNum", WarnSubNum.ToString());
+                ConfigManager.SetConfigValue("CrudeOilMaxSubNum", CrudeOilMaxSubNum.ToString());
+                ConfigManager.SetConfigValue("CrudeOilWarnSubNum", CrudeOilWarnSubNum.ToString());
                 ConfigManager.SetConfigValue("CalcYield", CalcYield.ToString());
                 ConfigManager.SetConfigValue("AutoQuote", AutoQuote.ToString());
                 ConfigManager.SetConfigValue("YieldDeviation", YieldDeviation.ToString());
