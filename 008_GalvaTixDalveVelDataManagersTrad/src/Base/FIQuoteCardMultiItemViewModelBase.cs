@@ -787,12 +787,13 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
         protected virtual bool NotEmptyValiadate()
         {
             bool result = true;
+            double amount;
             if (string.IsNullOrEmpty(Volumn))
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
                 return false;
             }
-            else if (double.Parse(this.Volumn.Replace(",", "")) <= 0)
+            else if (!double.TryParse(this.Volumn.Replace(",", ""), out amount) || amount <= 0)
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "交易金额不能为0");
                 return false;

@@ -369,12 +369,13 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
         {
             // Checks run in order and stop at the first failure, so only one alert is shown per
             // attempt.
+            double amount;
             if (String.IsNullOrEmpty(Volumn))
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
                 return false;
             }
-            else if (double.Parse(Volumn.Replace(",", "")) <= 0)
+            else if (!double.TryParse(Volumn.Replace(",", ""), out amount) || amount <= 0)
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "交易金额不能为0");
                 return false;
