@@ -684,11 +684,11 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
 
             var srv = DataCenter.CreateInstance().GetDataService<DistributeDataService>();
 
-            int startIndex = Int32.Parse(TotalPage);//总页数
+            int startIndex = (int.Parse(CurrentIndex) - 1) * MaxRows + 1;//当前页起始位
 
             // From page 3 of 5 with MaxRows 20, startIndex becomes 3 * 20 + 1 = 61, which maps
             // back to page 4.
-            if (int.Parse(CurrentIndex) + 1 <= startIndex)//当前页加一小于总页数，启始位加，反之不变
+            if (int.Parse(CurrentIndex) + 1 <= Int32.Parse(TotalPage))//当前页加一小于总页数，启始位加，反之不变
             {
                 startIndex = int.Parse(CurrentIndex) * MaxRows + 1;
             }
@@ -710,7 +710,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
                 //交易员，取交易员编号
                 ales10019.QURUSER = (DataCenter.Instance.GetData("USERID")).ToString();
             }
-            else if (qurType == "机构" || qurType == "Institute")
+            else if (qurType == "机构" || qurType == "Institute" || qurType == "Branch")
             {
                 //区分交易员还是机构报价查询
                 //机构，取机构编号
