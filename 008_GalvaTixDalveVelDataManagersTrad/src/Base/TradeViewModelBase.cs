@@ -929,10 +929,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Base
             var dm =
              DataCenter.Instance.GetDataManager<TradeDataManager>(AppDomain.CurrentDomain);
 
-            // Entries are matched by exact runtime type, not by instance. Request IDs mapped to
-            // any other open view model of the same concrete class are removed too, while those
-            // mapped to subclasses or base types are kept.
-            dm.ReqToTradeViewModel.Where(s => s.Value.GetType() == this.GetType()).Select(s => s.Key)
+            // Entries are matched by instance, so request IDs mapped to any other open view model
+            // are kept. The keys are copied before any removal.
+            dm.ReqToTradeViewModel.Where(s => ReferenceEquals(s.Value, this)).Select(s => s.Key).ToList()
                 .Foreach(tradeviewModelKey => dm.RemoveReqID(tradeviewModelKey));
         }
 
