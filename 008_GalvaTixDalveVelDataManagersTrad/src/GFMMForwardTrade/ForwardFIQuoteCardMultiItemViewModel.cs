@@ -181,7 +181,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
         /// <summary>
         /// Checks run in order and stop at the first failure with its own notice: amount present,
         /// amount above zero after removing commas, pair chosen, pair supported. A non-numeric
-        /// amount throws in double.Parse rather than showing a notice.
+        /// amount shows the same notice as a missing amount.
         /// </summary>
         protected override bool NotEmptyValiadate()
         {
@@ -194,7 +194,13 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
             }
             else
             {
-                if (double.Parse(this.Volumn.Replace(",", "")) <= 0)
+                double volumnValue;
+                if (!double.TryParse(this.Volumn.Replace(",", ""), out volumnValue))
+                {
+                    AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
+                    return false;
+                }
+                if (volumnValue <= 0)
                 {
                     AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "交易金额不能为0");
                     return false;
