@@ -259,9 +259,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
             {
                 var message =(data as FMTS_10004);
                 var Tip = ResourceDictionary["LangKey_View57"].ToString();
-                // REASON is used as a resource key; a key missing from the dictionary gives null
-                // and ToString throws before shutdown.
-                AlertWindow.ShowDialog("", Tip + ResourceDictionary[message.REASON].ToString());
+                // REASON is used as a resource key; a key missing from the dictionary shows the
+                // raw reason instead.
+                AlertWindow.ShowDialog("", Tip + (ResourceDictionary[message.REASON] ?? message.REASON));
                 // Another login has taken the session, so the application exits once the dialog is
                 // closed.
                 Application.Current.Shutdown();
