@@ -188,7 +188,11 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         #endregion
         public void Dispose()
         {
-
+            if (timer.NotNull())
+            {
+                timer.Stop();
+                timer.Tick -= timer_Tick;
+            }
             this.timer = null;
         }
     }
