@@ -221,16 +221,22 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
 
         public override void Subscribe(object param)
         {
+            double volumnValue;
             if (String.IsNullOrEmpty(Volumn))
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
                 return;
             }
-            else if (Double.Parse(Volumn.Replace(",", "")) == 0)
+            else if (!Double.TryParse(Volumn.Replace(",", ""), out volumnValue))
+            {
+                AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
+                return;
+            }
+            else if (volumnValue == 0)
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "交易金额不能为0");
-                // Only a zero amount is rejected here; Double.Parse throws on text that is not a
-                // number once the thousands separators are stripped, and a negative amount passes
+                // Only a zero amount is rejected here; text that is not a number once the
+                // thousands separators are stripped is rejected above, and a negative amount passes
                 // this check but is skipped in the loop below.
                 return;
             }
