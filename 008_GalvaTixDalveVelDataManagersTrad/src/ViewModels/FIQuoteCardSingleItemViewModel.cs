@@ -506,6 +506,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
                 ParentViewModel.IsSwitchEnable = false;
                 IsUserCheck = false;
                 ParentViewModel.IsTradeMode = false;
+                IsUserCheck = true;
                 NoRiskControlVisibility = System.Windows.Visibility.Visible;
                 string side = param as string;
                 FMTS_CAGIN CAGIN;
