@@ -201,12 +201,12 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
 
         /// <summary>
         /// A positive PriceTimeout means the quote is still live and is rejected with agreement
-        /// "2"; zero or less only reports a timeout. PriceTimeout must parse as an int or this
-        /// throws.
+        /// "2"; zero or less only reports a timeout. An empty PriceTimeout, with no countdown,
+        /// counts as live.
         /// </summary>
         public override void RejectCommand(object param)
         {
-            if (int.Parse(PriceTimeout) > 0)
+            if (string.IsNullOrEmpty(PriceTimeout) || int.Parse(PriceTimeout) > 0)
             {
                 IsAgree = "2"; //是否同意 0：未定义（未点成交或拒绝） 1：成交 2：拒绝
                 FMTS_AGRIN fAGRIN = GenerateFMTS_AGRIN(IsAgree);
@@ -228,7 +228,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
             IsBuySubmitEnable = false;
             IsAuthEnable = false;
             rfqItemSample.Flash = false;
-            this.thread.Abort();
+            if (this.thread != null) this.thread.Abort();
         }
     }
 }

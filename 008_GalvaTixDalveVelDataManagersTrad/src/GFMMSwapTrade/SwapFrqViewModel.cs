@@ -394,7 +394,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
         {
             // A reject is sent only while the quote is still valid. After timeout, only a notice
             // is shown.
-            if (int.Parse(PriceTimeout) > 0)
+            if (string.IsNullOrEmpty(PriceTimeout) || int.Parse(PriceTimeout) > 0)
             {
                 this.IsAgree = "2";
                 FMTS_AGRIN fmtsArgin = GenerateFMTS_AGRIN(this.IsAgree);
@@ -420,7 +420,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
             // The buttons are disabled and the countdown thread is stopped on both paths, so the
             // card cannot act again.
             rfqItemSample.Flash = false;
-            thread.Abort();
+            if (thread != null) thread.Abort();
         }
         /// <summary>
         /// 获取起息日信息

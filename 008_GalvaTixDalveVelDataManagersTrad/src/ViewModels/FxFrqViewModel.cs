@@ -68,8 +68,8 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             this.DealCurrencyList.Add(CcyPair.Split('.')[0]);
             this.DealCurrencyList.Add(CcyPair.Split('.')[1]);
             this.InitTenorList();
-            // Stays null if the parent's tenor key was removed by InitTenorList.
-            this.SelectedTenor = TenorList.Where(s => s.showKey == MultiViewModel.Tenor.showKey).FirstOrDefault();
+            // Falls back to the first entry if the parent's tenor key was removed by InitTenorList.
+            this.SelectedTenor = TenorList.Where(s => s.showKey == MultiViewModel.Tenor.showKey).FirstOrDefault() ?? TenorList.FirstOrDefault();
             DealCurrency = MultiViewModel.Currency;
         }
         #endregion
@@ -179,7 +179,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         {
             // PriceTimeout holds the seconds left. Once it reaches 0, accepting only shows a
             // timeout tip.
-            if (int.Parse(PriceTimeout) > 0)
+            if (string.IsNullOrEmpty(PriceTimeout) || int.Parse(PriceTimeout) > 0)
             {
                 // "1" accepts the quote; RejectCommand sends "2".
                 IsAgree = "1";
@@ -202,7 +202,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         #region 拒绝结算方法
         public override void RejectCommand(object param)
         {
-            if (int.Parse(PriceTimeout) > 0)
+            if (string.IsNullOrEmpty(PriceTimeout) || int.Parse(PriceTimeout) > 0)
             {
                 IsAgree = "2";
                 FMTS_AGRIN agreeMsg = GenerateFMTS_AGRIN(IsAgree);
@@ -223,7 +223,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             IsAuthEnable = false;
             rfqItemSample.Flash = false;
             // Stops the countdown so it cannot later mark this rejected item as timed out.
-            thread.Abort();
+            if (thread != null) thread.Abort();
         }
         #endregion
 
@@ -338,7 +338,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
 
         public void StopThread()
         {
-            thread.Abort();
+            if (thread != null) thread.Abort();
         }
 
         public virtual void Auth(object param)
