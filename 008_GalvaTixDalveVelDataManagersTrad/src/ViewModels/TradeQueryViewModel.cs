@@ -66,7 +66,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         public TradeQueryViewModel(FXDistributeDataService_Quote TradeDs, string config, ColumnConfigViewModel ColumnConfigViewModel)
             : base(TradeDs, config, ColumnConfigViewModel)
         {
-
+            ExportCommand = new BasicCommand<object>(Export);
         }
 
         /// <summary>
