@@ -99,15 +99,15 @@ namespace GalvaTix.DalveVel.Infrastructure
         //订单状态：0-New,1-PartiallyFilled,2-Filled,3-Canceling,4-Canceled,6-Cancel Reject,8-Rejected
         public const string com_exc_filled = "2";
         /// <summary>
-        /// com_exc_reject and com_exc_cancel_failed both equal "8". A switch on these values cannot
-        /// tell them apart, and C# rejects both as case labels in one switch.
+        /// com_exc_reject is "8" and com_exc_cancel_failed is "6". A switch on these values can
+        /// tell them apart.
         /// </summary>
         public const string com_exc_reject = "8";
         public const string com_exc_canceled = "4";
         public const string com_exc_new = "0";
         public const string com_exc_partially_filled = "1";
         public const string com_exc_cancelling = "3";
-        public const string com_exc_cancel_failed = "8";//取消失败
+        public const string com_exc_cancel_failed = "6";//取消失败
         /// <summary>
         /// Execution type "F", kept apart from the order status values above.
         /// </summary>
