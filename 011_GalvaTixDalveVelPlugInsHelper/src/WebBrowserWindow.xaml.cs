@@ -15,7 +15,7 @@ namespace GalvaTix.DalveVel.PlugIns.Helper
         {
             InitializeComponent();
             this.Closed += WebBrowserWindow_Closed;
-            if (!url.Contains("http://"))
+            if (!url.Contains("http://") && !url.Contains("https://"))
                 url = "http://" + url;
             url = url + "logon.jsp?user=" + Uri.EscapeDataString(userid ?? string.Empty)
                 + "&password=" + Uri.EscapeDataString(password ?? string.Empty);
