@@ -52,7 +52,8 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             // The view model starts and stops the alert animation, so it is handed the storyboard
             // from this control's resources.
             alertStoryboard = this.Resources["AlertStoryboard"] as Storyboard;
-            dm.SwapTradeViewModel.Storyboard = alertStoryboard;
+            if (this.GetType() == typeof(SwapTradeUIPlugIn))
+                dm.SwapTradeViewModel.Storyboard = alertStoryboard;
         }
 
         private void TradeFinalize(string plugInName)
@@ -156,6 +157,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             this.DataContext = dm.NobelMetalSwapTradeViewModel;
 
             statusbar.DataContext = dm.NobelMetalSwapTradeViewModel.StatusBarViewModel;
+            dm.NobelMetalSwapTradeViewModel.Storyboard = this.Resources["AlertStoryboard"] as Storyboard;
         }
     }
 
@@ -176,6 +178,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             this.DataContext = dm.OffShoreRMBSwapTradeViewModel;
 
             statusbar.DataContext = dm.OffShoreRMBSwapTradeViewModel.StatusBarViewModel;
+            dm.OffShoreRMBSwapTradeViewModel.Storyboard = this.Resources["AlertStoryboard"] as Storyboard;
         }
     }
 
@@ -196,6 +199,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             this.DataContext = dm.RMBSwapTradeViewModel;
 
             statusbar.DataContext = dm.RMBSwapTradeViewModel.StatusBarViewModel;
+            dm.RMBSwapTradeViewModel.Storyboard = this.Resources["AlertStoryboard"] as Storyboard;
         }
     }
 
