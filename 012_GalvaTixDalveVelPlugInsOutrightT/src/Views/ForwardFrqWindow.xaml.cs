@@ -429,8 +429,8 @@ namespace GalvaTix.DalveVel.PlugIns.OutrightTrade.Views
 
         /// <summary>
         /// Opens the excess-quote authorisation dialog only for events whose TradeId equals this
-        /// window's trade. The first event creates the dialog; later events show it again only if
-        /// it is not open.
+        /// window's trade. Each event that finds no dialog open creates one, since a refused
+        /// dialog is closed and cannot be shown again.
         /// </summary>
         private void StartAuth(object auth)
         {
@@ -449,6 +449,7 @@ namespace GalvaTix.DalveVel.PlugIns.OutrightTrade.Views
                 {
                     if (!authWindow.IsOpened)
                     {
+                        authWindow = new ExcessQuoteAuth(data);
                         authWindow.ShowDialog();
                     }
                 }

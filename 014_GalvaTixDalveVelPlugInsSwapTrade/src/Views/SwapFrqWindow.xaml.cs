@@ -137,7 +137,10 @@ namespace Galvatix.DalveVel.PlugIns.SwapTrade.Views
                 else
                 {
                     if (!authWindow.IsOpened)
+                    {
+                        authWindow = new ExcessQuoteAuth(authItem);
                         authWindow.ShowDialog();
+                    }
                 }
             }
         }

@@ -126,15 +126,15 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
             {
                 if (authWindow.IsNull())
                 {
-                    // One auth window is kept per forward window and reused; a new one is built
-                    // only the first time, with that first event's arguments.
+                    // The first event builds the auth window with its arguments.
                     authWindow = new ExcessQuoteAuth(args);
                     authWindow.ShowDialog();
                 }
                 else if (!authWindow.IsOpened)
                 {
-                    // Reopening reuses the earlier window, so later args for the same TradeId are
-                    // not passed in.
+                    // A refused window is closed and cannot be shown again, so a new one is built
+                    // with this event's arguments.
+                    authWindow = new ExcessQuoteAuth(args);
                     authWindow.ShowDialog();
                 }
             }
