@@ -198,10 +198,15 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令1价格");
                     return;
                 }
-                // decimal.Parse uses the current culture and throws a FormatException on text it
-                // cannot read, for example "1.2.3". It does not return an error. The same holds
-                // for Price2 and Price below.
-                if (0 == decimal.Parse(fxInquiryOrderViewModel.Price1))
+                // decimal.TryParse uses the current culture and reports text it cannot read, for
+                // example "1.2.3", as a missing price. The same holds for Price2 and Price below.
+                decimal price1;
+                if (!decimal.TryParse(fxInquiryOrderViewModel.Price1, out price1))
+                {
+                    AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令1价格");
+                    return;
+                }
+                if (0 == price1)
                 {
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "指令1价格不能为0");
                     return;
@@ -221,7 +226,13 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令2价格");
                     return;
                 }
-                if (0 == decimal.Parse(fxInquiryOrderViewModel.Price2))
+                decimal price2;
+                if (!decimal.TryParse(fxInquiryOrderViewModel.Price2, out price2))
+                {
+                    AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令2价格");
+                    return;
+                }
+                if (0 == price2)
                 {
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "指令2价格不能为0");
                     return;
@@ -239,7 +250,13 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入价格");
                     return;
                 }
-                if (0 == decimal.Parse(fxInquiryOrderViewModel.Price))
+                decimal price;
+                if (!decimal.TryParse(fxInquiryOrderViewModel.Price, out price))
+                {
+                    AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入价格");
+                    return;
+                }
+                if (0 == price)
                 {
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "价格不能为0");
                     return;
