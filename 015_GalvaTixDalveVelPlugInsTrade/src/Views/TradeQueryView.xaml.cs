@@ -13,6 +13,7 @@ using GalvaTix.PlugInFramework.Core;
 using System.Windows.Markup;
 using GalvaTix.Framework.Core.Events;
 using GalvaTix.DalveVel.Infrastructure.Entity.System;
+using GalvaTix.DalveVel.Infrastructure.Log;
 
 
 namespace GalvaTix.DalveVel.PlugIns.Trade.Views
@@ -41,6 +42,7 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
             }
             catch (Exception ex)
             {
+                LogHelper.GetExceptionLogger().Error(ex.Message);
             }
         }
 
