@@ -33,6 +33,8 @@ namespace GalvaTix.PlugInFramework.Core
         /// </summary>
         private bool GetNotBooleanResult(object result)
         {
+            if (result == null)
+                return true;
             if (result is bool)
                 return !(bool)result;
             else if (result is Nullable<bool>)
