@@ -25,8 +25,8 @@ namespace GalvaTix.TerminalFramework.Core
                         // lParam packs screen coordinates, X in the low word and Y in the high
                         // word. The short casts keep negative values for monitors left of or above
                         // the primary one, e.g. 0xFFF60014 gives X=20, Y=-10.
-                        point.X = (short)(lParam.ToInt32() & 0xffff);
-                        point.Y = (short)(lParam.ToInt32() >> 16);
+                        point.X = (short)(unchecked((int)lParam.ToInt64()) & 0xffff);
+                        point.Y = (short)(unchecked((int)lParam.ToInt64()) >> 16);
 
                         IntPtr result = IntPtr.Zero;
 
@@ -57,8 +57,8 @@ namespace GalvaTix.TerminalFramework.Core
                         if (ExWindowStyle == ExWindowStyle.None)
                         {
                             POINTS point = new POINTS();
-                            point.X = (short)(lParam.ToInt32() & 0xffff);
-                            point.Y = (short)(lParam.ToInt32() >> 16);
+                            point.X = (short)(unchecked((int)lParam.ToInt64()) & 0xffff);
+                            point.Y = (short)(unchecked((int)lParam.ToInt64()) >> 16);
 
                             // Both checks always run, and the edge check runs second. Near the top
                             // edge its resize code therefore replaces HTCAPTION in pResult. If
