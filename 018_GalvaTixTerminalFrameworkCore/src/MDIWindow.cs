@@ -657,9 +657,9 @@ namespace GalvaTix.TerminalFramework.Core
                         // The window's MinHeight and MinWidth are used when set; otherwise the
                         // defaults apply. This differs from SetMinSize and UpdatePostion, which
                         // always use the defaults.
-                        ActualPostion.Top = area.Top + area.Height - (double.IsNaN(this.MinHeight) ? DefaultMinHeight : Convert.ToInt32(this.MinHeight));
-                        ActualPostion.Width = double.IsNaN(this.MinWidth) ? DefaultMinWidth : Convert.ToInt32(this.MinWidth);
-                        ActualPostion.Height = double.IsNaN(this.MinHeight) ? DefaultMinHeight : Convert.ToInt32(this.MinHeight);
+                        ActualPostion.Top = area.Top + area.Height - (this.MinHeight > 0 ? Convert.ToInt32(this.MinHeight) : DefaultMinHeight);
+                        ActualPostion.Width = this.MinWidth > 0 ? Convert.ToInt32(this.MinWidth) : DefaultMinWidth;
+                        ActualPostion.Height = this.MinHeight > 0 ? Convert.ToInt32(this.MinHeight) : DefaultMinHeight;
                         break;
                     case WindowState.Maximized:
                         ActualPostion.Left = area.Left;
