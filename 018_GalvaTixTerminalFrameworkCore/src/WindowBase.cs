@@ -287,7 +287,7 @@ namespace GalvaTix.TerminalFramework.Core
                         case GalvaTix.Framework.Core.Win32SDK.NativeMethods.SC_RESTORE:
                             {
                                 var oldExWindowState = ExWindowState;
-                                ExWindowState = _prevExWindowState;
+                                ExWindowState = oldExWindowState == WindowState.Minimized ? _prevExWindowState : WindowState.Normal;
                                 RaiseExWindowStateChangedEvent(oldExWindowState, ExWindowState);
                             }
                             break;
