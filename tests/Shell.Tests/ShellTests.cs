@@ -47,12 +47,12 @@ namespace Shell.Tests
 
     public class ShellTests
     {
-        static readonly string Shell = Path.Combine(Root(), "022_GalvaTixDalveVelShell", "src");
+        static readonly string Shell = Path.Combine(Root(), "GalvaTix.DalveVel.Shell", "src");
 
         static string Root()
         {
             string dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "022_GalvaTixDalveVelShell")))
+            while (!Directory.Exists(Path.Combine(dir, "GalvaTix.DalveVel.Shell")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
         }
@@ -147,7 +147,8 @@ namespace Shell.Tests
         public void LanguageDictionaryHoldsEveryKeyTheTerminalReads()
         {
             // The terminal's parts, not the updater (016), which ships its own dictionary.
-            List<string> sources = Directory.GetDirectories(Root(), "0*").Where(d => !d.Contains("016_"))
+            List<string> sources = Directory.GetDirectories(Root()).Where(d => !d.EndsWith("SoftUpdate"))
+                .Where(d => !new[] { "tests", "stubs", ".git", ".ci" }.Contains(Path.GetFileName(d)))
                 .SelectMany(d => Directory.GetFiles(d, "*.cs", SearchOption.AllDirectories))
                 .Where(f => !f.Contains(Path.DirectorySeparatorChar + "obj" + Path.DirectorySeparatorChar))
                 .Select(File.ReadAllText).ToList();

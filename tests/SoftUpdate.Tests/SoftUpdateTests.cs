@@ -41,11 +41,11 @@ namespace SoftUpdate.Tests
         public void LanguageDictionaryHoldsEveryKeyTheUpdateWindowReads()
         {
             string dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "016_GalvaTixDalveVelSoftUpdate")))
+            while (!Directory.Exists(Path.Combine(dir, "GalvaTix.DalveVel.SoftUpdate")))
             {
                 dir = Path.GetDirectoryName(dir);
             }
-            string src = Path.Combine(dir, "016_GalvaTixDalveVelSoftUpdate", "src");
+            string src = Path.Combine(dir, "GalvaTix.DalveVel.SoftUpdate", "src");
             var read = Regex.Matches(File.ReadAllText(Path.Combine(src, "UpdateWindow.xaml.cs")), @"Resources(?:\.MergedDictionaries\[0\])?\[""(\w+)""\]")
                 .Select(m => m.Groups[1].Value).Distinct().ToList();
             XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
