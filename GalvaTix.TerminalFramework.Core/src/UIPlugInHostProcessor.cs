@@ -45,7 +45,7 @@ namespace GalvaTix.TerminalFramework.Core
         private string GetSuperHostID()
         {
             // A login user ID must be present, since calling ToString on a missing value throws.
-            string userID = (DataCenter.CreateInstance().GetData("LoginUserID") as object).ToString();
+            string userID = DataCenter.CreateInstance().GetData("LoginUserID").ToString();
             string superHostID = CustomSettingFactory.GetCustomSettingObj().Load(userID, SuperHostIDKey);
             // A GUID is created only when nothing is stored for this user, then saved so later
             // calls reuse it.
