@@ -186,20 +186,15 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
         protected override bool NotEmptyValiadate()
         {
             bool isTrue = true;
+            double volumnValue;
 
-            if (string.IsNullOrEmpty(this.Volumn))
+            if (string.IsNullOrEmpty(this.Volumn) || !double.TryParse(this.Volumn.Replace(",", ""), out volumnValue))
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
                 return false;
             }
             else
             {
-                double volumnValue;
-                if (!double.TryParse(this.Volumn.Replace(",", ""), out volumnValue))
-                {
-                    AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
-                    return false;
-                }
                 if (volumnValue <= 0)
                 {
                     AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "交易金额不能为0");

@@ -222,12 +222,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
         public override void Subscribe(object param)
         {
             double volumnValue;
-            if (String.IsNullOrEmpty(Volumn))
-            {
-                AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
-                return;
-            }
-            else if (!Double.TryParse(Volumn.Replace(",", ""), out volumnValue))
+            if (String.IsNullOrEmpty(Volumn) || !Double.TryParse(Volumn.Replace(",", ""), out volumnValue))
             {
                 AlertWindow.ShowDialog(Application.Current.Resources["Tip"].ToString(), "请输入交易金额");
                 return;

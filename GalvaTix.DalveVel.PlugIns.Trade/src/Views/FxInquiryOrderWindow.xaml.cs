@@ -193,15 +193,10 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令1买卖方向");
                     return;
                 }
-                if (fxInquiryOrderViewModel.Price1.IsNullOrEmpty())
-                {
-                    AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令1价格");
-                    return;
-                }
-                // decimal.TryParse uses the current culture and reports text it cannot read, for
-                // example "1.2.3", as a missing price. The same holds for Price2 and Price below.
+                // Text that decimal.TryParse cannot read in the current culture, for example
+                // "1.2.3", counts as a missing price, here and for Price2 and Price below.
                 decimal price1;
-                if (!decimal.TryParse(fxInquiryOrderViewModel.Price1, out price1))
+                if (fxInquiryOrderViewModel.Price1.IsNullOrEmpty() || !decimal.TryParse(fxInquiryOrderViewModel.Price1, out price1))
                 {
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令1价格");
                     return;
@@ -221,13 +216,8 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令2买卖方向");
                     return;
                 }
-                if (fxInquiryOrderViewModel.Price2.IsNullOrEmpty())
-                {
-                    AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令2价格");
-                    return;
-                }
                 decimal price2;
-                if (!decimal.TryParse(fxInquiryOrderViewModel.Price2, out price2))
+                if (fxInquiryOrderViewModel.Price2.IsNullOrEmpty() || !decimal.TryParse(fxInquiryOrderViewModel.Price2, out price2))
                 {
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入指令2价格");
                     return;
@@ -245,13 +235,8 @@ namespace GalvaTix.DalveVel.PlugIns.Trade.Views
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入买卖方向");
                     return;
                 }
-                if (fxInquiryOrderViewModel.Price.IsNullOrEmpty())
-                {
-                    AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入价格");
-                    return;
-                }
                 decimal price;
-                if (!decimal.TryParse(fxInquiryOrderViewModel.Price, out price))
+                if (fxInquiryOrderViewModel.Price.IsNullOrEmpty() || !decimal.TryParse(fxInquiryOrderViewModel.Price, out price))
                 {
                     AlertWindow.ShowDialog((string)System.Windows.Application.Current.Resources["Tip"], "请输入价格");
                     return;
