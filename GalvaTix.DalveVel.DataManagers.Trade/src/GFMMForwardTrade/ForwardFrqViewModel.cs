@@ -228,7 +228,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMForwardTrade
             IsBuySubmitEnable = false;
             IsAuthEnable = false;
             rfqItemSample.Flash = false;
-            if (this.thread != null) this.thread.Abort();
+            StopThread();
         }
     }
 }

@@ -420,7 +420,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
             // The buttons are disabled and the countdown thread is stopped on both paths, so the
             // card cannot act again.
             rfqItemSample.Flash = false;
-            if (thread != null) thread.Abort();
+            StopThread();
         }
         /// <summary>
         /// 获取起息日信息

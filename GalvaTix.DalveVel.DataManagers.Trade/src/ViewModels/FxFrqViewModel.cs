@@ -223,7 +223,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             IsAuthEnable = false;
             rfqItemSample.Flash = false;
             // Stops the countdown so it cannot later mark this rejected item as timed out.
-            if (thread != null) thread.Abort();
+            StopThread();
         }
         #endregion
 
