@@ -63,11 +63,12 @@ namespace GalvaTix.Framework.Communication
             var start = buffer.Position;
             var sb = new StringBuilder();
             var decoder = Encoding.GetDecoder();
+            var one = new byte[1];
             var chars = new char[Encoding.GetMaxCharCount(1)];
             while (buffer.Available > 0)
             {
-                var data = (byte) buffer.ReadByte();
-                var count = decoder.GetChars(new[] { data }, 0, 1, chars, 0);
+                one[0] = (byte) buffer.ReadByte();
+                var count = decoder.GetChars(one, 0, 1, chars, 0);
                 sb.Append(chars, 0, count);
                 // The whole text is rebuilt and checked after every character, so longer messages
                 // cost more to decode.
