@@ -27,7 +27,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
         /// </summary>
         public TradeDataManager dm;
 
-        private Storyboard alertStoryboard;
+        protected Storyboard alertStoryboard;
 
         /// <summary>
         /// 是否第一次被加载
@@ -157,7 +157,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             this.DataContext = dm.NobelMetalSwapTradeViewModel;
 
             statusbar.DataContext = dm.NobelMetalSwapTradeViewModel.StatusBarViewModel;
-            dm.NobelMetalSwapTradeViewModel.Storyboard = this.Resources["AlertStoryboard"] as Storyboard;
+            dm.NobelMetalSwapTradeViewModel.Storyboard = alertStoryboard;
         }
     }
 
@@ -178,7 +178,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             this.DataContext = dm.OffShoreRMBSwapTradeViewModel;
 
             statusbar.DataContext = dm.OffShoreRMBSwapTradeViewModel.StatusBarViewModel;
-            dm.OffShoreRMBSwapTradeViewModel.Storyboard = this.Resources["AlertStoryboard"] as Storyboard;
+            dm.OffShoreRMBSwapTradeViewModel.Storyboard = alertStoryboard;
         }
     }
 
@@ -199,7 +199,7 @@ namespace GalvaTix.DalveVel.PlugIns.SwapTrade
             this.DataContext = dm.RMBSwapTradeViewModel;
 
             statusbar.DataContext = dm.RMBSwapTradeViewModel.StatusBarViewModel;
-            dm.RMBSwapTradeViewModel.Storyboard = this.Resources["AlertStoryboard"] as Storyboard;
+            dm.RMBSwapTradeViewModel.Storyboard = alertStoryboard;
         }
     }
 
