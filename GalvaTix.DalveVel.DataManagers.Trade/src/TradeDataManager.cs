@@ -642,7 +642,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
                         comRfqItemViewModel.TradeID = msg.TRADEID;
                         if (msg.OPERATIONFLAG == "0") {
                             ((ComForwardRfqOrderItem)comRfqItemViewModel).ApplyDate = msg.APPLYDATE;
-                            viewModel.RfqWindow.Hide();
+                            if (viewModel.NotNull() && viewModel.RfqWindow.NotNull()) {
+                                viewModel.RfqWindow.Hide();
+                            }
                             // The trade view model is saved under the new TRADEID before REQID is
                             // removed. Later 21002 or 21003 messages keyed by TRADEID depend on
                             // this mapping.
@@ -2077,11 +2079,9 @@ namespace GalvaTix.DalveVel.DataManagers.Trade
 
             var msg = data;
             // The owner is found in this order: the multi-leg quote card by REQID, then the
-            // inquiry order by REQID, then the trade view model by REQID and finally by TRADEID.
+            // inquiry order by TRADEID, then the trade view model by REQID and finally by TRADEID.
             FIQuoteCardMultiItemViewModelBase itemViewModel = this.ReqToMultiItemViewModel.Where(s => s.Key == msg.REQID).FirstOrDefault().Value;
-            FxInquiryOrderViewModel inquiryOrderViewModel = this.TradeidTofxInquiryOrderViewModel.Where(s => s.Key == msg.REQID).FirstOrDefault().Value;
-            // The inquiry-order map is keyed by trade id elsewhere. Here it is searched with
-            // REQID.
+            FxInquiryOrderViewModel inquiryOrderViewModel = this.TradeidTofxInquiryOrderViewModel.Where(s => s.Key == msg.TRADEID).FirstOrDefault().Value;
             if (itemViewModel.NotNull())
             {
                 //查到对应的询价表格ViewModel

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using GalvaTix.DalveVel.DataManagers.Trade.Handler;
@@ -17,10 +18,12 @@ namespace GalvaTix.DalveVel.PlugIns.Helper
             this.Closed += WebBrowserWindow_Closed;
             if (!url.Contains("http://") && !url.Contains("https://"))
                 url = "http://" + url;
-            url = url + "logon.jsp?user=" + Uri.EscapeDataString(userid ?? string.Empty)
+            // The credentials go in the body of a form POST, not in the URL.
+            string form = "user=" + Uri.EscapeDataString(userid ?? string.Empty)
                 + "&password=" + Uri.EscapeDataString(password ?? string.Empty);
 
-            this.WebBrowser1.Navigate(new Uri(url, UriKind.Absolute));
+            this.WebBrowser1.Navigate(new Uri(url + "logon.jsp", UriKind.Absolute), null, Encoding.UTF8.GetBytes(form),
+                "Content-Type: application/x-www-form-urlencoded\r\n");
 
             handler = new RequestHandler();
             handler.StartTimer();

@@ -108,7 +108,13 @@ namespace TradeServer
             }
             if (request.Url.AbsolutePath == LogonPath)
             {
-                Send(context, "text/html", TradeParameterPage(tables.CheckUser(request.QueryString["user"], request.QueryString["password"])));
+                // The client posts the credentials as a form (011 WebBrowserWindow).
+                System.Collections.Specialized.NameValueCollection form;
+                using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                {
+                    form = System.Web.HttpUtility.ParseQueryString(reader.ReadToEnd());
+                }
+                Send(context, "text/html", TradeParameterPage(tables.CheckUser(form["user"], form["password"])));
                 return;
             }
             if (request.Url.AbsolutePath != ServletPath)

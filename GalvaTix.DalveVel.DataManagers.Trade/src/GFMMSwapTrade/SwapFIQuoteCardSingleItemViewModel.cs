@@ -937,7 +937,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
                 //询买
                 askAllInRate = this.NearTenorQuoteViewModel.AskRate;
                 askAllInSwapPoint=this.NearTenorQuoteViewModel.AskShowSwapPoint;
-                askAllInRate2 = this.SpotTenorQuoteViewModel.BidRate;
+                askAllInRate2 = this.SpotTenorQuoteViewModel.AskRate;
                 
                 askFeept = this.NearTenorQuoteViewModel.AskFeept;
                 bidFeept = this.FarTenorQuoteViewModel.BidFeept;
@@ -951,7 +951,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.GFMMSwapTrade
                 askAllInRate = this.NearTenorQuoteViewModel.BidRate;
 
                 askAllInSwapPoint = this.NearTenorQuoteViewModel.BidShowSwapPoint;                
-                askAllInRate2 = this.SpotTenorQuoteViewModel.AskRate;
+                askAllInRate2 = this.SpotTenorQuoteViewModel.BidRate;
 
                 askFeept = this.NearTenorQuoteViewModel.BidFeept;
                 bidFeept = this.FarTenorQuoteViewModel.AskFeept;

@@ -39,8 +39,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
                     filedInfoList.Clear();
                     foreach (DataGridColumn column in dataGrid1.Columns)
                     {
-
+                        if (column.Header.ToString() == "交易证实书")
+                            continue;
                         string filedValue = "";
+                        object propValue = null;
                         Binding binding = null;
                         if (column is DataGridBoundColumn)
                             binding = (column as DataGridBoundColumn).Binding as Binding;
@@ -67,12 +69,15 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
                             {
                                 var prop = row.GetType().GetProperty(binding.Path.Path);
                                 if (prop != null)
-                                    filedValue = (prop.GetValue(row, null) ?? "").ToString();
+                                {
+                                    propValue = prop.GetValue(row, null);
+                                    filedValue = (propValue ?? "").ToString();
+                                }
                             }
                             if (binding.Converter != null)
                             {
                                 if (filedValue != "")
-                                    filedValue = binding.Converter.Convert(filedValue, typeof(string), binding.ConverterParameter, binding.ConverterCulture).ToString();
+                                    filedValue = binding.Converter.Convert(propValue, typeof(string), binding.ConverterParameter, binding.ConverterCulture).ToString();
                                 else
                                     filedValue = binding.Converter.Convert(row, typeof(string), binding.ConverterParameter, binding.ConverterCulture).ToString();
                             }
@@ -106,15 +111,12 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.Handler
         // =============================================================================  
         private static void BuildStringOfRow(StringBuilder strBuilder, List<string> lstFields, string fileName)
         {
-            using (StreamWriter fileWriter = new StreamWriter(fileName))
+            lstFields.ForEach(filed=>
             {
-                lstFields.ForEach(filed=>
-                {
-                     strBuilder.Append(filed.Replace(",", "").Trim()).Append("\t").Append(",");
-                });
-                strBuilder.Remove(strBuilder.Length - 1, 1);
-                strBuilder.Append(Environment.NewLine);
-            }
+                 strBuilder.Append(filed.Replace(",", "").Trim()).Append("\t").Append(",");
+            });
+            strBuilder.Remove(strBuilder.Length - 1, 1);
+            strBuilder.Append(Environment.NewLine);
         }
     }
 }

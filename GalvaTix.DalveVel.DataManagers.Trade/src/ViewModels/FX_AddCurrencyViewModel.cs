@@ -101,7 +101,7 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
                 tempTarget.NAME = PlatFormSource;
                 tempTarget.TRADE_MODE = PlatFormSource;
                 tempTarget.IsChecked = true;
-                
+                tempSingle.ConterPartyList.Add(tempTarget);
 
                 tempSingle.InitiateFIQuoteCard(temp);
                 ParentViewModel.FIQuoteCardSingleItemViewModelCollection.Add(tempSingle);

@@ -931,12 +931,10 @@ namespace GalvaTix.DalveVel.DataManagers.Trade.ViewModels
             BusyIndicatorVisibility = Visibility.Collapsed;
             var totalNum = data.PRIVATE.ORDERRECORDS.Count;
             var resources = Application.Current.Resources.MergedDictionaries[0];
-            // When the reply is empty, the method returns before reconciling, so rows already
-            // shown stay in the collection.
+            // An empty reply shows a tip and is still reconciled, so rows already shown are removed.
             if (totalNum <= 0)
             {
                 service.RealData.Show(resources["Tip"].ToString(), "无询价挂单交易记录");
-                return;
             }
             // A snapshot is walked, since items are removed from InquiryOrderItemCollection inside.
             InquiryOrderItemCollection.ToList().Foreach(item =>
