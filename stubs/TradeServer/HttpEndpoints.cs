@@ -106,14 +106,15 @@ namespace TradeServer
                 }
                 return;
             }
+            string body;
+            using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+            {
+                body = reader.ReadToEnd();
+            }
             if (request.Url.AbsolutePath == LogonPath)
             {
                 // The client posts the credentials as a form (011 WebBrowserWindow).
-                System.Collections.Specialized.NameValueCollection form;
-                using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                {
-                    form = System.Web.HttpUtility.ParseQueryString(reader.ReadToEnd());
-                }
+                System.Collections.Specialized.NameValueCollection form = System.Web.HttpUtility.ParseQueryString(body);
                 Send(context, "text/html", TradeParameterPage(tables.CheckUser(form["user"], form["password"])));
                 return;
             }
@@ -121,11 +122,6 @@ namespace TradeServer
             {
                 context.Response.StatusCode = 404;
                 return;
-            }
-            string body;
-            using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
             }
             switch (request.QueryString["action"])
             {
